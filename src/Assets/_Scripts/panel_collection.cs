@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameAnalyticsSDK;
 using UnityEngine.UI;
 using I2.Loc;
 

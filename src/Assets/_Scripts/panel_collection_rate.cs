@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using GameAnalyticsSDK;
 using I2.Loc;
 
 public class panel_collection_rate : MonoBehaviour {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using I2.Loc;
 
-using GameAnalyticsSDK;
 
 
 public class panel_MonBookDetail : MonoBehaviour {

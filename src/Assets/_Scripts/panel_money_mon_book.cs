@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
-using UnityEngine.Analytics;
 using I2.Loc;
 
 namespace ReuseScroller

@@ -4,7 +4,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-using GameAnalyticsSDK;
 
 
 public class ui_btn_on_off : MonoBehaviour, IPointerClickHandler {

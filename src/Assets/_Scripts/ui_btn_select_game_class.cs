@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using GameAnalyticsSDK;
 using I2.Loc;
 
 public class btn_game_mode : MonoBehaviour{

@@ -45,7 +45,7 @@ public class ctl_pvp_local_combat : MonoBehaviour {
             enemyArea = oCombatPlayer;
         }
 
-        if(r.ID > 100 && r.ID < 300) {
+        if((int)r.ID > 100 && (int)r.ID < 300) {
             damageTarget(enemyArea, r.Power);
         }
     }

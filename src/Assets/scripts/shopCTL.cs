@@ -47,3 +47,42 @@ public class btn_shop_chest : MonoBehaviour, IPointerDownHandler, IPointerUpHand
 
 
 }
+
+public class shopCTL : MonoBehaviour
+{
+    // a chest's value is its index in chestCTL.container_chest
+    public enum chestType
+    {
+        CHESET_ONE_ITEM,
+        CHESET_MULTI_ITEM,
+        CHESET_GAMBLE
+    }
+
+    public chestCTL chestController;
+    public obj_gold_label label_gold_value;
+    public GameObject obj_notEnoughGold;
+
+    public void pressChestBtn(int cost, string chestName, chestType type)
+    {
+        int currentGold = GS.getGold();
+        if (currentGold < cost)
+        {
+            obj_notEnoughGold.SetActive(true);
+            return;
+        }
+        GS.addGold(-cost);
+        label_gold_value.setValue(currentGold, GS.getGold());
+
+        chestController.GetComponent<ui_panel_fade>().enabelPanel();
+        if (type == chestType.CHESET_GAMBLE)
+        {
+            chestController.displaylootbox();
+            return;
+        }
+        if (type == chestType.CHESET_MULTI_ITEM)
+            chestController.gTotalItemNumber = chestController.lootResultItemAry.Length;
+        else
+            chestController.gTotalItemNumber = 1;
+        chestController.giveChest((int)type);
+    }
+}

@@ -11,7 +11,7 @@ public class StoryTalk
 	public AudioClip talkSnd;								/* 故事語音 */
 
 	/* 產生新的故事用對話 */
-	public static StoryTalk newStoryTalk( string speaker, string content, Color textcolor, AudioClip snd)
+	public static StoryTalk newStoryTalk( string speaker, string content, Color textcolor, AudioClip snd = null)
 	{
 		StoryTalk story_talk = new StoryTalk();
 		if( speaker.Length == 0 )

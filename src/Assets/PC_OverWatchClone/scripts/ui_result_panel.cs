@@ -606,7 +606,7 @@ public class ui_result_panel : MonoBehaviour {
             text_lootType.text = lootCTL.getLootTypeName(tempL, tempLp);
             text_lootName.text = lootCTL.getLootNameByID(tempL, tempLp);
 
-            if (tempLp == obj_chest_loot.lootType.LT_UNTIY || tempLp == obj_chest_loot.lootType.LT_WORLDSTORY)
+            if (tempLp == obj_chest_loot.lootType.LT_MONSTERBOOK_STORY || tempLp == obj_chest_loot.lootType.LT_WORLDSTORY)
             {
                 addedCollectionChest.GetComponentInChildren<obj_chest>().shotGoldCoin((model_GV.rndInt(80, 140)) / (int)obj_chest_loot.GOLD_COIN_VALUE);
             }

@@ -43,7 +43,7 @@ public class obj_start_symbol : MonoBehaviour {
         {
             text_mode.text = ScriptLocalization.SINGLEPLAYER_SHAMAN;
         }
-        else if (model_GV.G_TrainGroundClass == GS.CHAR_CLASS.CLASS_SWORDSMAN)
+        else if (model_GV.G_TrainGroundClass == GS.CHAR_CLASS.CLASS_FIGHTER)
         {
             text_mode.text = ScriptLocalization.SINGLEPLAYER_FIGHTER;
         }

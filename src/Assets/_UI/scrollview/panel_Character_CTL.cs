@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using I2.Loc;
 using ReuseScroller;
-using Kingdom;
 using DG.Tweening;
 
 public class panel_Character_CTL : MonoBehaviour

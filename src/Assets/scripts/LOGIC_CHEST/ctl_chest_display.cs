@@ -131,7 +131,7 @@ public class chestCTL : MonoBehaviour
 				sc.text_lootType.text = multiLootCTL.getLootTypeName( lootID, typeID );
 				sc.text_lootName.text = multiLootCTL.getLootNameByID( lootID, typeID );
 
-				if( typeID == obj_chest_loot.lootType.LT_COLLECTION || typeID == obj_chest_loot.lootType.LT_WORLDSTORY )
+				if( typeID == obj_chest_loot.lootType.LT_MONSTERBOOK_STORY || typeID == obj_chest_loot.lootType.LT_WORLDSTORY )
 				{
 					oCurrentMultiItemChest.shotGoldCoin(model_GV.rndInt( 80,140 ) / obj_chest_loot.GOLD_COIN_VALUE );
 				}
@@ -209,7 +209,7 @@ public class chestCTL : MonoBehaviour
             text_lootType.text = lootCTL.getLootTypeName(lootID, typeID);
             text_lootName.text = lootCTL.getLootNameByID(lootID, typeID);
 
-			if( typeID == obj_chest_loot.lootType.LT_COLLECTION || typeID == obj_chest_loot.lootType.LT_WORLDSTORY )
+			if( typeID == obj_chest_loot.lootType.LT_MONSTERBOOK_STORY || typeID == obj_chest_loot.lootType.LT_WORLDSTORY )
 			{
 				addedCollectionChest.GetComponentInChildren<obj_chest>().shotGoldCoin(model_GV.rndInt( 80,140 ) / obj_chest_loot.GOLD_COIN_VALUE );
 			}

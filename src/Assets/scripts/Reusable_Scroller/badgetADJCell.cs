@@ -1,4 +1,3 @@
-using TypeReferences;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

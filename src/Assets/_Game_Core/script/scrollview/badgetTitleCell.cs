@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using I2.Loc;
 using ReuseScroller;
-using BehaviorDesigner.Runtime;
 
 namespace ReuseScroller
 {

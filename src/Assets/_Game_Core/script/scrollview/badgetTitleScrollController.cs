@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Logic;
 using ReuseScroller;
 using I2.Loc;
 

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using TMPro;
 using Photon;
-using PhotonHashTable = ExitGames.Client.Photon.Hashtable;
 
 public class ctl_pvp_local_game : PunBehaviour, obj_chi_tailspark.ITailSparkHandle, ui_sigil_btn.ISigilBtnHandle, ui_sigil_symbol.ISigilSymbolHandle, panel_Option_CTL.IOptionCTL
 {

@@ -1,0 +1,104 @@
+// The host's commands (show, tap, drag, type, key, wait) over the engine stand-in.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Host
+{
+    static bool registered;
+    const float Frame = 1f / 30f;
+
+    public static void Start()
+    {
+        if (!registered) { Scenes.RegisterAll(); registered = true; }
+        SceneManager.LoadScene(model_GV.Scene_Logo);
+        PlayerLoop.Step(0);
+        PlayerLoop.Step(Frame);
+    }
+
+    public static string Execute(string line)
+    {
+        var parts = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length == 0) return "";
+        GameObject target = parts.Length > 1 && parts[0] != "key" && parts[0] != "wait" ? Find(parts[1]) : null;
+        switch (parts[0])
+        {
+            case "show": return Show();
+            case "wait": PlayerLoop.Run(float.Parse(parts[1], CultureInfo.InvariantCulture)); return "";
+            case "key" when parts.Length > 1 && parts[1] == "escape": Input.PressKey(KeyCode.Escape); break;
+            case "key" when parts.Length > 1 && parts[1] == "home":
+                PlayerLoop.SendToAll("OnApplicationPause", true);
+                PlayerLoop.SendToAll("OnApplicationPause", false);
+                break;
+            case "tap" when target != null && target.activeInHierarchy: EventSystem.Tap(target); break;
+            case "drag" when target != null && target.activeInHierarchy && parts.Length > 2:
+                var xy = parts[2].Split(' ');
+                EventSystem.Drag(target, new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0));
+                break;
+            case "type" when target != null && target.GetComponent<InputField>() != null:
+                var field = target.GetComponent<InputField>();
+                field.text = parts.Length > 2 ? parts[2] : "";
+                field.onEndEdit.Invoke(field.text);
+                break;
+            case "tap": case "drag": case "type": return "no such active object: " + (parts.Length > 1 ? parts[1] : "");
+            default: return "unknown command: " + line;
+        }
+        PlayerLoop.Step(Frame);
+        return "";
+    }
+
+    public static string Show()
+    {
+        var sb = new StringBuilder("scene: " + SceneManager.GetActiveScene().name + "\n");
+        foreach (var root in PlayerLoop.RootObjects.ToList()) Describe(root, Path(root), sb);
+        return sb.ToString().TrimEnd();
+    }
+
+    static void Describe(GameObject go, string path, StringBuilder sb)
+    {
+        if (!go.activeInHierarchy) return;
+        string text = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text ?? go.GetComponent<InputField>()?.text;
+        if (!string.IsNullOrEmpty(text)) sb.Append("text ").Append(path).Append(": ").Append(text.Replace("\n", " / ")).Append('\n');
+        if (Tappable(go)) sb.Append("tap  ").Append(path).Append('\n');
+        foreach (Transform child in go.transform) Describe(child.gameObject, path + "/" + Name(child.gameObject), sb);
+    }
+
+    static bool Tappable(GameObject go)
+    {
+        var button = go.GetComponent<Button>();
+        if (button != null) return button.interactable && button.isActiveAndEnabled;
+        return go.GetComponents<MonoBehaviour>().Any(m => m.isActiveAndEnabled && (m is IPointerClickHandler || m is IPointerDownHandler || m is IPointerUpHandler || m is IBeginDragHandler));
+    }
+
+    // Same-named siblings are told apart as name[1], name[2], ... after the first.
+    static string Name(GameObject go)
+    {
+        var siblings = go.transform.parent == null ? PlayerLoop.RootObjects.Select(r => r.transform).ToList() : go.transform.parent.Cast<Transform>().ToList();
+        int index = siblings.Where(s => s.name == go.name).ToList().IndexOf(go.transform);
+        return index > 0 ? $"{go.name}[{index}]" : go.name;
+    }
+
+    static string Path(GameObject go) => go.transform.parent == null ? Name(go) : Path(go.transform.parent.gameObject) + "/" + Name(go);
+
+    public static GameObject Find(string path)
+    {
+        IEnumerable<Transform> level = PlayerLoop.RootObjects.Select(r => r.transform).ToList();
+        Transform found = null;
+        foreach (var part in path.Split('/'))
+        {
+            string name = part; int index = 0;
+            int b = part.LastIndexOf('[');
+            if (b > 0 && part.EndsWith("]") && int.TryParse(part.Substring(b + 1, part.Length - b - 2), out index)) name = part.Substring(0, b);
+            found = level.Where(t => t.name == name).Skip(index).FirstOrDefault();
+            if (found == null) return null;
+            level = found.Cast<Transform>().ToList();
+        }
+        return found?.gameObject;
+    }
+}
