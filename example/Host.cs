@@ -63,7 +63,8 @@ public static class Host
     static void Describe(GameObject go, string path, StringBuilder sb)
     {
         if (!go.activeInHierarchy) return;
-        string text = go.GetComponent<Text>()?.text ?? go.GetComponent<TMPro.TMP_Text>()?.text ?? go.GetComponent<InputField>()?.text;
+        var shown = go.GetComponents<Behaviour>().FirstOrDefault(b => b.enabled && (b is Text || b is TMPro.TMP_Text || b is InputField));
+        string text = (shown as Text)?.text ?? (shown as TMPro.TMP_Text)?.text ?? (shown as InputField)?.text;
         if (!string.IsNullOrEmpty(text)) sb.Append("text ").Append(path).Append(": ").Append(text.Replace("\n", " / ")).Append('\n');
         if (Tappable(go)) sb.Append("tap  ").Append(path).Append('\n');
         foreach (Transform child in go.transform) Describe(child.gameObject, path + "/" + Name(child.gameObject), sb);

@@ -1,0 +1,108 @@
+// Issue 3, J2: the GuideTalk story talks, the class select window, the question panel and the classes they save.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GuideTalkTests
+{
+    const string Skip = "tap Canvas/Talk/Skip", Content = "text Canvas/Talk/Content: ";
+
+    // Each tap on skip completes the typing sentence or, once complete, starts the next one.
+    static string Taps(int n)
+    {
+        for (int i = 0; i < n; i++) Play.Do(Skip, "wait 0.2");
+        return Play.Do();
+    }
+
+    static string Choose(string cls, string confirm)
+    {
+        Assert.Contains(confirm, Play.Do("tap Canvas/ClassSelect/" + cls, "tap Canvas/ClassSelect/Unlock", "wait 0.5"));
+        return Play.Do("tap Canvas/ClassSelect/Confirm/Yes", "wait 0.5");
+    }
+
+    static void StartTalk(string flag, int total)
+    {
+        Play.Start(() =>
+        {
+            PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1);
+            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1);
+            PlayerPrefs.SetInt(flag, 1);
+            PlayerPrefs.SetInt(GS.DB_INT_CLASS_TOTAL_NUMBER, total);
+            PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 2);
+            if (total > 1) PlayerPrefs.SetInt(GS.DB_INT_CLASS_02, 0);
+        });
+        model_GV.enterLoadingScreen(model_GV.Scene_Guide);
+    }
+
+    [Fact]
+    public void FirstStoryChoosesFirstClassAndGoesToTitle()
+    {
+        Play.Start(() => PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1));
+        Assert.Contains("scene: GuideTalk", Play.Do("wait 2"));
+        Assert.Contains(Content + "STORY_TALK_01_01", Play.Do("wait 7.5"));
+        Assert.DoesNotContain("STORY_TALK_01_02", Play.Do(Skip, "wait 1"));
+        Assert.Contains(Content + "STORY_TALK_01_02", Play.Do(Skip, "wait 0.2"));
+        AudioSource.playLog.Clear();
+        Assert.Contains("text Canvas/Talk/Speaker: STORY_SPEAKER01", Taps(2));
+        Assert.Equal((Color)new Color32(180, 255, 180, 255), Host.Find("Canvas/Talk/Speaker").GetComponent<UnityEngine.UI.Text>().color);
+        Assert.StartsWith("npc01", AudioSource.playLog.Single());
+        Assert.Contains(Content + "STORY_TALK_01_20", Taps(34));
+
+        var s = Play.Do(Skip, "wait 0.5");
+        Assert.Contains("TEXT_FIELD_DES_FIGHT", s);
+        Assert.Contains("tap  Canvas/ClassSelect/Unlock", s);
+        Assert.Contains("STORY_SKILL_WIZARD_N", Play.Do("tap Canvas/ClassSelect/Wizard"));
+        Assert.Contains("You are now a Wizard!", Choose("Wizard", "Become a Wizard?"));
+        Assert.Equal(999, GS.getInt(GS.DB_INT_CLASS_01));
+
+        Play.Do("tap Canvas/ClassSelect/Done/OK");
+        Assert.Contains(Content + "STORY_TALK_02_10", Taps(19));
+        s = Taps(1);
+        Assert.Contains("text Canvas/Question/Text: STORY_QUESTION_01", s);
+        Assert.Contains("tap  Canvas/Question/Answer5", s);
+        Play.Do("tap Canvas/Question/Answer5");
+        Assert.Contains(Content + "STORY_TALK_02_16", Taps(11));
+        Assert.Contains("scene: Title", Play.Do(Skip, "wait 4"));
+        Assert.Equal(1, GS.getInt(GS.DB_INT_CLASS_TOTAL_NUMBER));
+        Assert.Equal((int)GS.CHAR_CLASS.CLASS_WIZARD, GS.getInt(GS.DB_INT_CLASS_01));
+        Assert.True(GS.getBool(GS.DB_BOOL_GUIDE_FIRST_COMBAT) && GS.getBool(GS.DB_BOOL_GUIDE_FIRST_HINT));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void SecondClassTalkSavesSecondClass()
+    {
+        StartTalk(GS.DB_BOOL_SECOND_CLASS_TALK, 1);
+        Assert.Contains(Content + "STORY_TALK_03_01", Play.Do("wait 6.5"));
+        var s = Play.Do(Skip, "wait 0.5");
+        Assert.Contains("text Canvas/ClassSelect/AlreadyUnlocked", s);
+        Assert.DoesNotContain("tap  Canvas/ClassSelect/Unlock", s);
+        Assert.Contains("You are now a Fighter!", Choose("Fighter", "Learn the Fighter class too?"));
+        Play.Do("tap Canvas/ClassSelect/Done/OK");
+        Assert.Contains("STORY_QUESTION_02", Taps(6));
+        Play.Do("tap Canvas/Question/Answer1");
+        Assert.Contains(Content + "STORY_TALK_03_45", Taps(81));
+        Assert.Contains("scene: Title", Play.Do(Skip, "wait 4"));
+        Assert.Equal(2, GS.getInt(GS.DB_INT_CLASS_TOTAL_NUMBER));
+        Assert.Equal(0, GS.getInt(GS.DB_INT_CLASS_02));
+        Assert.False(GS.getBool(GS.DB_BOOL_SECOND_CLASS_TALK));
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void ThirdClassTalkSavesThirdClassAndOpensGate()
+    {
+        StartTalk(GS.DB_BOOL_THIRD_CLASS_TALK, 2);
+        Play.Do("wait 6.5", Skip, "wait 0.5");
+        Assert.DoesNotContain("tap  Canvas/ClassSelect/Unlock", Play.Do("tap Canvas/ClassSelect/Fighter"));
+        Assert.DoesNotContain("Confirm", Play.Do("tap Canvas/ClassSelect/Shaman", "tap Canvas/ClassSelect/Unlock", "tap Canvas/ClassSelect/Confirm/No", "wait 0.5"));
+        Assert.Contains("You are now a Shaman!", Choose("Shaman", "Confirm/Text2: Learn the Shaman class too?"));
+        Play.Do("tap Canvas/ClassSelect/Done/OK");
+        Assert.Contains(Content + "STORY_TALK_04_17", Taps(31));
+        Assert.Contains("scene: Title", Play.Do(Skip, "wait 4"));
+        Assert.Equal(3, GS.getInt(GS.DB_INT_CLASS_TOTAL_NUMBER));
+        Assert.Equal(1, GS.getInt(GS.DB_INT_CLASS_03));
+        Assert.True(!GS.getBool(GS.DB_BOOL_THIRD_CLASS_TALK) && GS.getBool(GS.DB_BOOL_OUTSIDER_GATE_OPEN));
+        Play.NoErrors();
+    }
+}
