@@ -166,6 +166,7 @@ namespace UnityEngine
                 PlayerLoop.Schedule(e.delay / (speed == 0 ? 1 : speed), this, () => { if (isActiveAndEnabled) gameObject.SendMessage(e.method); });
         }
         void OnEnable() => Fire("Entry");
+        void OnDisable() => bools.Clear();   // a deactivated Animator resets its parameters, as in Unity
         public void SetBool(string name, bool value)
         {
             bools.TryGetValue(name, out var old);
