@@ -211,7 +211,20 @@ namespace UnityEngine
         public Vector2 velocity;
         public void AddForce(Vector2 force) => velocity += force;
     }
-    public class Collider : Component { public bool enabled = true; }
+    public class Collider : Component
+    {
+        public bool enabled = true;
+        // Host-facing: trigger contact, as the enabled colliders on other active objects whose rects (position ± sizeDelta/2) overlap.
+        internal static List<Collider> Touching(GameObject go)
+        {
+            var a = (RectTransform)go.transform;
+            bool Near(RectTransform b) => Math.Abs(a.position.x - b.position.x) < (a.sizeDelta.x + b.sizeDelta.x) / 2
+                && Math.Abs(a.position.y - b.position.y) < (a.sizeDelta.y + b.sizeDelta.y) / 2;
+            if (go.GetComponent<Collider>() == null) return new List<Collider>();
+            return PlayerLoop.SceneObjects.Where(g => g != go && g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>())
+                .Where(c => c.enabled && Near((RectTransform)c.transform)).ToList();
+        }
+    }
     public class Collider2D : Behaviour { }
     public class BoxCollider2D : Collider2D { }
     public class CircleCollider2D : Collider2D { }

@@ -99,11 +99,24 @@ namespace UnityEngine.EventSystems
         public static void Drag(GameObject go, Vector3 worldPos)
         {
             var data = new PointerEventData { position = go.transform.position, pointerDrag = go };
+            var touching = Collider.Touching(go);
             Send<IBeginDragHandler>(go, h => h.OnBeginDrag(data));
             Input.mousePosition = worldPos;
             data.position = worldPos;
             Send<IDragHandler>(go, h => h.OnDrag(data));
+            touching = Triggers(go, touching);
             Send<IEndDragHandler>(go, h => h.OnEndDrag(data));
+            Triggers(go, touching);
+        }
+
+        // A dragged object with a Collider that comes onto (or leaves) another collider's object: OnTriggerEnter (Exit) to both.
+        static List<Collider> Triggers(GameObject go, List<Collider> was)
+        {
+            var now = Collider.Touching(go);
+            var mine = go.GetComponent<Collider>();
+            foreach (var c in now.Except(was)) { go.SendMessage("OnTriggerEnter", c); c.gameObject.SendMessage("OnTriggerEnter", mine); }
+            foreach (var c in was.Except(now)) { go.SendMessage("OnTriggerExit", c); c.gameObject.SendMessage("OnTriggerExit", mine); }
+            return now;
         }
 
         public static bool Handles<T>(GameObject go) => Handler<T>(go) != null;
