@@ -49,7 +49,7 @@ public class GuideTalkTests
         Assert.Contains(Content + "STORY_TALK_01_20", Taps(34));
 
         var s = Play.Do(Skip, "wait 0.5");
-        Assert.Contains("TEXT_FIELD_DES_FIGHT", s);
+        Assert.Contains(I2.Loc.ScriptLocalization.Get("TEXT_FIELD_DES_FIGHT"), s);
         Assert.Contains("tap  Canvas/ClassSelect/Unlock", s);
         Assert.Contains("STORY_SKILL_WIZARD_N", Play.Do("tap Canvas/ClassSelect/Wizard"));
         Assert.Contains("You are now a Wizard!", Choose("Wizard", "Become a Wizard?"));
