@@ -7,6 +7,8 @@ public class GuideTalkTests
 {
     const string Skip = "tap Canvas/Talk/Skip", Content = "text Canvas/Talk/Content: ";
 
+    static string T(string term) => I2.Loc.ScriptLocalization.Get(term);
+
     // Each tap on skip completes the typing sentence or, once complete, starts the next one.
     static string Taps(int n)
     {
@@ -39,29 +41,29 @@ public class GuideTalkTests
     {
         Play.Start(() => PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1));
         Assert.Contains("scene: GuideTalk", Play.Do("wait 2"));
-        Assert.Contains(Content + "STORY_TALK_01_01", Play.Do("wait 7.5"));
-        Assert.DoesNotContain("STORY_TALK_01_02", Play.Do(Skip, "wait 1"));
-        Assert.Contains(Content + "STORY_TALK_01_02", Play.Do(Skip, "wait 0.2"));
+        Assert.Contains(Content + T("STORY_TALK_01_01"), Play.Do("wait 7.5"));
+        Assert.DoesNotContain(T("STORY_TALK_01_02"), Play.Do(Skip, "wait 1"));
+        Assert.Contains(Content + T("STORY_TALK_01_02"), Play.Do(Skip, "wait 0.2"));
         AudioSource.playLog.Clear();
-        Assert.Contains("text Canvas/Talk/Speaker: STORY_SPEAKER01", Taps(2));
+        Assert.Contains("text Canvas/Talk/Speaker: " + T("STORY_SPEAKER01"), Taps(2));
         Assert.Equal((Color)new Color32(180, 255, 180, 255), Host.Find("Canvas/Talk/Speaker").GetComponent<UnityEngine.UI.Text>().color);
         Assert.StartsWith("npc01", AudioSource.playLog.Single());
-        Assert.Contains(Content + "STORY_TALK_01_20", Taps(34));
+        Assert.Contains(Content + T("STORY_TALK_01_20"), Taps(34));
 
         var s = Play.Do(Skip, "wait 0.5");
-        Assert.Contains(I2.Loc.ScriptLocalization.Get("TEXT_FIELD_DES_FIGHT"), s);
+        Assert.Contains(T("TEXT_FIELD_DES_FIGHT"), s);
         Assert.Contains("tap  Canvas/ClassSelect/Unlock", s);
-        Assert.Contains("STORY_SKILL_WIZARD_N", Play.Do("tap Canvas/ClassSelect/Wizard"));
+        Assert.Contains(T("STORY_SKILL_WIZARD_N"), Play.Do("tap Canvas/ClassSelect/Wizard"));
         Assert.Contains("You are now a Wizard!", Choose("Wizard", "Become a Wizard?"));
         Assert.Equal(999, GS.getInt(GS.DB_INT_CLASS_01));
 
         Play.Do("tap Canvas/ClassSelect/Done/OK");
-        Assert.Contains(Content + "STORY_TALK_02_10", Taps(19));
+        Assert.Contains(Content + T("STORY_TALK_02_10"), Taps(19));
         s = Taps(1);
-        Assert.Contains("text Canvas/Question/Text: STORY_QUESTION_01", s);
+        Assert.Contains("text Canvas/Question/Text: " + T("STORY_QUESTION_01"), s);
         Assert.Contains("tap  Canvas/Question/Answer5", s);
         Play.Do("tap Canvas/Question/Answer5");
-        Assert.Contains(Content + "STORY_TALK_02_16", Taps(11));
+        Assert.Contains(Content + T("STORY_TALK_02_16"), Taps(11));
         Assert.Contains("scene: Title", Play.Do(Skip, "wait 4"));
         Assert.Equal(1, GS.getInt(GS.DB_INT_CLASS_TOTAL_NUMBER));
         Assert.Equal((int)GS.CHAR_CLASS.CLASS_WIZARD, GS.getInt(GS.DB_INT_CLASS_01));
@@ -73,15 +75,15 @@ public class GuideTalkTests
     public void SecondClassTalkSavesSecondClass()
     {
         StartTalk(GS.DB_BOOL_SECOND_CLASS_TALK, 1);
-        Assert.Contains(Content + "STORY_TALK_03_01", Play.Do("wait 6.5"));
+        Assert.Contains(Content + T("STORY_TALK_03_01"), Play.Do("wait 6.5"));
         var s = Play.Do(Skip, "wait 0.5");
         Assert.Contains("text Canvas/ClassSelect/AlreadyUnlocked", s);
         Assert.DoesNotContain("tap  Canvas/ClassSelect/Unlock", s);
         Assert.Contains("You are now a Fighter!", Choose("Fighter", "Learn the Fighter class too?"));
         Play.Do("tap Canvas/ClassSelect/Done/OK");
-        Assert.Contains("STORY_QUESTION_02", Taps(6));
+        Assert.Contains(T("STORY_QUESTION_02"), Taps(6));
         Play.Do("tap Canvas/Question/Answer1");
-        Assert.Contains(Content + "STORY_TALK_03_45", Taps(81));
+        Assert.Contains(Content + T("STORY_TALK_03_45"), Taps(81));
         Assert.Contains("scene: Title", Play.Do(Skip, "wait 4"));
         Assert.Equal(2, GS.getInt(GS.DB_INT_CLASS_TOTAL_NUMBER));
         Assert.Equal(0, GS.getInt(GS.DB_INT_CLASS_02));
@@ -98,7 +100,7 @@ public class GuideTalkTests
         Assert.DoesNotContain("Confirm", Play.Do("tap Canvas/ClassSelect/Shaman", "tap Canvas/ClassSelect/Unlock", "tap Canvas/ClassSelect/Confirm/No", "wait 0.5"));
         Assert.Contains("You are now a Shaman!", Choose("Shaman", "Confirm/Text2: Learn the Shaman class too?"));
         Play.Do("tap Canvas/ClassSelect/Done/OK");
-        Assert.Contains(Content + "STORY_TALK_04_17", Taps(31));
+        Assert.Contains(Content + T("STORY_TALK_04_17"), Taps(31));
         Assert.Contains("scene: Title", Play.Do(Skip, "wait 4"));
         Assert.Equal(3, GS.getInt(GS.DB_INT_CLASS_TOTAL_NUMBER));
         Assert.Equal(1, GS.getInt(GS.DB_INT_CLASS_03));
