@@ -74,6 +74,10 @@ namespace UnityEngine
                     var list = (IList)Activator.CreateInstance(v.GetType());
                     foreach (var e in l) list.Add(Remap(e, map));
                     return list;
+                case IDictionary d when v.GetType().IsGenericType:
+                    var dict = (IDictionary)Activator.CreateInstance(v.GetType());
+                    foreach (DictionaryEntry e in d) dict[Remap(e.Key, map)] = Remap(e.Value, map);
+                    return dict;
                 case Events.UnityEventBase e: return e.CloneRemapped(map);
                 default: return v;
             }
@@ -174,6 +178,7 @@ namespace UnityEngine
             {
                 var cc = (Component)Activator.CreateInstance(c.GetType(), true);
                 copy.Attach(cc);
+                if (cc is Behaviour cb) cb.enabledField = ((Behaviour)c).enabledField;
                 if (cc is MonoBehaviour m) PlayerLoop.behaviours.Add(m);
                 map[c] = cc;
             }
