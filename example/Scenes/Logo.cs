@@ -12,11 +12,11 @@ public static partial class Scenes
         menu.bIsLogoMenu = true;
         menu.obj_language = logo.transform.Find("LogoImage").gameObject;
         logo.languageMenu = menu;
-        Kit.Text("Title", menu.transform, "Language");
-        Kit.Text("Text", Kit.Button("English", menu.transform, menu, "setEN").transform, "English");
-        Kit.Text("Text", Kit.Button("ChineseTraditional", menu.transform, menu, "setTC").transform, "繁體中文");
-        Kit.Text("Text", Kit.Button("ChineseSimplified", menu.transform, menu, "setSC").transform, "简体中文");
-        Kit.Text("Text", Kit.Button("Russian", menu.transform, menu, "setRU").transform, "Русский");
+        Txt("Title", menu.transform, "Language");
+        Txt("Text", Kit.Button("English", menu.transform, menu, "setEN").transform, "English");
+        Txt("Text", Kit.Button("ChineseTraditional", menu.transform, menu, "setTC").transform, "繁體中文");
+        Txt("Text", Kit.Button("ChineseSimplified", menu.transform, menu, "setSC").transform, "简体中文");
+        Txt("Text", Kit.Button("Russian", menu.transform, menu, "setRU").transform, "Русский");
     }
 
     static void Loading()

@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class PlayerLoop
     {
-        internal class Timer { public float at; public Object owner; public Action action; public string method; }
+        internal class Timer { public double at; public Object owner; public Action action; public string method; }
 
         internal static readonly List<GameObject> allObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -30,16 +30,19 @@ namespace UnityEngine
             for (float t = 0; t < seconds - 1e-4f; t += 1f / 30f) Step(1f / 30f);
         }
 
+        static double clock;
+
         public static void Step(float dt)
         {
             frame++;
             Time.deltaTime = dt;
-            Time.time += dt;
+            clock += dt;   // a double clock: float time loses whole frames once it grows large
+            Time.time = (float)clock;
             foreach (var b in behaviours.ToList())
                 if (!b.destroyed && b.awoken && !b.started && b.isActiveAndEnabled) { b.started = true; Call(b, "Start"); }
             foreach (var b in behaviours.ToList())
                 if (!b.destroyed && b.started && b.isActiveAndEnabled) Call(b, "Update");
-            foreach (var t in timers.Where(t => t.at <= Time.time + 1e-5f).ToList())
+            foreach (var t in timers.Where(t => t.at <= clock + 1e-5).ToList())
             {
                 timers.Remove(t);
                 if (t.owner is null || t.owner != null) Guard(t.action);
@@ -60,7 +63,7 @@ namespace UnityEngine
         }
 
         internal static void Schedule(float delay, Object owner, Action action, string method = null)
-            => timers.Add(new Timer { at = Time.time + delay, owner = owner, action = action, method = method });
+            => timers.Add(new Timer { at = clock + delay, owner = owner, action = action, method = method });
 
         static void Guard(Action a)
         {
@@ -153,7 +156,7 @@ namespace UnityEngine
         {
             if (c.done || c.frame == frame) return;
             if (c.owner == null || !c.owner.gameObject.activeInHierarchy) { c.done = true; return; }
-            if (Time.time + 1e-5f < c.waitUntil) return;
+            if (clock + 1e-5 < c.waitUntil) return;
             if (c.waitFor is Coroutine k && !k.done) return;
             if (c.waitFor is AsyncOperation op && !op.isDone) return;
             c.waitFor = null;
@@ -172,7 +175,7 @@ namespace UnityEngine
                 switch (top.Current)
                 {
                     case IEnumerator nested: c.stack.Push(nested); continue;
-                    case WaitForSeconds w: c.waitUntil = Time.time + w.seconds; return;
+                    case WaitForSeconds w: c.waitUntil = clock + w.seconds; return;
                     case null: return;
                     default: c.waitFor = top.Current; return;
                 }
@@ -198,7 +201,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal float waitUntil;
+        internal double waitUntil;
         internal object waitFor;
         internal bool done;
         internal int frame;
