@@ -65,9 +65,21 @@ public static class Host
         if (!go.activeInHierarchy) return;
         var shown = go.GetComponents<Behaviour>().FirstOrDefault(b => b.enabled && (b is Text || b is TMPro.TMP_Text || b is InputField));
         string text = (shown as Text)?.text ?? (shown as TMPro.TMP_Text)?.text ?? (shown as InputField)?.text;
-        if (!string.IsNullOrEmpty(text)) sb.Append("text ").Append(path).Append(": ").Append(text.Replace("\n", " / ")).Append('\n');
+        if (!string.IsNullOrEmpty(text) && Visible(go, shown as Graphic)) sb.Append("text ").Append(path).Append(": ").Append(text.Replace("\n", " / ")).Append('\n');
+        // The pictures a player reads to play: the sigil row's colours and a click item's function.
+        var image = go.GetComponent<Image>();
+        if (image?.sprite != null && Visible(go, image) && (go.GetComponent<ui_sigil_symbol>() != null || go.GetComponent<obj_drop_click_item>() != null))
+            sb.Append("image ").Append(path).Append(": ").Append(image.sprite.name).Append('\n');
         if (Tappable(go)) sb.Append("tap  ").Append(path).Append('\n');
         foreach (Transform child in go.transform) Describe(child.gameObject, path + "/" + Name(child.gameObject), sb);
+    }
+
+    static bool Visible(GameObject go, Graphic g)
+    {
+        if (g != null && g.color.a <= 0) return false;
+        for (var t = go.transform; t != null; t = t.parent)
+            if (t.GetComponent<CanvasGroup>() is CanvasGroup cg && cg.enabled && cg.alpha <= 0) return false;
+        return true;
     }
 
     static bool Tappable(GameObject go)

@@ -58,10 +58,11 @@ public class CombatPvETests
         Assert.Contains("Badge/Mode: Shaman", shown = Play.Do("wait 3"));
         Assert.Contains("Badge/Title: " + model_GV.getPlayerTitle(GS.CHAR_CLASS.CLASS_SHAMAN), shown);
         Assert.Contains("tap  Canvas/SigilButtons/Shaman/L/Purple", shown);
-        Assert.Contains("text Canvas/Timer/Time: 60", shown = Play.Do("wait 4.4"));
+        for (int i = 0; i < 80 && !shown.Contains("Countdown/Go: START"); i++) shown = Play.Do("wait 0.1");
         Assert.Contains("Canvas/StartSymbol/Countdown/Go: START", shown);
-        Assert.Contains("Time: 59", Play.Do("wait 1.5"));
-        shown = Play.Do("wait 50.5");
+        Assert.Contains("text Canvas/Timer/Time: 60", shown);
+        Assert.Matches(@"Time: 5[78]\n", Play.Do("wait 2.5"));
+        shown = Play.Do("wait 49.5");
         Assert.Matches(@"Timer/Seconds: 8\ntext Canvas/Timer/Hundredths: \.\d\d", shown);
         Assert.DoesNotContain("Timer/Time:", shown);
         Play.NoErrors();
