@@ -71,7 +71,7 @@ public class TitleTests
         string show = Play.Do("wait 4", "tap Canvas/btn_startGame", "wait 0.5");
         const string panel = "Canvas/panel_select_game_class/";
         Assert.Contains($"tap  {panel}btn_game_mode\ntext {panel}btn_game_mode/text: Shaman\ntext {panel}btn_game_mode[1]/text: Fighter\ntext {panel}btn_game_mode[2]/text: Wizard", show);
-        Assert.Contains("text_unlock_2nd_class: Shaman is rank 4, a new class can be learned!\ntext " + panel + "container_unlock_2nd_class/text_unlock_2nd_class_sub: Reach rank 10", show);
+        Assert.Contains("text_unlock_2nd_class: Shaman: rank 4\ntext " + panel + "container_unlock_2nd_class/text_unlock_2nd_class_sub: Reach rank 10", show);
         Assert.Equal(Color.gray, Host.Find(panel + "btn_game_mode[2]/text").GetComponent<Text>().color);
         Play.Do("tap " + panel + "btn_game_mode");
         Assert.Equal(GS.CHAR_CLASS.CLASS_SHAMAN, model_GV.G_TrainGroundClass);
