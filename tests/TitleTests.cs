@@ -98,7 +98,7 @@ public class TitleTests
             string show = Play.Do("wait 4", "tap Canvas/btn_startGame", "wait 0.5");
             Assert.Contains("tap  Canvas/panel_select_game_class/btn_game_mode[1]\ntext Canvas/panel_select_game_class/btn_game_mode[1]/text: Fighter", show);
             Assert.Equal(total == 3, show.Contains("tap  Canvas/panel_select_game_class/btn_game_mode[2]"));
-            Assert.Equal(total == 2, show.Contains("text_unlock_3rd_class: Fighter is rank 12"));
+            Assert.Equal(total == 2, show.Contains("text_unlock_3rd_class: Fighter: rank 12"));
             Assert.DoesNotContain("text_unlock_2nd_class", show);
         }
         Play.NoErrors();
