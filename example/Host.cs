@@ -84,6 +84,9 @@ public static class Host
 
     static bool Tappable(GameObject go)
     {
+        if (!Visible(go, null)) return false;
+        for (var t = go.transform; t != null; t = t.parent)
+            if (t.GetComponent<CanvasGroup>() is CanvasGroup cg && cg.enabled && (!cg.interactable || !cg.blocksRaycasts)) return false;
         var button = go.GetComponent<Button>();
         if (button != null) return button.interactable && button.isActiveAndEnabled;
         return go.GetComponents<MonoBehaviour>().Any(m => m.isActiveAndEnabled && (m is IPointerClickHandler || m is IPointerDownHandler || m is IPointerUpHandler || m is IBeginDragHandler));

@@ -285,17 +285,4 @@ public static partial class Scenes
         PvEEndObjects();
         Kit.Fill(pve);
     }
-
-    // The end symbol, statistic and result panel that ctl_pve_game holds (their own work is the result part's).
-    static void PvEEndObjects()
-    {
-        var end = Kit.Add<obj_end_symbol>("EndSymbol", canvas, false);
-        end.myCTL = pve;
-        pve.obj_endSymbol = Kit.Fill(end).gameObject;
-        pve.statisticPanel = Kit.Fill(Kit.Add<ui_statistic_panel>("Statistic", canvas, false));
-        var result = pve.combatResultPanel = Kit.Add<ui_result_panel>("Result", canvas, false);
-        result.myAM = pve.myAM;
-        result.gameCTL = pve;
-        Kit.Fill(result);
-    }
 }

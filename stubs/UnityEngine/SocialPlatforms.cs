@@ -51,10 +51,10 @@ namespace UnityEngine
 
         public static void ShowLeaderboardUI()
         {
-            if (scores.Count == 0)
-                Console.WriteLine("[leaderboard] no scores");
+            var lines = new List<string>();
             foreach (KeyValuePair<string, long> s in scores)
-                Console.WriteLine("[leaderboard] " + s.Key + ": " + s.Value);
+                lines.Add(s.Key + ": " + s.Value);
+            Console.WriteLine("[leaderboard] " + (lines.Count == 0 ? "no scores" : string.Join(", ", lines)));
         }
 
         public static void SignOut()
