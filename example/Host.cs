@@ -36,7 +36,7 @@ public static class Host
                 PlayerLoop.SendToAll("OnApplicationPause", true);
                 PlayerLoop.SendToAll("OnApplicationPause", false);
                 break;
-            case "tap" when target != null && target.activeInHierarchy: EventSystem.Tap(target); break;
+            case "tap" when target != null && target.activeInHierarchy && !Blocked(target): EventSystem.Tap(target); break;
             case "drag" when target != null && target.activeInHierarchy && parts.Length > 2:
                 var xy = parts[2].Split(' ');
                 EventSystem.Drag(target, new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0));
@@ -82,11 +82,18 @@ public static class Host
         return true;
     }
 
+    // Hidden (alpha 0) or under a CanvasGroup that takes no input: a tap does not reach it.
+    static bool Blocked(GameObject go)
+    {
+        if (!Visible(go, null)) return true;
+        for (var t = go.transform; t != null; t = t.parent)
+            if (t.GetComponent<CanvasGroup>() is CanvasGroup cg && cg.enabled && (!cg.interactable || !cg.blocksRaycasts)) return true;
+        return false;
+    }
+
     static bool Tappable(GameObject go)
     {
-        if (!Visible(go, null)) return false;
-        for (var t = go.transform; t != null; t = t.parent)
-            if (t.GetComponent<CanvasGroup>() is CanvasGroup cg && cg.enabled && (!cg.interactable || !cg.blocksRaycasts)) return false;
+        if (Blocked(go)) return false;
         var button = go.GetComponent<Button>();
         if (button != null) return button.interactable && button.isActiveAndEnabled;
         return go.GetComponents<MonoBehaviour>().Any(m => m.isActiveAndEnabled && (m is IPointerClickHandler || m is IPointerDownHandler || m is IPointerUpHandler || m is IBeginDragHandler));
