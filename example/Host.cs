@@ -82,20 +82,14 @@ public static class Host
         return true;
     }
 
-    // Hidden (alpha 0) or under a CanvasGroup that takes no input: a tap does not reach it.
-    static bool Blocked(GameObject go)
-    {
-        if (!Visible(go, null)) return true;
-        for (var t = go.transform; t != null; t = t.parent)
-            if (t.GetComponent<CanvasGroup>() is CanvasGroup cg && cg.enabled && (!cg.interactable || !cg.blocksRaycasts)) return true;
-        return false;
-    }
+    // A player does not tap what is hidden (alpha 0) or what no raycast reaches.
+    static bool Blocked(GameObject go) => !Visible(go, null) || !EventSystem.Reachable(go);
 
     static bool Tappable(GameObject go)
     {
         if (Blocked(go)) return false;
         var button = go.GetComponent<Button>();
-        if (button != null) return button.interactable && button.isActiveAndEnabled;
+        if (button != null) return button.IsInteractable() && button.isActiveAndEnabled;
         return go.GetComponents<MonoBehaviour>().Any(m => m.isActiveAndEnabled && (m is IPointerClickHandler || m is IPointerDownHandler || m is IPointerUpHandler || m is IBeginDragHandler));
     }
 

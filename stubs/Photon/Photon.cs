@@ -8,11 +8,6 @@ namespace Photon
     public class PunBehaviour : UnityEngine.MonoBehaviour { }
 }
 
-namespace ExitGames.Client.Photon
-{
-    public class Hashtable : System.Collections.Generic.Dictionary<object, object> { }
-}
-
 public enum PhotonTargets
 {
     All

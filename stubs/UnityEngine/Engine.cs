@@ -11,14 +11,12 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
-        public static int frameCount => PlayerLoop.frame;
     }
 
     public static class Debug
     {
         static readonly bool verbose = Environment.GetEnvironmentVariable("GAME_LOG") != null;
         public static void Log(object message) { if (verbose) Console.Error.WriteLine(message); }
-        public static void LogWarning(object message) => Log(message);
         public static void LogError(object message) => Console.Error.WriteLine("[error] " + message);
     }
 
@@ -40,15 +38,11 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get; set; }
         // Host-facing: the key is down during the next frame.
-        public static void PressKey(KeyCode key) => pressed.Add(key);
-        public static bool GetKeyDown(KeyCode key)
-        {
-            if (pressed.Remove(key)) down.Add(key);
-            return down.Contains(key);
-        }
+        public static void PressKey(KeyCode key) => down.Add(key);
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         internal static void EndFrame() { down.Clear(); }
     }
 
@@ -119,7 +113,6 @@ namespace UnityEngine
     }
 
     public class Sprite : Object { }
-    public class Texture2D : Object { }
     public class Font : Object
     {
         public string[] fontNames => new[] { name };
@@ -143,12 +136,11 @@ namespace UnityEngine
         public static readonly List<string> playLog = new List<string>();
         public AudioClip clip;
         public float time, volume = 1f;
-        public bool loop, mute, isPlaying;
+        public bool isPlaying;
         public void Play() { isPlaying = true; if (clip != null) playLog.Add(clip.name); }
-        public void PlayDelayed(float delay) => PlayerLoop.Schedule(delay, this, Play, "Play");
+        public void PlayDelayed(float delay) => PlayerLoop.Schedule(delay, this, Play);
         public void PlayOneShot(AudioClip c, float volumeScale = 1f) { if (c != null) playLog.Add(c.name); }
         public void Stop() { isPlaying = false; PlayerLoop.timers.RemoveAll(t => t.owner == this); }
-        public void Pause() => isPlaying = false;
     }
 
     public class Animator : Behaviour
@@ -157,7 +149,6 @@ namespace UnityEngine
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         // Scene data: (bool or state name, delay, method sent to the GameObject); "Entry" fires when the animator is enabled.
         public List<(string key, float delay, string method)> events = new List<(string, float, string)>();
-        public string currentState;
 
         public void AddEvent(string key, float delay, string method) => events.Add((key, delay, method));
         void Fire(string key)
@@ -166,16 +157,18 @@ namespace UnityEngine
                 PlayerLoop.Schedule(e.delay / (speed == 0 ? 1 : speed), this, () => { if (isActiveAndEnabled) gameObject.SendMessage(e.method); });
         }
         void OnEnable() => Fire("Entry");
-        void OnDisable() => bools.Clear();   // a deactivated Animator resets its parameters, as in Unity
+        void OnDisable()   // a deactivated Animator resets its parameters and stops its clips, as in Unity
+        {
+            bools.Clear();
+            PlayerLoop.timers.RemoveAll(t => t.owner == this);
+        }
         public void SetBool(string name, bool value)
         {
             bools.TryGetValue(name, out var old);
             bools[name] = value;
             if (value && !old) Fire(name);
         }
-        public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
-        public void SetTrigger(string name) => Fire(name);
-        public void Play(string stateName, int layer = -1, float normalizedTime = 0f) { currentState = stateName; Fire(stateName); }
+        public void Play(string stateName, int layer = -1, float normalizedTime = 0f) => Fire(stateName);
     }
 
     public class ParticleSystem : Component
@@ -184,7 +177,7 @@ namespace UnityEngine
         public int emitted;
         public float emissionRate, duration = 1f, rateOverTimeMultiplier;
         public void Play() => isPlaying = true;
-        public void Stop() { isPlaying = false; PlayerLoop.timers.RemoveAll(t => t.owner == this); }
+        public void Stop() => isPlaying = false;
         public void Emit(int count) => emitted += count;
         public EmissionModule emission => new EmissionModule { ps = this };
         public MainModule main => new MainModule { ps = this };
@@ -202,7 +195,7 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public bool useGravity = true, isKinematic;
+        public bool useGravity = true;
         public Vector3 velocity;
     }
     public class Rigidbody2D : Component
@@ -267,9 +260,4 @@ namespace UnityEngine
     }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class SpaceAttribute : Attribute { public SpaceAttribute(float height = 8) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute(int minLines = 3, int maxLines = 3) { } }
 }

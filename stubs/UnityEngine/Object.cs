@@ -48,7 +48,6 @@ namespace UnityEngine
                 if (pair.Key is Component c && !(c is Transform)) CopyFields(c, (Component)pair.Value, map);
             copy.name = source.name + "(Clone)";
             copy.transform.SetParent(parent, false);
-            copy.transform.localPosition = source.transform.localPosition;
             PlayerLoop.Activate(copy);
             return (T)map[original];
         }
@@ -127,7 +126,6 @@ namespace UnityEngine
                 if (r.m_Type0 != null && GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
-            if (c is MonoBehaviour m) PlayerLoop.behaviours.Add(m);
             if (activeInHierarchy) PlayerLoop.Wake(c);
             return c;
         }
@@ -155,11 +153,6 @@ namespace UnityEngine
             result.AddRange(g.GetComponents<T>());
             foreach (var child in g.transform.children.ToList()) Collect(child.gameObject, includeInactive, result);
         }
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; t != null; t = t.parent) { var c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
-            return default;
-        }
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -179,7 +172,6 @@ namespace UnityEngine
                 var cc = (Component)Activator.CreateInstance(c.GetType(), true);
                 copy.Attach(cc);
                 if (cc is Behaviour cb) cb.enabledField = ((Behaviour)c).enabledField;
-                if (cc is MonoBehaviour m) PlayerLoop.behaviours.Add(m);
                 map[c] = cc;
             }
             foreach (var child in transform.children)
@@ -195,13 +187,18 @@ namespace UnityEngine
         {
             if (destroyed) return;
             if (activeInHierarchy) PlayerLoop.Deactivate(this);
-            foreach (var child in transform.children.ToList()) child.gameObject.DestroyTree();
+            transform.parent?.children.Remove(transform);
+            Destroyed();
+        }
+
+        void Destroyed()
+        {
+            foreach (var child in transform.children.ToList()) child.gameObject.Destroyed();
             foreach (var c in components.ToList())
             {
-                if (c is MonoBehaviour m && m.awoken) PlayerLoop.Call(m, "OnDestroy");
+                if (c is Behaviour b) PlayerLoop.Kill(b, false);
                 c.destroyed = true;
             }
-            transform.parent?.children.Remove(transform);
             destroyed = true;
             PlayerLoop.allObjects.Remove(this);
         }
@@ -219,7 +216,6 @@ namespace UnityEngine
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
         public void SendMessage(string methodName, object value = null) => go.SendMessage(methodName, value);
         public bool CompareTag(string t) => go.tag == t;
     }
@@ -243,18 +239,12 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public void Invoke(string methodName, float time) => PlayerLoop.Schedule(time, this, () => PlayerLoop.Call(this, methodName), methodName);
+        public void Invoke(string methodName, float time) => PlayerLoop.Schedule(time, this, () => PlayerLoop.Call(this, methodName));
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            PlayerLoop.Schedule(time, this, () => { PlayerLoop.Call(this, methodName); InvokeRepeating(methodName, repeatRate, repeatRate); }, methodName);
+            PlayerLoop.Schedule(time, this, () => { PlayerLoop.Call(this, methodName); InvokeRepeating(methodName, repeatRate, repeatRate); });
         }
-        public void CancelInvoke() => PlayerLoop.timers.RemoveAll(t => t.owner == this && t.method != null);
-        public void CancelInvoke(string methodName) => PlayerLoop.timers.RemoveAll(t => t.owner == this && t.method == methodName);
-        public bool IsInvoking(string methodName) => PlayerLoop.timers.Exists(t => t.owner == this && t.method == methodName);
         public Coroutine StartCoroutine(IEnumerator routine) => PlayerLoop.StartCoroutine(this, routine);
-        public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-        public void StopAllCoroutines() => PlayerLoop.StopCoroutines(this);
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class Transform : Component, IEnumerable
@@ -307,10 +297,6 @@ namespace UnityEngine
                 if ((t = t.children.FirstOrDefault(c => c.name == part)) == null) return null;
             return t;
         }
-        public int GetSiblingIndex() => parent_ == null ? 0 : parent_.children.IndexOf(this);
-        public void SetSiblingIndex(int i) { if (parent_ == null) return; parent_.children.Remove(this); parent_.children.Insert(Math.Min(i, parent_.children.Count), this); }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
@@ -319,7 +305,6 @@ namespace UnityEngine
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
         public Vector2 offsetMin { get; set; }
         public Vector2 offsetMax { get; set; }
-        public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
         public Rect rect => new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y);
     }
 }

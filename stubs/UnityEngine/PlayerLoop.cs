@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public static class PlayerLoop
     {
-        internal class Timer { public double at; public Object owner; public Action action; public string method; }
+        internal class Timer { public double at; public Object owner; public Action action; }
 
         internal static readonly List<GameObject> allObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -62,8 +62,8 @@ namespace UnityEngine
             foreach (var b in behaviours.ToList()) if (!b.destroyed && b.isActiveAndEnabled) Call(b, message, arg);
         }
 
-        internal static void Schedule(float delay, Object owner, Action action, string method = null)
-            => timers.Add(new Timer { at = clock + delay, owner = owner, action = action, method = method });
+        internal static void Schedule(float delay, Object owner, Action action)
+            => timers.Add(new Timer { at = clock + delay, owner = owner, action = action });
 
         static void Guard(Action a)
         {
@@ -71,7 +71,7 @@ namespace UnityEngine
             catch (Exception e) { Report(e is TargetInvocationException t ? t.InnerException : e); }
         }
 
-        static void Report(Exception e)
+        internal static void Report(Exception e)
         {
             Errors.Add(e);
             Console.Error.WriteLine("[exception] " + e);
@@ -102,6 +102,7 @@ namespace UnityEngine
             if (building) { pendingWake.Add(b); return; }
             if (b.awoken || b.destroyed || !b.gameObject.activeInHierarchy) return;
             b.awoken = true;
+            if (b is MonoBehaviour m) behaviours.Add(m);
             Call(b, "Awake");
             if (b.enabledField && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "OnEnable");
         }
@@ -158,7 +159,6 @@ namespace UnityEngine
             if (c.owner == null || !c.owner.gameObject.activeInHierarchy) { c.done = true; return; }
             if (clock + 1e-5 < c.waitUntil) return;
             if (c.waitFor is Coroutine k && !k.done) return;
-            if (c.waitFor is AsyncOperation op && !op.isDone) return;
             c.waitFor = null;
             Advance(c);
         }
@@ -186,6 +186,7 @@ namespace UnityEngine
         internal static void LoadScene(Action build)
         {
             foreach (var root in RootObjects.ToList()) root.DestroyTree();
+            allObjects.RemoveAll(g => g.IsAsset);   // the last build's prefabs: still usable, no longer walked
             timers.RemoveAll(t => !(t.owner is null) && t.owner == null);
             building = true;
             try { Guard(build); }
@@ -215,9 +216,8 @@ namespace UnityEngine
 
     public class AsyncOperation : YieldInstruction
     {
-        public bool isDone { get; internal set; } = true;
-        public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
+        public bool isDone => true;
+        public float progress => 1f;
     }
 }
 
@@ -234,17 +234,11 @@ namespace UnityEngine.SceneManagement
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
         static Scene active;
         static string pending;
-        static AsyncOperation pendingOp;
 
         public static void RegisterScene(string name, Action build) => scenes.Add((name, build));
         public static Scene GetActiveScene() => active;
         public static void LoadScene(string name) { pending = name; }
         public static void LoadScene(int buildIndex) => LoadScene(scenes[buildIndex].name);
-        public static AsyncOperation LoadSceneAsync(string name)
-        {
-            LoadScene(name);
-            return pendingOp = new AsyncOperation { isDone = false };
-        }
         public static AsyncOperation UnloadSceneAsync(int buildIndex) => new AsyncOperation();
 
         internal static void ApplyPendingLoad()
@@ -256,7 +250,6 @@ namespace UnityEngine.SceneManagement
             if (index < 0) { Debug.LogError($"Scene '{name}' couldn't be loaded because it has not been added to the build settings."); return; }
             active = new Scene { name = name, buildIndex = index };
             PlayerLoop.LoadScene(scenes[index].build);
-            if (pendingOp != null) { pendingOp.isDone = true; pendingOp = null; }
         }
     }
 }

@@ -56,10 +56,5 @@ namespace UnityEngine
                 lines.Add(s.Key + ": " + s.Value);
             Console.WriteLine("[leaderboard] " + (lines.Count == 0 ? "no scores" : string.Join(", ", lines)));
         }
-
-        public static void SignOut()
-        {
-            user.authenticated = false;
-        }
     }
 }

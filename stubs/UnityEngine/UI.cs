@@ -19,7 +19,7 @@ namespace UnityEngine.Events
         protected void InvokePersistent(object arg)
         {
             foreach (var (target, method) in persistent.ToList())
-                if (target != null) PlayerLoop.Call(target is GameObject g ? g.GetComponents<MonoBehaviour>().FirstOrDefault() : target, method, arg);
+                if (target != null) PlayerLoop.Call(target, method, arg);
         }
         internal UnityEventBase CloneRemapped(Dictionary<Object, Object> map)
         {
@@ -35,8 +35,6 @@ namespace UnityEngine.Events
     {
         List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
-        public void RemoveListener(UnityAction call) => calls.Remove(call);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke() { InvokePersistent(null); foreach (var c in calls.ToList()) c(); }
         protected override void ClearRuntime() => calls = new List<UnityAction>();
     }
@@ -45,7 +43,6 @@ namespace UnityEngine.Events
     {
         List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => calls.Add(call);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke(T0 arg0) { InvokePersistent(arg0); foreach (var c in calls.ToList()) c(arg0); }
         protected override void ClearRuntime() => calls = new List<UnityAction<T0>>();
     }
@@ -87,9 +84,11 @@ namespace UnityEngine.EventSystems
 
     public class EventSystem : UIBehaviour
     {
-        // Host-facing: a tap sends pointer down, up and click to the nearest object (self or parent) that handles each.
+        // Host-facing: a tap sends pointer down, up and click to the nearest object (self or parent) that handles each,
+        // unless a CanvasGroup above it lets no raycast through.
         public static void Tap(GameObject go)
         {
+            if (!Reachable(go)) return;
             var data = new PointerEventData { position = go.transform.position, pointerPress = go };
             Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
             Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
@@ -119,7 +118,13 @@ namespace UnityEngine.EventSystems
             return now;
         }
 
-        public static bool Handles<T>(GameObject go) => Handler<T>(go) != null;
+        public static bool Reachable(GameObject go) => !Groups(go).Any(g => !g.blocksRaycasts);
+
+        internal static IEnumerable<CanvasGroup> Groups(GameObject go)
+        {
+            for (var t = go.transform; t != null; t = t.parent)
+                if (t.GetComponent<CanvasGroup>() is CanvasGroup g && g.isActiveAndEnabled) yield return g;
+        }
 
         static GameObject Handler<T>(GameObject go)
         {
@@ -135,7 +140,7 @@ namespace UnityEngine.EventSystems
             foreach (var h in target.GetComponents<T>().Where(h => !(h is Behaviour b) || b.isActiveAndEnabled))
             {
                 try { call(h); }
-                catch (Exception e) { PlayerLoop.Errors.Add(e); Console.Error.WriteLine("[exception] " + e); }
+                catch (Exception e) { PlayerLoop.Report(e); }
             }
         }
     }
@@ -176,7 +181,7 @@ namespace UnityEngine.UI
     {
         public bool interactable { get; set; } = true;
         public SpriteState spriteState { get; set; }
-        public Graphic targetGraphic;
+        public bool IsInteractable() => interactable && !EventSystem.Groups(gameObject).Any(g => !g.interactable);
     }
 
     public class Button : Selectable, IPointerClickHandler
@@ -185,16 +190,7 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
         public void OnPointerClick(PointerEventData eventData)
         {
-            if (interactable && isActiveAndEnabled && !BlockedByGroup()) onClick.Invoke();
-        }
-        bool BlockedByGroup()
-        {
-            for (var t = transform; t != null; t = t.parent)
-            {
-                var g = t.gameObject.GetComponent<CanvasGroup>();
-                if (g != null && g.isActiveAndEnabled && !g.interactable) return true;
-            }
-            return false;
+            if (IsInteractable()) onClick.Invoke();
         }
     }
 
