@@ -39,8 +39,7 @@ namespace DG.Tweening
             catch (Exception e)
             {
                 if (killOnError != null) killOnError.alive = false;
-                PlayerLoop.Errors.Add(e);
-                Console.Error.WriteLine("[exception] " + e);
+                PlayerLoop.Report(e);
             }
         }
     }
@@ -66,7 +65,7 @@ namespace DG.Tweening
         internal float delay, delayDone, duration, pos;
         internal int loops = 1;
         internal LoopType loopType;
-        internal bool alive = true, playing = true, autoKill = true, relative, started, completed, autoKilled;
+        internal bool alive = true, playing = true, autoKill = true, relative, started, completed, locked;
         internal Ease ease = Ease.OutQuad;
         internal AnimationCurve curve;
         internal UnityEngine.Object target;
@@ -82,7 +81,7 @@ namespace DG.Tweening
 
         internal void Advance(float dt)
         {
-            if (this is Sequence s && s.items.Count == 0 && duration <= 0) return; // an empty sequence waits for its first Append
+            locked = true;   // a sequence takes no more tweens once it has been updated
             if (delayDone < delay)
             {
                 delayDone += dt;
@@ -94,7 +93,7 @@ namespace DG.Tweening
             if (!completed) return;
             playing = false;
             TweenRunner.Fire(onComplete);
-            if (autoKill && completed && alive) { alive = false; autoKilled = true; }
+            if (autoKill && completed) alive = false;
         }
 
         // Moves to time p (past the delay, across loops) and applies the value there.
@@ -182,23 +181,16 @@ namespace DG.Tweening
         internal override bool TargetGone => items.Exists(i => i.t.TargetGone);
         internal override void Startup() { }
 
+        // Refused (DOTween's warning is hidden at its default log level) once the sequence was updated or killed:
+        // the tween then plays on its own.
+        internal bool Open => alive && !locked;
+
         internal void Add(float at, Tween t)
         {
-            if (t == null || !Reopen()) return;
+            if (t == null || !Open) return;
             t.parent = this;
             items.Add((at, t));
             duration = Math.Max(duration, at + t.FullDuration);
-        }
-
-        // DOTween ignores additions to a finished sequence; here one that finished on its own takes more (a queue of moves).
-        internal bool Reopen()
-        {
-            if (alive) return true;
-            if (!autoKilled) return false;
-            alive = playing = true;
-            completed = autoKilled = false;
-            if (!TweenRunner.active.Contains(this)) TweenRunner.active.Add(this);
-            return true;
         }
 
         internal override void Apply(float p)
@@ -281,7 +273,7 @@ namespace DG.Tweening
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
         public static Tweener From(this Tweener t) { t.MakeFrom(); return t; }
         public static Sequence Append(this Sequence s, Tween t) { s.Add(s.duration, t); return s; }
-        public static Sequence AppendInterval(this Sequence s, float interval) { if (s.Reopen()) s.duration += interval; return s; }
+        public static Sequence AppendInterval(this Sequence s, float interval) { if (s.Open) s.duration += interval; return s; }
         public static Sequence Insert(this Sequence s, float atPosition, Tween t) { s.Add(atPosition, t); return s; }
     }
 

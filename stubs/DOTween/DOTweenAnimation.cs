@@ -1,5 +1,4 @@
 // Stand-in for DOTween Pro's DOTweenAnimation: a tween the scene describes on a component; built in Start (or when first called), played if autoPlay.
-using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -9,24 +8,17 @@ namespace DG.Tweening
 {
     public enum DOTweenAnimationType
     {
-        Move, LocalMove, Rotate, LocalRotate, Scale, Color, Fade, FillAmount, Text,
-        PunchPosition, PunchRotation, PunchScale, ShakePosition, ShakeRotation, ShakeScale
+        Move, LocalMove, Scale, Fade, PunchPosition, PunchRotation, PunchScale
     }
 
     public class DOTweenAnimation : MonoBehaviour
     {
-        public Component target;   // null: this GameObject (its Transform, or its CanvasGroup/Graphic/SpriteRenderer for Fade/Color)
         public DOTweenAnimationType animationType;
         public Vector3 endValueV3;
         public float endValueFloat;
-        public Color endValueColor = Color.white;
-        public string endValueString = "";
         public float duration = 1f;
         public float delay;
-        public Ease ease = Ease.OutQuad;   // Ease.INTERNAL_Custom: use easeCurve
-        public AnimationCurve easeCurve;
-        public int loops = 1;
-        public LoopType loopType = LoopType.Restart;
+        public AnimationCurve easeCurve;   // read by scripts as a curve to ease their own tweens with
         public bool isRelative, isFrom;
         public string id = "";
         public bool autoPlay = true, autoKill = true;
@@ -43,43 +35,22 @@ namespace DG.Tweening
 
         Tween Create()
         {
-            Component c = target != null ? target : transform;
-            Transform tr = c.transform;
+            Transform tr = transform;
             Vector3 v = endValueV3;
             Tweener t;
             switch (animationType)
             {
                 case A.Move: t = tr.DOMove(v, duration); break;
                 case A.LocalMove: t = Tweens.To(tr, () => tr.localPosition, x => tr.localPosition = x.V3, v, duration); break;
-                case A.Rotate: t = tr.DORotate(v, duration); break;
-                case A.LocalRotate:
-                    t = Tweens.To(tr, () => tr.localEulerAngles, x => tr.localEulerAngles = x.V3, v, duration);
-                    t.shortAngles = true;
-                    break;
                 case A.Scale: t = tr.DOScale(v, duration); break;
-                case A.Color:
-                    t = Find<Graphic>(c) is Graphic g ? Tweens.To(g, () => g.color, x => g.color = x.Col, endValueColor, duration)
-                        : Find<SpriteRenderer>(c) is SpriteRenderer sr ? Tweens.To(sr, () => sr.color, x => sr.color = x.Col, endValueColor, duration) : null;
-                    break;
-                case A.Fade: t = Fade(c); break;
-                case A.FillAmount:
-                    t = Find<Image>(c) is Image im ? Tweens.To(im, () => im.fillAmount, x => im.fillAmount = x.x, endValueFloat, duration) : null;
-                    break;
-                case A.Text:
-                    t = Find<Text>(c) is Text tx ? tx.DOText(endValueString, duration)
-                        : Find<TMP_Text>(c) is TMP_Text tm ? Tweens.Type(tm, s => tm.text = s, endValueString, duration, true) : null;
-                    break;
+                case A.Fade: t = Fade(); break;
                 case A.PunchPosition: t = Tweens.Wave(tr, () => tr.localPosition, x => tr.localPosition = x.V3, v, duration, 10, false); break;
                 case A.PunchRotation: t = tr.DOPunchRotation(v, duration, 10, 1); break;
-                case A.PunchScale: t = tr.DOPunchScale(v, duration, 10, 1); break;
-                case A.ShakePosition: t = Tweens.Wave(tr, () => tr.localPosition, x => tr.localPosition = x.V3, v, duration, 10, true); break;
-                case A.ShakeRotation: t = Tweens.Wave(tr, () => tr.localEulerAngles, x => tr.localEulerAngles = x.V3, v, duration, 10, true); break;
-                default: t = Tweens.Wave(tr, () => tr.localScale, x => tr.localScale = x.V3, v, duration, 10, true); break;
+                default: t = tr.DOPunchScale(v, duration, 10, 1); break;
             }
-            if (t == null) throw new System.InvalidOperationException("DOTweenAnimation " + animationType + " on " + name + ": nothing to tween on " + c.name);
+            if (t == null) throw new System.InvalidOperationException("DOTweenAnimation Fade on " + name + ": no CanvasGroup, Graphic or SpriteRenderer");
 
-            t.SetDelay(delay).SetLoops(loops, loopType).SetAutoKill(autoKill).SetRelative(isRelative);
-            if (ease == Ease.INTERNAL_Custom) t.SetEase(easeCurve); else t.SetEase(ease);
+            t.SetDelay(delay).SetAutoKill(autoKill).SetRelative(isRelative);
             if (isFrom) t.From();
             t.OnComplete(() => { if (onComplete != null) onComplete.Invoke(); });
             t.owner = this;
@@ -87,13 +58,11 @@ namespace DG.Tweening
             return tween = t;
         }
 
-        static T Find<T>(Component c) where T : class => c as T ?? c.GetComponent<T>();
-
-        Tweener Fade(Component c)
+        Tweener Fade()
         {
-            if (!(c is Graphic || c is SpriteRenderer) && Find<CanvasGroup>(c) is CanvasGroup cg) return cg.DOFade(endValueFloat, duration);
-            if (Find<Graphic>(c) is Graphic g) return Tweens.Alpha(g, endValueFloat, duration);
-            return Find<SpriteRenderer>(c) is SpriteRenderer sr ? sr.DOFade(endValueFloat, duration) : null;
+            if (GetComponent<CanvasGroup>() is CanvasGroup cg) return cg.DOFade(endValueFloat, duration);
+            if (GetComponent<Graphic>() is Graphic g) return Tweens.Alpha(g, endValueFloat, duration);
+            return GetComponent<SpriteRenderer>() is SpriteRenderer sr ? sr.DOFade(endValueFloat, duration) : null;
         }
 
         public void DOPlay()
