@@ -1,7 +1,9 @@
 // Scene-building helpers for the host's scene builders: objects, components, wiring by field name, blank engine objects.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -37,6 +39,23 @@ public static class Kit
     }
 
     public static GameObject Prefab(string name) => GameObject.CreatePrefab(name);
+
+    // A DOTweenAnimation the scripts play by hand.
+    public static DOTweenAnimation Tween(GameObject go, DOTweenAnimationType type, Vector3 end = default, string id = "", float duration = 0.4f, bool kill = true)
+    {
+        var a = go.AddComponent<DOTweenAnimation>();
+        a.animationType = type;
+        a.endValueV3 = end;
+        a.duration = duration;
+        a.id = id;
+        a.autoPlay = false;
+        a.autoKill = kill;
+        return a;
+    }
+
+    // Blank clips name1..nameN (one is just `name`) and blank sprites.
+    public static AudioClip[] Clips(string name, int n) => Enumerable.Range(1, n).Select(i => new AudioClip { name = n > 1 ? name + i : name }).ToArray();
+    public static Sprite[] Sprites(IEnumerable<string> names) => names.Select(n => new Sprite { name = n }).ToArray();
 
     // Sets a field (of any access level) as the scene's inspector would.
     public static T Set<T>(T target, string field, object value)
@@ -75,7 +94,7 @@ public static class Kit
         return c;
     }
 
-    public static UnityEngine.Object Blank(Type type, string name, Transform parent)
+    static UnityEngine.Object Blank(Type type, string name, Transform parent)
     {
         if (type == typeof(GameObject)) return Obj(name, parent);
         if (typeof(Component).IsAssignableFrom(type))

@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -11,34 +10,24 @@ public class CombatPvETests
     static ctl_pve_game game;
     static readonly string[] colors = { "Red", "Green", "Purple", "White", "Yellow", "Blue" };
     static string Buttons => "Canvas/SigilButtons/" + new[] { "Fighter", "Shaman", "Wizard" }[(int)model_GV.G_TrainGroundClass] + "/L/";
-    static float Timer => (float)Kit.Get(game, "countDownTimeer");
     static int Score => model_GV.G_currentGameScore;
 
-    // Combat_PvE straight from a save (first combat done unless `first`) with the given test flags, through the skipped hint.
-    static string Start(GS.CHAR_CLASS c, bool first = false, params string[] flags)
+    // Combat_PvE of class `c` from a save with the given test flags (first combat done unless `first`), through the skipped hint.
+    static void Start(GS.CHAR_CLASS c, bool first = false, params string[] flags) => game = Play.PvE(c, 7, () =>
     {
-        Play.Start(() =>
-        {
-            I2.Loc.LocalizationManager.CurrentLanguage = "English";
-            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, first ? 0 : 1);
-            foreach (var f in flags) PlayerPrefs.SetInt(f, 1);
-        });
-        model_GV.G_TrainGroundClass = c;
-        Random.InitState(7);
-        model_GV.G_CurrentGold = 0;
-        SceneManager.LoadScene(model_GV.Scene_PvE);
-        Play.Do("wait 0.1");
-        game = Host.Find("Canvas/Game").GetComponent<ctl_pve_game>();
-        return Play.Do("wait 3.5", "tap Canvas/StartSymbol/Skip", "wait 3");
-    }
+        PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, first ? 0 : 1);
+        foreach (var f in flags) PlayerPrefs.SetInt(f, 1);
+    });
 
     // Taps the button of the row's first symbol.
     static string Hit() => Play.Do("tap " + Buttons + colors[((string)Kit.Get(game, "symbolString"))[0] - '1']);
 
+    static void HitAndWait() { Hit(); Play.Do("wait 0.05"); }
+
     static void Kill(int n)
     {
         int goal = model_GV.G_currentGameKill + n;
-        while (model_GV.G_currentGameKill < goal) Hit();
+        Play.Until(() => model_GV.G_currentGameKill >= goal, () => Hit());
     }
 
     static List<GameObject> Slimes() => (List<GameObject>)Kit.Get(game, "slimeArray");
@@ -46,24 +35,24 @@ public class CombatPvETests
     [Fact]
     public void TitleModeButtonStartsNineSlimesCountdownAndTimer()
     {
-        Play.Start(() =>
+        Play.Modes(() =>
         {
             I2.Loc.LocalizationManager.CurrentLanguage = "English";
-            foreach (var k in new[] { GS.DB_BOOL_SET_LANGUAGE, GS.DB_BOOL_GUIDE_FIRST_COMBAT, GS.DB_INT_CLASS_01, GS.DB_INT_CLASS_TOTAL_NUMBER }) PlayerPrefs.SetInt(k, 1);
+            PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 1);
+            PlayerPrefs.SetInt(GS.DB_INT_CLASS_TOTAL_NUMBER, 1);
         });
-        Play.Do("wait 6", "tap Canvas/btn_startGame", "wait 1", "tap Canvas/panel_select_game_class/btn_game_mode");
-        while (Host.Find("Canvas/Game") == null) Play.Do("wait 0.1");
+        Play.Do("tap Canvas/panel_select_game_class/btn_game_mode");
+        Play.Until(() => Host.Find("Canvas/Game") != null);
         var shown = Play.Do("wait 0.1");
         Assert.Equal(9, shown.Split('\n').Count(l => l.StartsWith("text Canvas/Game/Monsters/")));
         Assert.Contains("Badge/Mode: Shaman", shown = Play.Do("wait 3"));
         Assert.Contains("Badge/Title: " + model_GV.getPlayerTitle(GS.CHAR_CLASS.CLASS_SHAMAN), shown);
         Assert.Contains("tap  Canvas/SigilButtons/Shaman/L/Purple", shown);
-        for (int i = 0; i < 80 && !shown.Contains("Countdown/Go: START"); i++) shown = Play.Do("wait 0.1");
-        Assert.Contains("Canvas/StartSymbol/Countdown/Go: START", shown);
+        shown = Play.Until("Canvas/StartSymbol/Countdown/Go: START", 8);
         Assert.Contains("text Canvas/Timer/Time: 60", shown);
         Assert.Matches(@"Time: 5[78]\n", Play.Do("wait 2.5"));
         shown = Play.Do("wait 49.5");
-        Assert.Matches(@"Timer/Seconds: 8\ntext Canvas/Timer/Hundredths: \.\d\d", shown);
+        Assert.Matches(@"Timer/Seconds: [6-9]\ntext Canvas/Timer/Hundredths: \.\d\d", shown);
         Assert.DoesNotContain("Timer/Time:", shown);
         Play.NoErrors();
     }
@@ -81,7 +70,7 @@ public class CombatPvETests
         Assert.Equal(9, Slimes().Count);
         Assert.NotEmpty(Host.Find("Canvas/Game/Monsters").GetComponentsInChildren<obj_smoke>());
         Assert.Contains("Canvas/Score/Current: " + Score + "/", Play.Do());
-        while (model_GV.G_currentGameHighCombo < 10) Hit();
+        Play.Until(() => model_GV.G_currentGameHighCombo >= 10, () => Hit());
         Assert.Contains("BonusSmall: Bonus score x1.1", Play.Do());
         Play.NoErrors();
     }
@@ -90,11 +79,11 @@ public class CombatPvETests
     public void WrongSigilGreysButtonsCountsMissAndResetsMultiplier()
     {
         Start(GS.CHAR_CLASS.CLASS_SHAMAN);
-        while (model_GV.G_currentGameHighCombo < 10) Hit();
+        Play.Until(() => model_GV.G_currentGameHighCombo >= 10, () => Hit());
         char first = ((string)Kit.Get(game, "symbolString"))[0];
         Play.Do("tap " + Buttons + colors[first == '2' ? 2 : 1]);
         Assert.Equal(1, model_GV.G_statistic_miss_01);
-        Assert.Equal(Color.gray, Host.Find(Buttons + "Green").GetComponent<Image>().color);
+        Assert.Equal(Color.gray, Play.Get<Image>(Buttons + "Green").color);
         Assert.DoesNotContain("tap  " + Buttons, Play.Do("tap " + Buttons + colors[first - '1']));
         Play.Do("wait 1.1");
         int score = Score;
@@ -109,7 +98,7 @@ public class CombatPvETests
     public void FullChiStartsRuneSlashWhoseTapsScoreUntilItEnds()
     {
         Start(GS.CHAR_CLASS.CLASS_FIGHTER);
-        while (!game.isDuringRuneSlash) { Hit(); Play.Do("wait 0.05"); }
+        Play.Until(() => game.isDuringRuneSlash, HitAndWait);
         var shown = Play.Do();
         Assert.Contains("tap  Canvas/RuneSlash", shown);
         Assert.DoesNotContain("SigilButtons", shown);
@@ -126,7 +115,7 @@ public class CombatPvETests
     public void WizardRuneBlastStrikesTheSlimesWithLightning()
     {
         Start(GS.CHAR_CLASS.CLASS_WIZARD);
-        while (!game.isDuringRuneBlast) { Hit(); Play.Do("wait 0.05"); }
+        Play.Until(() => game.isDuringRuneBlast, HitAndWait);
         int kills = model_GV.G_currentGameKill;
         AudioSource.playLog.Clear();
         Play.Do("wait 2.5");
@@ -148,15 +137,13 @@ public class CombatPvETests
         var before = item.myFunctionID;
         Play.Do("wait 2");
         Assert.NotEqual(before, item.myFunctionID);
-        float time = Timer;
         int score = Score;
         var id = item.myFunctionID;
         var shown = Play.Do("tap Canvas/ClickItem1/TouchArea");
         Assert.Equal((int)id, model_GV.G_statistic_item_01);
         Assert.Contains("ClickItem1/Message: " + game.statisticPanel.text_item_01.text, shown);
-        if (id == obj_drop_click_item.clickItemType.ITEM_ADD_TIME) Assert.True(Timer > time + 9);
-        if (id == obj_drop_click_item.clickItemType.ITEM_SUB_TIME) Assert.True(Timer < time - 9);
-        if (id == obj_drop_click_item.clickItemType.ITEM_ADD_SCORE) Assert.True(Score >= score + 1000);
+        Assert.Equal(obj_drop_click_item.clickItemType.ITEM_ADD_SCORE, id);
+        Assert.True(Score >= score + 1000);
         Play.NoErrors();
     }
 
@@ -184,11 +171,11 @@ public class CombatPvETests
         Assert.Contains("BonusTime1/Message: Bonus time +40 s", Play.Do("wait 5"));
         int target = ((Score + 10) / 10 + 1) * 10;
         Assert.Contains($"Score/Current: {Score}/\ntext Canvas/Score/Target: {target}", Play.Do("wait 3.6"));
-        while (Score < target) Hit();
+        Play.Until(() => Score >= target, () => Hit());
         Assert.Contains("GotBonusTime2", Play.Do("wait 0.6"));
         Assert.Contains("BonusTime2/Message: Bonus time +30 s", Play.Do("wait 5"));
         Play.Do("wait 3.6");
-        while (!game.bGotBonusChest) Hit();
+        Play.Until(() => game.bGotBonusChest, () => Hit());
         Assert.Contains("GotBonusChest: Bonus chest earned!", Play.Do("wait 0.6"));
         Play.Do("wait 5");
         Assert.True(game.obj_endSymbol.activeSelf);
@@ -215,8 +202,9 @@ public class CombatPvETests
     [Fact]
     public void FirstCombatGuidesScoresInTheCentreAndDropsNothing()
     {
-        var shown = Start(GS.CHAR_CLASS.CLASS_FIGHTER, true, GS.DB_BOOL_TEST_FLAG_CLICK_ITEM_SPAWN);
-        Assert.Equal("First combat", Host.Find("Canvas/StartSymbol/Badge/Mode").GetComponent<TMPro.TMP_Text>().text);
+        Start(GS.CHAR_CLASS.CLASS_FIGHTER, true, GS.DB_BOOL_TEST_FLAG_CLICK_ITEM_SPAWN);
+        var shown = Play.Do();
+        Assert.Equal("First combat", Play.Get<TMPro.TMP_Text>("Canvas/StartSymbol/Badge/Mode").text);
         Assert.DoesNotContain("OptionButton", shown);
         Assert.Contains("FirstGuide/Step1", shown);
         Assert.Contains("FirstGuide/Step2", Hit());

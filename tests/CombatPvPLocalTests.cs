@@ -6,7 +6,7 @@ using Xunit;
 public class CombatPvPLocalTests
 {
     static readonly string[] colours = { "red", "green", "purple", "white", "yellow", "blue" };
-    static ctl_pvp_local_game Game => Host.Find("Canvas/Game").GetComponent<ctl_pvp_local_game>();
+    static ctl_pvp_local_game Game => Play.Get<ctl_pvp_local_game>("Canvas/Game");
     static string Next => colours[((string)Kit.Get(Game, "symbolString"))[0] - '1'];
 
     static string Start(GS.CHAR_CLASS c = GS.CHAR_CLASS.CLASS_FIGHTER, int sigilPos = 0)
@@ -42,8 +42,7 @@ public class CombatPvPLocalTests
     [Fact]
     public void TitleButtonStartsCombatAgainstBrainLeech()
     {
-        Play.Start(() => { PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1); PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1); });
-        Play.Do("wait 6", "tap Canvas/btn_startGame", "wait 0.5");
+        Play.Modes();
         var s = Play.Do("tap Canvas/panel_select_game_class/btn_pvpLocal", "wait 0.1");
         Assert.Contains("scene: Combat_PvP_Local", s);
         Assert.Contains("Brain Leech", s);
@@ -98,6 +97,5 @@ public class CombatPvPLocalTests
         TapRight(25, "Shaman/R");
         Assert.Contains("text_EnemyHP: 0", Play.Do("wait 1.5"));
         Play.NoErrors();
-        model_GV.G_TrainGroundClass = GS.CHAR_CLASS.CLASS_FIGHTER;
     }
 }

@@ -22,31 +22,17 @@ public class GuideTalkTests
         return Play.Do("tap Canvas/ClassSelect/Confirm/Yes", "wait 0.5");
     }
 
-    static void StartTalk(string flag, int total)
-    {
-        Play.Start(() =>
-        {
-            PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1);
-            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1);
-            PlayerPrefs.SetInt(flag, 1);
-            PlayerPrefs.SetInt(GS.DB_INT_CLASS_TOTAL_NUMBER, total);
-            PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 2);
-            if (total > 1) PlayerPrefs.SetInt(GS.DB_INT_CLASS_02, 0);
-        });
-        model_GV.enterLoadingScreen(model_GV.Scene_Guide);
-    }
-
     [Fact]
     public void FirstStoryChoosesFirstClassAndGoesToTitle()
     {
         Play.Start(() => PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1));
-        Assert.Contains("scene: GuideTalk", Play.Do("wait 2"));
+        Play.Until("scene: GuideTalk", 5);
         Assert.Contains(Content + T("STORY_TALK_01_01"), Play.Do("wait 7.5"));
         Assert.DoesNotContain(T("STORY_TALK_01_02"), Play.Do(Skip, "wait 1"));
         Assert.Contains(Content + T("STORY_TALK_01_02"), Play.Do(Skip, "wait 0.2"));
         AudioSource.playLog.Clear();
         Assert.Contains("text Canvas/Talk/Speaker: " + T("STORY_SPEAKER01"), Taps(2));
-        Assert.Equal((Color)new Color32(180, 255, 180, 255), Host.Find("Canvas/Talk/Speaker").GetComponent<UnityEngine.UI.Text>().color);
+        Assert.Equal((Color)new Color32(180, 255, 180, 255), Play.Get<UnityEngine.UI.Text>("Canvas/Talk/Speaker").color);
         Assert.StartsWith("npc01", AudioSource.playLog.Single());
         Assert.Contains(Content + T("STORY_TALK_01_20"), Taps(34));
 
@@ -71,40 +57,48 @@ public class GuideTalkTests
         Play.NoErrors();
     }
 
-    [Fact]
-    public void SecondClassTalkSavesSecondClass()
+    // The second class talk (total 1) or the third (total 2, with the Confirm/No step and the outsider gate).
+    [Theory]
+    [InlineData(2, "Fighter", 0, "STORY_TALK_03_45", 81)]
+    [InlineData(3, "Shaman", 1, "STORY_TALK_04_17", 31)]
+    public void LaterClassTalkSavesTheNextClass(int n, string cls, int id, string last, int taps)
     {
-        StartTalk(GS.DB_BOOL_SECOND_CLASS_TALK, 1);
-        Assert.Contains(Content + T("STORY_TALK_03_01"), Play.Do("wait 6.5"));
-        var s = Play.Do(Skip, "wait 0.5");
-        Assert.Contains("text Canvas/ClassSelect/AlreadyUnlocked", s);
-        Assert.DoesNotContain("tap  Canvas/ClassSelect/Unlock", s);
-        Assert.Contains("You are now a Fighter!", Choose("Fighter", "Learn the Fighter class too?"));
+        string flag = n == 2 ? GS.DB_BOOL_SECOND_CLASS_TALK : GS.DB_BOOL_THIRD_CLASS_TALK;
+        Play.Start(Play.Told(() =>
+        {
+            PlayerPrefs.SetInt(flag, 1);
+            PlayerPrefs.SetInt(GS.DB_INT_CLASS_TOTAL_NUMBER, n - 1);
+            PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 2);
+            if (n == 3) PlayerPrefs.SetInt(GS.DB_INT_CLASS_02, 0);
+        }));
+        model_GV.enterLoadingScreen(model_GV.Scene_Guide);
+        var s = Play.Do("wait 6.5");
+        if (n == 2)
+        {
+            Assert.Contains(Content + T("STORY_TALK_03_01"), s);
+            s = Play.Do(Skip, "wait 0.5");
+            Assert.Contains("text Canvas/ClassSelect/AlreadyUnlocked", s);
+            Assert.DoesNotContain("tap  Canvas/ClassSelect/Unlock", s);
+        }
+        else
+        {
+            Play.Do(Skip, "wait 0.5");
+            Assert.DoesNotContain("tap  Canvas/ClassSelect/Unlock", Play.Do("tap Canvas/ClassSelect/Fighter"));
+            Assert.DoesNotContain("Confirm", Play.Do("tap Canvas/ClassSelect/Shaman", "tap Canvas/ClassSelect/Unlock", "tap Canvas/ClassSelect/Confirm/No", "wait 0.5"));
+        }
+        Assert.Contains($"You are now a {cls}!", Choose(cls, $"Confirm/Text2: Learn the {cls} class too?"));
         Play.Do("tap Canvas/ClassSelect/Done/OK");
-        Assert.Contains(T("STORY_QUESTION_02"), Taps(6));
-        Play.Do("tap Canvas/Question/Answer1");
-        Assert.Contains(Content + T("STORY_TALK_03_45"), Taps(81));
+        if (n == 2)
+        {
+            Assert.Contains(T("STORY_QUESTION_02"), Taps(6));
+            Play.Do("tap Canvas/Question/Answer1");
+        }
+        Assert.Contains(Content + T(last), Taps(taps));
         Assert.Contains("scene: Title", Play.Do(Skip, "wait 4"));
-        Assert.Equal(2, GS.getInt(GS.DB_INT_CLASS_TOTAL_NUMBER));
-        Assert.Equal(0, GS.getInt(GS.DB_INT_CLASS_02));
-        Assert.False(GS.getBool(GS.DB_BOOL_SECOND_CLASS_TALK));
-        Play.NoErrors();
-    }
-
-    [Fact]
-    public void ThirdClassTalkSavesThirdClassAndOpensGate()
-    {
-        StartTalk(GS.DB_BOOL_THIRD_CLASS_TALK, 2);
-        Play.Do("wait 6.5", Skip, "wait 0.5");
-        Assert.DoesNotContain("tap  Canvas/ClassSelect/Unlock", Play.Do("tap Canvas/ClassSelect/Fighter"));
-        Assert.DoesNotContain("Confirm", Play.Do("tap Canvas/ClassSelect/Shaman", "tap Canvas/ClassSelect/Unlock", "tap Canvas/ClassSelect/Confirm/No", "wait 0.5"));
-        Assert.Contains("You are now a Shaman!", Choose("Shaman", "Confirm/Text2: Learn the Shaman class too?"));
-        Play.Do("tap Canvas/ClassSelect/Done/OK");
-        Assert.Contains(Content + T("STORY_TALK_04_17"), Taps(31));
-        Assert.Contains("scene: Title", Play.Do(Skip, "wait 4"));
-        Assert.Equal(3, GS.getInt(GS.DB_INT_CLASS_TOTAL_NUMBER));
-        Assert.Equal(1, GS.getInt(GS.DB_INT_CLASS_03));
-        Assert.True(!GS.getBool(GS.DB_BOOL_THIRD_CLASS_TALK) && GS.getBool(GS.DB_BOOL_OUTSIDER_GATE_OPEN));
+        Assert.Equal(n, GS.getInt(GS.DB_INT_CLASS_TOTAL_NUMBER));
+        Assert.Equal(id, GS.getInt(n == 2 ? GS.DB_INT_CLASS_02 : GS.DB_INT_CLASS_03));
+        Assert.False(GS.getBool(flag));
+        if (n == 3) Assert.True(GS.getBool(GS.DB_BOOL_OUTSIDER_GATE_OPEN));
         Play.NoErrors();
     }
 }

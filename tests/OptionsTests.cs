@@ -6,18 +6,11 @@ using Xunit;
 
 public class OptionsTests
 {
-    // Starts at Title (story told, language chosen) with the option panel open.
+    // Title with the option panel open.
     static string Options(System.Action setup = null)
     {
-        Play.Start(() =>
-        {
-            PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1);
-            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1);
-            model_GV.resetLocalizeFont();
-            setup?.Invoke();
-        });
-        AudioSource.playLog.Clear();
-        return Play.Do("wait 3", "tap Canvas/btn_option", "wait 1");
+        Play.Title(setup);
+        return Play.Do("tap Canvas/btn_option", "wait 1");
     }
 
     [Fact]
@@ -55,7 +48,7 @@ public class OptionsTests
         var s = Play.Do("wait 3", "tap Canvas/btn_option", "wait 1", "tap Canvas/Options/Guide", "tap Canvas/Guide/ItemGuide");
         Assert.Contains("tap  Canvas/Options/Bahamut", s);
         Assert.Contains("Items/AddTime: +10 秒", s);
-        var text = Host.Find("Canvas/Options/Title").GetComponent<Text>();
+        var text = Play.Get<Text>("Canvas/Options/Title");
         Assert.Equal(30, text.fontSize);
         Assert.Equal("GenJyuuGothicX-Bold", text.font.name);
         Play.NoErrors();
@@ -65,9 +58,9 @@ public class OptionsTests
     public void SimplifiedChineseTakesItsFontRussianTheEnglishSize()
     {
         Options(() => I2.Loc.LocalizationManager.CurrentLanguage = "Chinese (Simplified)");
-        Assert.Equal("SourceHanSansTC-Regular", Host.Find("Canvas/Options/Title").GetComponent<Text>().font.name);
+        Assert.Equal("SourceHanSansTC-Regular", Play.Get<Text>("Canvas/Options/Title").font.name);
         Play.Do("tap Canvas/Options/Languages/Russian", "wait 3", "tap Canvas/btn_option", "wait 1");
-        Assert.Equal(26, Host.Find("Canvas/Options/Title").GetComponent<Text>().fontSize);
+        Assert.Equal(26, Play.Get<Text>("Canvas/Options/Title").fontSize);
     }
 
     [Fact]
@@ -115,17 +108,13 @@ public class OptionsTests
         Play.NoErrors();
     }
 
-    // Starts a fighter's combat from Title; `wait` seconds after choosing the mode (the countdown takes about 10).
-    static ctl_pve_game Combat(float wait)
+    // A fighter's combat chosen on Title, as soon as its scene is in (before the countdown).
+    static ctl_pve_game Combat()
     {
-        Play.Start(() =>
-        {
-            PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1);
-            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1);
-            PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 0);
-        });
-        Play.Do("wait 6", "tap Canvas/btn_startGame", "wait 1", "tap Canvas/panel_select_game_class/btn_game_mode", "wait " + wait);
-        return Host.Find("Canvas/Game").GetComponent<ctl_pve_game>();
+        Play.Modes(() => PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 0));
+        Play.Do("tap Canvas/panel_select_game_class/btn_game_mode");
+        Play.Until(() => Host.Find("Canvas/Game") != null);
+        return Play.Get<ctl_pve_game>("Canvas/Game");
     }
 
     static string Time() => System.Text.RegularExpressions.Regex.Match(Host.Show(), "Timer/Time: (\\d+)").Groups[1].Value;
@@ -133,7 +122,8 @@ public class OptionsTests
     [Fact]
     public void OptionButtonPausesCombatResumeAndMainMenu()
     {
-        var game = Combat(14);
+        var game = Combat();
+        Play.Until("Timer/Time: 59");
         var item = game.currentClickItemArray[0];
         item.setFunctionAll(game.transform);
         Play.Do("tap Canvas/Option/OptionButton");
@@ -153,9 +143,10 @@ public class OptionsTests
     [Fact]
     public void HomeKeyPausesOnlyARunningCombatAndBackKeyResumes()
     {
-        var game = Combat(3);
+        var game = Combat();
         Assert.DoesNotContain("Canvas/Options", Play.Do("key home"));
-        Assert.Contains("Canvas/Options/Resume", Play.Do("wait 11", "key home", "wait 1"));
+        Play.Until("Timer/Time: 59");
+        Assert.Contains("Canvas/Options/Resume", Play.Do("key home", "wait 1"));
         Assert.True(game.bGameIsPause);
         Assert.DoesNotContain("Canvas/Options", Play.Do("key escape", "wait 1"));
         Assert.False(game.bGameIsPause);

@@ -12,19 +12,15 @@ public class TitleCharacterTests
     // A shaman (rank 12) who also learned the fighter, with the character panel open.
     static string Open(Action setup = null)
     {
-        Play.Start(() =>
+        Play.Title(() =>
         {
-            PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1);
-            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1);
             PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 1);
             PlayerPrefs.SetInt(GS.DB_INT_CLASS_02, 0);
             PlayerPrefs.SetInt(GS.DB_INT_HUNDRED_LV_SHAMAN, 12);
             setup?.Invoke();
         });
-        return Play.Do("wait 5", "tap Canvas/btn_collection", "tap Canvas/Collection/Buttons/Character", "wait 1");
+        return Play.Do("tap Canvas/btn_collection", "tap Canvas/Collection/Buttons/Character", "wait 1");
     }
-
-    static T Get<T>(string path) where T : Component => Host.Find(path).GetComponent<T>();
 
     [Fact]
     public void SheetsShowTheSavedClassStatsAndHints()
@@ -40,10 +36,10 @@ public class TitleCharacterTests
         Assert.Contains("text_high_score: Best score:<size=110> 321</size>", s);
         Assert.Contains("text_total_kill: Total kills:<size=110> 77</size>", s);
         Assert.Contains("text_exp: 5000/40000", s);
-        Assert.Equal(0.125f, Get<Image>(C + "HundredInfo/expBar").fillAmount);
+        Assert.Equal(0.125f, Play.Get<Image>(C + "HundredInfo/expBar").fillAmount);
         Assert.Contains("obj_unlock_class_hint: Reach rank 30 to unlock a new background", s);
         Assert.Contains("Wizard/preview: Preview", s);
-        Assert.Equal("icon_Shaman", Get<Image>(C + "image_characterIcon").sprite.name);
+        Assert.Equal("icon_Shaman", Play.Get<Image>(C + "image_characterIcon").sprite.name);
 
         s = Play.Do("tap " + C + "Challenge");
         Assert.Contains("text_hp: HP:<size=110> 700</size>", s);
@@ -88,8 +84,8 @@ public class TitleCharacterTests
     {
         Open();
         string s = Play.Do("tap " + C + "Challenge", "tap " + C + "Skills", "tap " + R + "Slot3");
-        Assert.Equal("rune_Dash_p", Get<Image>(R + "Slot1").sprite.name);
-        Assert.Equal("rune_Hide_c", Get<Image>(R + "Slot4").sprite.name);
+        Assert.Equal("rune_Dash_p", Play.Get<Image>(R + "Slot1").sprite.name);
+        Assert.Equal("rune_Hide_c", Play.Get<Image>(R + "Slot4").sprite.name);
         Assert.Contains("text_runeName: Drain Life", s);
         Assert.Contains("text_runeDescription: Drain 30 HP every 3 s, for 15 s", s);
         Assert.Contains("text_runeChi: Chi:45(+10)", s);
@@ -100,7 +96,7 @@ public class TitleCharacterTests
         Assert.Equal(101, GS.getInt(GS.DB_INT_SHAMAN_SKILL03));
         Assert.Contains(R + "Slot3/text_equipmark01", s);
         Assert.Contains(R + "Slot1/text_equipmark03", s);
-        Assert.Equal("rune_DrainLife_p", Get<Image>(R + "Skill1").sprite.name);
+        Assert.Equal("rune_DrainLife_p", Play.Get<Image>(R + "Skill1").sprite.name);
         Play.NoErrors();
     }
 
@@ -111,16 +107,16 @@ public class TitleCharacterTests
         string s = Play.Do("tap " + S + "Sigils/Shaman/L/Green");
         Assert.Contains("tap  " + S + "Skins/Skin3", s);
         Assert.DoesNotContain("Skins/Skin4\n", s);
-        Assert.Equal(Color.black, Get<Image>(S + "Skins/Skin4").color);
-        Assert.Equal("樣式03-3-1", Get<Image>(S + "Skins/Skin3").sprite.name);
+        Assert.Equal(Color.black, Play.Get<Image>(S + "Skins/Skin4").color);
+        Assert.Equal("樣式03-3-1", Play.Get<Image>(S + "Skins/Skin3").sprite.name);
 
         s = Play.Do("tap " + S + "Skins/Skin3");
         Assert.Contains(S + "Skins/Skin3/selectIndicator: selected", s);
         Assert.Equal(3, GS.getClassInt(Shaman, GS.DB_INT_SIGIL_SKIN_GREEN));
         Assert.Equal(0, GS.getClassInt(GS.CHAR_CLASS.CLASS_WIZARD, GS.DB_INT_SIGIL_SKIN_GREEN));
-        Assert.Equal("樣式03-3-2", Get<Button>(S + "Sigils/Shaman/L/Green").spriteState.pressedSprite.name);
+        Assert.Equal("樣式03-3-2", Play.Get<Button>(S + "Sigils/Shaman/L/Green").spriteState.pressedSprite.name);
         Play.Do("tap " + S + "Custom");
-        Assert.Equal("樣式03-3-1", Get<Image>(S + "Sigils/Shaman/Custom/Green").sprite.name);
+        Assert.Equal("樣式03-3-1", Play.Get<Image>(S + "Sigils/Shaman/Custom/Green").sprite.name);
         Play.NoErrors();
     }
 
@@ -131,8 +127,8 @@ public class TitleCharacterTests
         Assert.Contains(C + "Intro/text_skill_name: Rune Slash", s);
         Assert.Contains("Intro/text_skill_note: Chi fills with each correct sigil", s);
         Assert.Contains("Intro/text_class_description: A sturdy melee class", s);
-        Assert.Equal("class_Fighter", Get<Image>(C + "Intro/img_class_icon").sprite.name);
-        Assert.Equal("skill_Fighter", Get<Image>(C + "Intro/img_skill_icon").sprite.name);
+        Assert.Equal("class_Fighter", Play.Get<Image>(C + "Intro/img_class_icon").sprite.name);
+        Assert.Equal("skill_Fighter", Play.Get<Image>(C + "Intro/img_skill_icon").sprite.name);
         Assert.True(Host.Find(C + "Intro/sigils_Fighter").activeSelf);
         Assert.False(Host.Find(C + "Intro/sigils_Shaman").activeSelf);
         Play.NoErrors();

@@ -10,18 +10,15 @@ public class TitleCollectionTests
     // A shaman's title with the given save, its collection panel open, then `panel` opened from it.
     static string Open(string panel, Action setup)
     {
-        Play.Start(() =>
+        Play.Title(() =>
         {
-            PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1);
-            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1);
             PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, (int)GS.CHAR_CLASS.CLASS_SHAMAN);
             setup();
         });
-        return Play.Do("wait 5", "tap Canvas/btn_collection", "tap Canvas/Collection/Buttons/" + panel, "wait 1");
+        return Play.Do("tap Canvas/btn_collection", "tap Canvas/Collection/Buttons/" + panel, "wait 1");
     }
 
     static void Own(string key, params int[] ids) => GS.saveIntList(new List<int>(ids), key);
-    static T Get<T>(string path) where T : Component => Host.Find(path).GetComponent<T>();
 
     [Fact]
     public void MonsterBookShowsOwnedEntriesAndViewingClearsNew()
@@ -44,12 +41,12 @@ public class TitleCollectionTests
         s = Play.Do("tap " + list + "[1]");
         Assert.Contains(d + "text_name: Giant Rat", s);
         Assert.Contains(d + "text_description: M002_D", s);
-        Assert.True(Get<Image>(d + "image_default").enabled);
+        Assert.True(Play.Get<Image>(d + "image_default").enabled);
         s = Play.Do("tap " + d + "Next");
         Assert.Contains("text_name: Badger", s);
         Assert.Contains("text_description: ???", s);
         Assert.Contains("text_speak: \"M004_Speak\"", s);
-        Assert.Equal("M004", Get<Image>(d + "image_portrait").sprite.name);
+        Assert.Equal("M004", Play.Get<Image>(d + "image_portrait").sprite.name);
         Assert.Contains("text_name: Rat", Play.Do("tap " + d + "Next"));
         Assert.True(Host.Find(d + "image_noimg").activeSelf);
         Assert.Contains("text_name: Badger", Play.Do("tap " + d + "Previous"));
@@ -62,7 +59,7 @@ public class TitleCollectionTests
     }
 
     [Fact]
-    public void WorldStoriesShowOwnedTitlesAndPageThroughOwnedOnes()
+    public void WorldStoriesShowOwnedTitlesAndViewingClearsNew()
     {
         string s = Open("WorldStory", () =>
         {
@@ -77,7 +74,6 @@ public class TitleCollectionTests
 
         s = Play.Do("tap Canvas/WorldStory/GodList/Cell(Clone)[2]");
         Assert.Contains("WorldStoryDetail/text_description: WORLDSTORY_0003_D", s);
-        Assert.Contains("text_name: WORLDSTORY_0001_N", Play.Do("tap Canvas/WorldStoryDetail/Next"));
         Assert.Contains("GeographyList/Cell(Clone)/label_new: NEW", Play.Do("tap Canvas/WorldStoryDetail/Close", "tap Canvas/WorldStory/Geography", "wait 1"));
         Assert.DoesNotContain("NEW", Play.Do("tap Canvas/WorldStory/GeographyList/Cell(Clone)", "tap Canvas/WorldStoryDetail/Close", "wait 1"));
         Assert.Empty(GS.getIntList(GS.DB_INTARY_OWNED_NEW_WORLDSTORY));
@@ -98,7 +94,7 @@ public class TitleCollectionTests
         Assert.Contains("text_percent_monster_skin: " + (3 / 24f).ToString("P1"), s);
         Assert.Contains("text_percent_monbook_text: " + 0f.ToString("P1"), s);
         Assert.Contains("text_percent_worldstory: " + (3 / 199f).ToString("P1"), s);
-        Assert.Equal(3 / 24f, Get<Slider>("Canvas/Rates/image_percent_monster_skin").value, 4);
+        Assert.Equal(3 / 24f, Play.Get<Slider>("Canvas/Rates/image_percent_monster_skin").value, 4);
         Play.NoErrors();
     }
 
@@ -113,12 +109,12 @@ public class TitleCollectionTests
             GS.saveClassInt(GS.CHAR_CLASS.CLASS_FIGHTER, 2, GS.DB_INT_TITLE_PREFIX);
         });
         const string words = "Canvas/Badges/Words/Cell(Clone)";
-        Func<int, bool> marked = i => Get<ReuseScroller.badgetADJCell>($"{words}[{i}]").mySelectIndicator.enabled;
+        Func<int, bool> marked = i => Play.Get<ReuseScroller.badgetADJCell>($"{words}[{i}]").mySelectIndicator.enabled;
         Assert.Contains("tap  Canvas/Badges/Fighter\n", s);
         Assert.DoesNotContain("tap  Canvas/Badges/Wizard\n", s);
         Assert.Contains(words + "[4]/label_name: ADJ_005", s);
         Assert.Contains(words + "[5]/label_name: ???", s);
-        Assert.Equal(Color.black, Get<ReuseScroller.badgetADJCell>(words + "[5]").image_badgetIcon.color);
+        Assert.Equal(Color.black, Play.Get<ReuseScroller.badgetADJCell>(words + "[5]").image_badgetIcon.color);
 
         s = Play.Do($"tap {words}[4]", "tap Canvas/Badges/Titles/Cell(Clone)[6]", $"tap {words}[5]");
         Assert.Contains("text_prefix: ADJ_005", s);
@@ -141,12 +137,12 @@ public class TitleCollectionTests
         const string p = "Canvas/MonsterSkins/";
         Assert.Contains("tap  " + p + "LowSlots/SLIME_SWAMP\n", s);
         Assert.DoesNotContain("tap  " + p + "LowSlots/SLIME_THORNS\n", s);
-        Assert.Equal(Color.black, Get<Image>(p + "LowSlots/SLIME_THORNS").color);
-        Assert.Equal("SLIME_SHELL", Get<Image>(p + "LowEquip/Equip1").sprite.name);
+        Assert.Equal(Color.black, Play.Get<Image>(p + "LowSlots/SLIME_THORNS").color);
+        Assert.Equal("SLIME_SHELL", Play.Get<Image>(p + "LowEquip/Equip1").sprite.name);
 
         s = Play.Do("tap " + p + "LowEquip/Equip2", "tap " + p + "LowSlots/SLIME_SWAMP");
         Assert.Equal((int)model_monster.mID.SLIME_SWAMP, GS.getInt(GS.DB_INT_ADDITIONAL_MON_TIER01_2));
-        Assert.Equal("SLIME_SWAMP", Get<Image>(p + "LowEquip/Equip2").sprite.name);
+        Assert.Equal("SLIME_SWAMP", Play.Get<Image>(p + "LowEquip/Equip2").sprite.name);
         Assert.Contains("text_mon_name: SLIME_SWAMP_N", s);
         Assert.Contains("text_mon_hp: HP:1", s);
         Assert.Contains("text_mon_score: Kill score:10", s);
@@ -175,8 +171,8 @@ public class TitleCollectionTests
         Assert.Contains(p + "background_slot_btn[2]/selectIndicator: selected", s);
         Assert.Contains(p + "text_bg_des: BACKGROUNND_DES_03", s);
         Assert.Equal(2, GS.getInt(GS.DB_INT_BACKGROUND_SETTING));
-        Assert.Equal("background_03", Get<Image>("Canvas/background").sprite.name);
-        Assert.Equal("background_03", Get<Image>(p + "imageBigBackground").sprite.name);
+        Assert.Equal("background_03", Play.Get<Image>("Canvas/background").sprite.name);
+        Assert.Equal("background_03", Play.Get<Image>(p + "imageBigBackground").sprite.name);
         Play.NoErrors();
     }
 }

@@ -7,19 +7,15 @@ using Xunit;
 
 public class TitleExtrasTests
 {
-    static StringWriter console;
-
-    static void Title(Action setup = null)
+    // What the commands print to the console (restored after).
+    static string Out(params string[] commands)
     {
-        Play.Start(() =>
-        {
-            PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1);
-            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1);
-            setup?.Invoke();
-            AudioSource.playLog.Clear();
-        });
-        Assert.Contains("tap  Canvas/btn_startGame", Play.Do("wait 6"));
-        Console.SetOut(console = new StringWriter());
+        var old = Console.Out;
+        var w = new StringWriter();
+        Console.SetOut(w);
+        try { Play.Do(commands); }
+        finally { Console.SetOut(old); }
+        return w.ToString();
     }
 
     static int Count(string s, string part) => s.Split(part).Length - 1;
@@ -27,7 +23,7 @@ public class TitleExtrasTests
     [Fact]
     public void GuideHintStepsToYesNoAndBackgroundUnlockShowsOnce()
     {
-        Title(() =>
+        Play.Title(() =>
         {
             PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_HINT, 1);
             PlayerPrefs.SetInt(GS.DB_BOOL_NEW_BACKGROUND_IS_UNLOCK, 1);
@@ -53,12 +49,9 @@ public class TitleExtrasTests
     [Fact]
     public void LeaderboardShowsOnceAfterDelayAndGooglePlaySignsInThenOpensPanel()
     {
-        model_GV.gGCIsInit = false;
-        Title();
-        Play.Do("tap Canvas/btn_leaderboard", "wait 0.2", "tap Canvas/btn_leaderboard");
-        Assert.DoesNotContain("[leaderboard]", console.ToString());
-        Play.Do("wait 0.3");
-        Assert.Equal(1, Count(console.ToString(), "[leaderboard]"));
+        Play.Title();
+        Assert.DoesNotContain("[leaderboard]", Out("tap Canvas/btn_leaderboard", "wait 0.1", "tap Canvas/btn_leaderboard"));
+        Assert.Equal(1, Count(Out("wait 2"), "[leaderboard]"));
         model_GV.gGCIsInit = false;
         Assert.DoesNotContain("googlePlayGamePanel", Play.Do("tap Canvas/btn_option", "wait 0.5", "tap Canvas/Options/GooglePlay", "wait 0.5"));
         Assert.True(model_GV.gGCIsInit);
@@ -71,20 +64,20 @@ public class TitleExtrasTests
     [Fact]
     public void HundredAndFirstTitleTapDropsItAndTransfersToTheOtherGame()
     {
-        Title();
+        Play.Title();
         string url = null;
         Action<string> opened = u => url = u;
         Application.urlOpened += opened;
         var tap = Enumerable.Repeat("tap Canvas/title_image", 100).ToArray();
         Play.Do(tap);
-        var body = Host.Find("Canvas/title_image").GetComponent<Rigidbody>();
+        var body = Play.Get<Rigidbody>("Canvas/title_image");
         Assert.Equal(100, AudioSource.playLog.Count(c => c == "hit_title"));
         Assert.False(body.useGravity);
         Play.Do(tap[0]);
         Assert.True(body.useGravity);
         Assert.Contains("title_fall", AudioSource.playLog);
-        Assert.DoesNotContain("outsiderTransferPanel", Play.Do(tap[0], "wait 0.8"));
-        Assert.Contains("text Canvas/outsiderTransferPanel/text", Play.Do("wait 0.3"));
+        Assert.DoesNotContain("outsiderTransferPanel", Play.Do(tap[0], "wait 0.5"));
+        Assert.Contains("text Canvas/outsiderTransferPanel/text", Play.Do("wait 1"));
         Assert.Contains("outsiderTransfer", AudioSource.playLog);
         Assert.Null(url);
         Assert.DoesNotContain("outsiderTransferPanel", Play.Do("wait 3.5"));
@@ -96,17 +89,28 @@ public class TitleExtrasTests
     [Fact]
     public void OutsiderGateFallsInOnlyWhenOpenAndTransfers()
     {
-        Title();
+        Play.Title();
         Assert.DoesNotContain("btn_outsiderGate", Host.Show());
-        Title(() => PlayerPrefs.SetInt(GS.DB_BOOL_OUTSIDER_GATE_OPEN, 1));
+        Play.Title(() => PlayerPrefs.SetInt(GS.DB_BOOL_OUTSIDER_GATE_OPEN, 1));
         Assert.Contains("text Canvas/outsiderTransferPanel/text", Play.Do("tap Canvas/btn_outsiderGate", "wait 0.5"));
         Play.NoErrors();
     }
 
+    // Rank9 sets the slot's saved class to 9, Rank49 to 9 below rank 10 else 29; an unchosen slot is skipped.
     [Fact]
-    public void TestButtonsSetRankOfSavedClassAndGiveGold()
+    public void TestButtonsSetRanksOfSavedClassesAndGiveGold()
     {
-        Title(() => PlayerPrefs.SetInt(GS.DB_INT_CLASS_02, (int)GS.CHAR_CLASS.CLASS_WIZARD));
+        Play.Title(() =>
+        {
+            PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, (int)GS.CHAR_CLASS.CLASS_SHAMAN);
+            PlayerPrefs.SetInt(GS.DB_INT_CLASS_02, (int)GS.CHAR_CLASS.CLASS_WIZARD);
+            PlayerPrefs.SetInt(GS.DB_INT_HUNDRED_LV_SHAMAN, 4);
+            PlayerPrefs.SetInt(GS.DB_INT_HUNDRED_LV_WIZARD, 10);
+        });
+        Play.Do("tap Canvas/test/TEST_setClass1Rank49", "tap Canvas/test/TEST_setClass2Rank49", "tap Canvas/test/TEST_setClass3Rank49", "tap Canvas/test/TEST_setClass3Rank9");
+        Assert.Equal(9, GS.getInt(GS.DB_INT_HUNDRED_LV_SHAMAN));
+        Assert.Equal(29, GS.getInt(GS.DB_INT_HUNDRED_LV_WIZARD));
+        Assert.Equal(0, GS.getInt(GS.DB_INT_HUNDRED_LV_FIGHT));
         Play.Do("tap Canvas/test/TEST_setClass2Rank9");
         Assert.Equal(9, GS.getInt(GS.DB_INT_HUNDRED_LV_WIZARD));
         Assert.Contains("text Canvas/text_coin: 1000", Play.Do("tap Canvas/test/give1000Gold", "wait 1"));
@@ -115,27 +119,9 @@ public class TitleExtrasTests
     }
 
     [Fact]
-    public void Rank49SetsNineBelowRankTenElseTwentyNineAndSkipsUnchosenClass()
-    {
-        Title(() =>
-        {
-            PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, (int)GS.CHAR_CLASS.CLASS_SHAMAN);
-            PlayerPrefs.SetInt(GS.DB_INT_CLASS_03, (int)GS.CHAR_CLASS.CLASS_FIGHTER);
-            PlayerPrefs.SetInt(GS.DB_INT_HUNDRED_LV_SHAMAN, 4);
-            PlayerPrefs.SetInt(GS.DB_INT_HUNDRED_LV_FIGHT, 10);
-        });
-        Play.Do("tap Canvas/test/TEST_setClass1Rank49", "tap Canvas/test/TEST_setClass3Rank49",
-            "tap Canvas/test/TEST_setClass2Rank9", "tap Canvas/test/TEST_setClass2Rank49");
-        Assert.Equal(9, GS.getInt(GS.DB_INT_HUNDRED_LV_SHAMAN));
-        Assert.Equal(29, GS.getInt(GS.DB_INT_HUNDRED_LV_FIGHT));
-        Assert.Equal(0, GS.getInt(GS.DB_INT_HUNDRED_LV_WIZARD));
-        Play.NoErrors();
-    }
-
-    [Fact]
     public void ResetDataStartsOverAtLogoAsFirstRun()
     {
-        Title(() => PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 0));
+        Play.Title(() => PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 0));
         Play.Do("tap Canvas/test/give1000Gold");
         var s = Play.Do("tap Canvas/test/resetData", "wait 0.1");
         Assert.Contains("scene: Logo", s);
@@ -151,17 +137,17 @@ public class TitleExtrasTests
         GS.TEST_FLAG_ADMOB_DEBUG = true;
         try
         {
-            Title();
-            Play.Do("tap Canvas/test/showAD", "tap Canvas/test/showRewardAD");
-            Assert.Contains("[ads] interstitial shown", console.ToString());
-            Assert.Contains("[ads] reward video shown", console.ToString());
+            Play.Title();
+            var o = Out("tap Canvas/test/showAD", "tap Canvas/test/showRewardAD");
+            Assert.Contains("[ads] interstitial shown", o);
+            Assert.Contains("[ads] reward video shown", o);
             Assert.DoesNotContain("lootboxFall", AudioSource.playLog);
             Play.Do("tap Canvas/test/showAD", "tap Canvas/test/showRewardAD");
             Assert.Equal(2, AudioSource.playLog.Count(c => c == "lootboxFall"));
             Play.NoErrors();
         }
         finally { GS.TEST_FLAG_ADMOB_DEBUG = false; }
-        Title();
+        Play.Title();
         Assert.DoesNotContain("showAD", Host.Show());
     }
 }

@@ -10,21 +10,18 @@ public class TitleShopTests
 {
     const string Chest = "Canvas/ChestPanel/container_rankup/chest(Clone)/chest", Loot = "Canvas/ChestPanel/obj_ChestItem/container_lootText/";
 
-    // Title with `gold` saved, the shop opened; `seed` fixes the loot and the mimic roll.
+    // Title with `gold` saved, the shop opened; `seed`, set right before the test's buy tap, fixes the loot and the mimic roll.
     static string Shop(int gold, int seed, Action setup = null)
     {
-        Play.Start(() =>
+        Play.Title(() =>
         {
-            PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1);
-            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1);
             PlayerPrefs.SetInt("DB_INT_GOLD", gold);
             setup?.Invoke();
-            model_GV.gMimicAppear = false;
-            UnityEngine.Random.InitState(seed);
         });
-        AudioSource.playLog.Clear();
         owned0 = GS.getTotalCollectionNumber();
-        return Play.Do("wait 7", "tap Canvas/btn_iap");
+        var s = Play.Do("tap Canvas/btn_iap");
+        UnityEngine.Random.InitState(seed);
+        return s;
     }
 
     static int owned0;
@@ -33,7 +30,7 @@ public class TitleShopTests
     [Fact]
     public void OneItemChestPaysOpensGivesOneLootAndCloses()
     {
-        Shop(2000, 4);
+        Shop(2000, 5);
         Assert.Contains("tap  " + Chest + "\n", Play.Do("tap Canvas/Shop/btn_chest1", "wait 3") + "\n");
         Assert.Equal(1700, GS.getGold());
         Assert.Contains("text Canvas/text_coin: 1700", Host.Show());
@@ -132,7 +129,7 @@ public class TitleShopTests
     {
         Shop(2000, 1);
         Play.Do("tap Canvas/Shop/btn_goldmed");
-        var iap = Host.Find("Canvas/Shop").GetComponent<iapManager>();
+        var iap = Play.Get<iapManager>("Canvas/Shop");
         iap.Fulfill(new Product("com.melvivio.rune100.goldmed"));
         Assert.Equal(5000, GS.getGold());
         Assert.True(iap.particle_add_gold.isPlaying);

@@ -7,19 +7,11 @@ using Xunit;
 
 public class TitleTests
 {
-    // Starts at Title (Loading done, ctl_title just started) on a save where the first story has been told.
-    static string ToTitle(Action setup)
+    // Title just started (Loading done) on a told save.
+    static void ToTitle(Action setup)
     {
-        Play.Start(() =>
-        {
-            PlayerPrefs.SetInt(GS.DB_BOOL_SET_LANGUAGE, 1);
-            PlayerPrefs.SetInt(GS.DB_BOOL_GUIDE_FIRST_COMBAT, 1);
-            setup();
-        });
-        AudioSource.playLog.Clear();
-        string show = Play.Do("wait 1.2");
-        Assert.Contains("scene: Title", show);
-        return show;
+        Play.Start(Play.Told(setup));
+        Assert.Contains("scene: Title", Play.Do("wait 1.2"));
     }
 
     [Fact]
@@ -31,7 +23,7 @@ public class TitleTests
             PlayerPrefs.SetInt(GS.DB_INT_BACKGROUND_SETTING, 2);
             PlayerPrefs.SetInt(GS.DB_BOOL_OUTSIDER_GATE_OPEN, 1);
         });
-        Assert.Equal("background_03", Host.Find("Canvas/background").GetComponent<Image>().sprite.name);
+        Assert.Equal("background_03", Play.Get<Image>("Canvas/background").sprite.name);
         Assert.DoesNotContain("btn_", Play.Do());
         Assert.Contains("text Canvas/text_coin: 1234", Play.Do("wait 1.3"));
         string show = Play.Do("wait 2.5");
@@ -61,18 +53,17 @@ public class TitleTests
     [Fact]
     public void StartShowsClassesAndAnEnabledClassGoesToCombat()
     {
-        ToTitle(() =>
+        string show = Play.Modes(() =>
         {
             PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, (int)GS.CHAR_CLASS.CLASS_SHAMAN);
             PlayerPrefs.SetInt(GS.DB_INT_CLASS_TOTAL_NUMBER, 1);
             PlayerPrefs.SetInt(GS.DB_INT_HUNDRED_LV_SHAMAN, 4);
             PlayerPrefs.SetInt(GS.DB_INT_ADDITIONAL_MON_TIER03_2, 7);
         });
-        string show = Play.Do("wait 4", "tap Canvas/btn_startGame", "wait 0.5");
         const string panel = "Canvas/panel_select_game_class/";
         Assert.Contains($"tap  {panel}btn_game_mode\ntext {panel}btn_game_mode/text: Shaman\ntext {panel}btn_game_mode[1]/text: Fighter\ntext {panel}btn_game_mode[2]/text: Wizard", show);
         Assert.Contains("text_unlock_2nd_class: Shaman: rank 4\ntext " + panel + "container_unlock_2nd_class/text_unlock_2nd_class_sub: Reach rank 10", show);
-        Assert.Equal(Color.gray, Host.Find(panel + "btn_game_mode[2]/text").GetComponent<Text>().color);
+        Assert.Equal(Color.gray, Play.Get<Text>(panel + "btn_game_mode[2]/text").color);
         Play.Do("tap " + panel + "btn_game_mode");
         Assert.Equal(GS.CHAR_CLASS.CLASS_SHAMAN, model_GV.G_TrainGroundClass);
         Assert.Equal((model_monster.mID)7, model_GV.slimeAdditionalIDArray[5]);
@@ -87,7 +78,7 @@ public class TitleTests
     {
         foreach (int total in new[] { 2, 3 })
         {
-            ToTitle(() =>
+            string show = Play.Modes(() =>
             {
                 PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, (int)GS.CHAR_CLASS.CLASS_WIZARD);
                 PlayerPrefs.SetInt(GS.DB_INT_CLASS_02, (int)GS.CHAR_CLASS.CLASS_FIGHTER);
@@ -95,7 +86,6 @@ public class TitleTests
                 PlayerPrefs.SetInt(GS.DB_INT_CLASS_TOTAL_NUMBER, total);
                 PlayerPrefs.SetInt(GS.DB_INT_HUNDRED_LV_FIGHT, 12);
             });
-            string show = Play.Do("wait 4", "tap Canvas/btn_startGame", "wait 0.5");
             Assert.Contains("tap  Canvas/panel_select_game_class/btn_game_mode[1]\ntext Canvas/panel_select_game_class/btn_game_mode[1]/text: Fighter", show);
             Assert.Equal(total == 3, show.Contains("tap  Canvas/panel_select_game_class/btn_game_mode[2]"));
             Assert.Equal(total == 2, show.Contains("text_unlock_3rd_class: Fighter: rank 12"));

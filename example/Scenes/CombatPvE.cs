@@ -1,28 +1,13 @@
 // The Combat_PvE scene: ctl_pve_game with its sigils, slimes, chi skills, drops, bonus time and first-combat guide.
-using System.Collections.Generic;
 using System.Linq;
-using DG.Tweening;
+using static DG.Tweening.DOTweenAnimationType;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static partial class Scenes
 {
-    static readonly string[] sigilColors = { "Red", "Green", "Purple", "White", "Yellow", "Blue" };
-
     static string Loc(string term) => I2.Loc.ScriptLocalization.Get(term);
-    static AudioClip[] Clips(string n, int k) => Enumerable.Range(1, k).Select(i => new AudioClip { name = n + i }).ToArray();
-    static Sprite[] Sprites(IEnumerable<string> names) => names.Select(n => new Sprite { name = n }).ToArray();
-
-    // A DOTweenAnimation the scripts play by hand (a no-op punch), with its onComplete for scene wiring.
-    static DOTweenAnimation Anim(GameObject go, float duration = 0.5f)
-    {
-        var a = go.AddComponent<DOTweenAnimation>();
-        a.animationType = DOTweenAnimationType.PunchScale;
-        a.duration = duration;
-        a.autoPlay = a.autoKill = false;
-        return a;
-    }
 
     static GameObject Pooled<T>(string name, bool active = false) where T : MonoBehaviour
     {
@@ -30,6 +15,18 @@ public static partial class Scenes
         go.SetActive(active);
         Kit.Set(go.AddComponent<T>(), "isReady", true);
         return go;
+    }
+
+    // The spark that flies from a hit to the chi bar.
+    static GameObject TailSpark(GameObject ctl, Transform chiBar)
+    {
+        var spark = Pooled<obj_chi_tailspark>("TailSpark");
+        var ts = spark.GetComponent<obj_chi_tailspark>();
+        ts.gameCTLObj = ctl;
+        ts.chiBar = chiBar;
+        ts.myChild = Kit.Obj("Spark", spark.transform).transform;
+        spark.AddComponent<Rigidbody>();
+        return spark;
     }
 
     // A slime prefab; its death animation (bAttack) ends by sending destroyMySelf.
@@ -40,9 +37,9 @@ public static partial class Scenes
         s.myAnimator = go.AddComponent<Animator>();
         s.myAnimator.AddEvent("bAttack", 0.5f, "destroyMySelf");
         go.AddComponent<SpriteRenderer>();
-        s.hitSound = Clips("slime_hit", 2);
-        s.deadHitSound = Clips("slime_dead", 2);
-        s.disappearSound = Clips("slime_gone", 2);
+        s.hitSound = Kit.Clips("slime_hit", 2);
+        s.deadHitSound = Kit.Clips("slime_dead", 2);
+        s.disappearSound = Kit.Clips("slime_gone", 2);
         Kit.Text("Label", go.transform, name);
         Kit.Fill(s);
         return go;
@@ -55,9 +52,9 @@ public static partial class Scenes
         pve.bGotBonusChest = false;
         var am = pve.myAM = Kit.Add<AM_PvE>("AM", canvas);
         am.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "bgm_pve" };
-        am.sigilBtnSounds = Clips("sigil", 6);
-        am.chiSnd = Clips("chi", 3);
-        am.runeSlashHit = Clips("rune_slash_hit", 3);
+        am.sigilBtnSounds = Kit.Clips("sigil", 6);
+        am.chiSnd = Kit.Clips("chi", 3);
+        am.runeSlashHit = Kit.Clips("rune_slash_hit", 3);
         Kit.Fill(am);
 
         pve.backGroundArray = Enumerable.Range(1, 4).Select(i => Kit.Add<Image>("Background" + i, canvas, false).gameObject).ToArray();
@@ -80,15 +77,9 @@ public static partial class Scenes
         pve.smokePrefabs = new[] { smoke };
         var chi = pve.chiFillIcon = Kit.Add<Image>("Chi", canvas);
         chi.fillAmount = 0.57f;
-        string[] classes = { "Fighter", "Shaman", "Wizard" };
-        pve.usEmptySpriteArray = Sprites(classes.Select(c => "chi_empty_" + c));
-        pve.usFullSpriteArray = Sprites(classes.Select(c => "chi_full_" + c));
-        var spark = pve.tailSparkPrefab = Pooled<obj_chi_tailspark>("TailSpark");
-        var ts = spark.GetComponent<obj_chi_tailspark>();
-        ts.gameCTLObj = pve.gameObject;
-        ts.chiBar = chi.transform;
-        ts.myChild = Kit.Obj("Spark", spark.transform).transform;
-        spark.AddComponent<Rigidbody>();
+        pve.usEmptySpriteArray = Kit.Sprites(classNames.Select(c => "chi_empty_" + c));
+        pve.usFullSpriteArray = Kit.Sprites(classNames.Select(c => "chi_full_" + c));
+        pve.tailSparkPrefab = TailSpark(pve.gameObject, chi.transform);
         pve.magicMissilePrefab = Pooled<obj_particle_lighting>("Lightning");
         Kit.Fill(pve.magicMissilePrefab.GetComponent<obj_particle_lighting>());
         pve.hitTextContainer = Kit.Obj("Combo", canvas).transform;
@@ -105,7 +96,7 @@ public static partial class Scenes
         var row = pve.sigilSymbolContainer = Kit.Obj("Sigils", canvas).transform;
         var origin = Kit.Obj("Origin", row).transform;
         origin.localPosition = new Vector3(960, 0, 0);
-        var sigilSprites = Sprites(sigilColors.Select(c => "sigil_" + c));
+        var sigilSprites = Kit.Sprites(sigilColors.Select(c => "sigil_" + c));
         ui_sigil_symbol Symbol(GameObject go, int step)
         {
             var s = go.AddComponent<ui_sigil_symbol>();
@@ -122,40 +113,7 @@ public static partial class Scenes
 
         // Each class's sigil buttons, in the L, M, R and custom sets.
         RegisterRuneArt();
-        var panel = pve.sigilBtnPanel = Kit.Add<panel_sigil_button>("SigilButtons", canvas);
-        int[][] classColors = { new[] { 1, 4 }, new[] { 2, 3, 4 }, new[] { 1, 2, 5, 6 } };
-        string[] sets = { "L", "M", "R", "Custom" };
-        var groups = sets.Select(_ => new GameObject[3]).ToArray();
-        panel.obj_sigilButton_Class = new GameObject[3];
-        for (int c = 0; c < 3; c++)
-        {
-            panel.obj_sigilButton_Class[c] = Kit.Obj(classes[c], panel.transform, false);
-            for (int g = 0; g < 4; g++)
-            {
-                groups[g][c] = Kit.Obj(sets[g], panel.obj_sigilButton_Class[c].transform, false);
-                foreach (int n in classColors[c])
-                {
-                    var b = Kit.Button(sigilColors[n - 1], groups[g][c].transform, null, null).gameObject.AddComponent<ui_sigil_btn>();
-                    b.myClass = (GS.CHAR_CLASS)c;
-                    b.myNumber = n;
-                    b.gameCTLObj = pve.gameObject;
-                }
-            }
-        }
-        panel.obj_sigilButton_L = groups[0];
-        panel.obj_sigilButton_M = groups[1];
-        panel.obj_sigilButton_R = groups[2];
-        panel.obj_sigilButton_Custom = groups[3];
-        Transform Custom(int c, string color) => groups[3][c].transform.Find(color);
-        panel.btn_fight_red = Custom(0, "Red");
-        panel.btn_fight_white = Custom(0, "White");
-        panel.btn_shaman_green = Custom(1, "Green");
-        panel.btn_shaman_purple = Custom(1, "Purple");
-        panel.btn_shaman_white = Custom(1, "White");
-        panel.btn_wizard_red = Custom(2, "Red");
-        panel.btn_wizard_green = Custom(2, "Green");
-        panel.btn_wizard_yellow = Custom(2, "Yellow");
-        panel.btn_wizard_blue = Custom(2, "Blue");
+        pve.sigilBtnPanel = SigilButtons("SigilButtons", canvas, pve.gameObject, sigilColors, false);
 
         var timer = Kit.Obj("Timer", canvas).transform;
         pve.text_countdown = Kit.Add<TextMeshProUGUI>("Time", timer);
@@ -168,15 +126,13 @@ public static partial class Scenes
         pve.text_bonusScoreSmall = Kit.Text("BonusSmall", canvas);
         pve.text_bonusScoreMed = Kit.Text("BonusMed", canvas);
         pve.text_bonusScoreBig = Kit.Text("BonusBig", canvas);
-        pve.bonusScoreReferenceCurve01 = Anim(Kit.Obj("BonusIn", canvas));
-        pve.bonusScoreReferenceCurve02 = Anim(Kit.Obj("BonusOut", canvas));
+        pve.bonusScoreReferenceCurve01 = Kit.Tween(Kit.Obj("BonusIn", canvas), PunchScale, default, "", 0.5f, false);
+        pve.bonusScoreReferenceCurve02 = Kit.Tween(Kit.Obj("BonusOut", canvas), PunchScale, default, "", 0.5f, false);
         pve.bonusScoreReferenceCurve02.transform.localPosition = new Vector3(1200, 0, 0);
         pve.text_testChi = Kit.Text("TestChi", canvas);
         pve.text_testChi.gameObject.SetActive(false);
         pve.optionButton = Kit.Button("OptionButton", Kit.Obj("Option", canvas).transform, null, null).transform;
-        var gold = Kit.Add<obj_gold_label>("Gold", canvas);
-        gold.text_value = gold.gameObject.AddComponent<Text>();
-        pve.goldTextLabel = gold.transform;
+        pve.goldTextLabel = GoldLabel("Gold");
 
         // The start symbol: its badge falls (animation event), the mode text's tween ends in Sound_TextRun (the countdown).
         var sym = pve.startPanel = Kit.Add<obj_start_symbol>("StartSymbol", canvas);
@@ -188,7 +144,7 @@ public static partial class Scenes
         sym.image_blackBG = Kit.Add<Image>("BlackBG", sym.transform);
         sym.container_badget = Kit.Add<CanvasGroup>("Badge", sym.transform);
         sym.text_mode = Kit.Add<TextMeshProUGUI>("Mode", sym.container_badget.transform);
-        Anim(sym.text_mode.gameObject).onComplete.AddPersistentListener(sym, "Sound_TextRun");
+        Kit.Tween(sym.text_mode.gameObject, PunchScale, default, "", 0.5f, false).onComplete.AddPersistentListener(sym, "Sound_TextRun");
         sym.text_title = Kit.Text("Title", sym.container_badget.transform);
         sym.textBackground = Kit.Add<Image>("Countdown", sym.transform);
         TextMeshProUGUI Count(string n, string t)
@@ -214,14 +170,14 @@ public static partial class Scenes
         var gc = coin.AddComponent<obj_gold_coin>();
         gc.myValue = 1;
         gc.mySprite = coin.AddComponent<SpriteRenderer>();
-        gc.finishSnd = Clips("coin_finish", 2);
-        gc.text_coin_scale = Anim(Kit.Text("Value", coin.transform, "+1").gameObject);
+        gc.finishSnd = Kit.Clips("coin_finish", 2);
+        gc.text_coin_scale = Kit.Tween(Kit.Text("Value", coin.transform, "+1").gameObject, PunchScale, default, "", 0.5f, false);
         pve.goldCoinPrefab = new[] { Kit.Fill(gc).gameObject };
         var scroll = Kit.Prefab("StoryScroll");
         scroll.SetActive(false);
         var ss = scroll.AddComponent<obj_story_scroll>();
         ss.mySprite = scroll.AddComponent<SpriteRenderer>();
-        ss.optionbtn_scale = Anim(Kit.Obj("Scale", scroll.transform));
+        ss.optionbtn_scale = Kit.Tween(Kit.Obj("Scale", scroll.transform), PunchScale, default, "", 0.5f, false);
         pve.storyScrollPrefab = Kit.Fill(ss).gameObject;
         var lootCoin = Kit.Prefab("BonusCoin");
         lootCoin.SetActive(false);
@@ -229,12 +185,12 @@ public static partial class Scenes
         lootCoin.AddComponent<Rigidbody2D>();
         lootCoin.AddComponent<CircleCollider2D>();
         lootCoin.AddComponent<SpriteRenderer>();
-        lc.text_coin = gold.transform;
-        lc.text_coin_scale = Anim(Kit.Obj("Scale", lootCoin.transform));
-        lc.gold_fall_snd = Clips("coin_fall", 2);
-        lc.gold_got_snd = Clips("coin_got", 2);
+        lc.text_coin = pve.goldTextLabel;
+        lc.text_coin_scale = Kit.Tween(Kit.Obj("Scale", lootCoin.transform), PunchScale, default, "", 0.5f, false);
+        lc.gold_fall_snd = Kit.Clips("coin_fall", 2);
+        lc.gold_got_snd = Kit.Clips("coin_got", 2);
         pve.lootboxGoldCoinPrefab = Kit.Fill(lc).gameObject;
-        var icons = Sprites(System.Enum.GetNames(typeof(obj_drop_click_item.clickItemType)));
+        var icons = Kit.Sprites(System.Enum.GetNames(typeof(obj_drop_click_item.clickItemType)));
         pve.currentClickItemArray = new obj_drop_click_item[3];
         for (int i = 0; i < 3; i++)
         {
@@ -243,8 +199,8 @@ public static partial class Scenes
             item.itemIcon = item.itemFadeIcon = icons;
             item.gameObject.AddComponent<Image>();
             item.gameObject.AddComponent<Rigidbody2D>();
-            Anim(item.gameObject, 5f);
-            item.imageFadeIcon = Anim(Kit.Add<Image>("Fade", item.transform).gameObject, 2f);
+            Kit.Tween(item.gameObject, PunchScale, default, "", 5, false);
+            item.imageFadeIcon = Kit.Tween(Kit.Add<Image>("Fade", item.transform).gameObject, PunchScale, default, "", 2, false);
             item.imageFadeIcon.onComplete.AddPersistentListener(item, "nextFunction");
             item.text_function = Kit.Text("Message", item.transform).gameObject;
             item.text_function.SetActive(false);

@@ -10,12 +10,6 @@ public static partial class Scenes
     {
         RegisterRuneArt();
         string[] sigilColours = { "red", "green", "purple", "white", "yellow", "blue" };
-        DOTweenAnimation Punch(GameObject go, DOTweenAnimationType type, Vector3 v)
-        {
-            var a = go.AddComponent<DOTweenAnimation>();
-            a.animationType = type; a.endValueV3 = v; a.duration = 0.3f; a.autoPlay = false; a.autoKill = false;
-            return a;
-        }
         var c = Kit.Obj("Canvas").transform;
         var game = Kit.Add<ctl_pvp_local_game>("Game", c);
         var g = game.transform;
@@ -28,7 +22,7 @@ public static partial class Scenes
             var chi = Kit.Add<Image>("image_" + side + "ChiFillIcon", g);
             chi.transform.localPosition = new Vector3(side == "Player" ? -400 : 400, 300, 0);
             Kit.Set(game, "image_" + side + "ChiFillIcon", chi);
-            Kit.Set(game, side == "Player" ? "chiAddScale" : "enemyChiAddScale", Punch(chi.gameObject, DOTweenAnimationType.PunchScale, Vector3.one * 0.2f));
+            Kit.Set(game, side == "Player" ? "chiAddScale" : "enemyChiAddScale", Kit.Tween(chi.gameObject, DOTweenAnimationType.PunchScale, Vector3.one * 0.2f, "", 0.3f, false));
             Kit.Set(game, "image_" + side + "HPBar", Kit.Fill(Kit.Add<obj_fillBar>("image_" + side + "HPBar", g)));
             for (int i = 1; i <= 2; i++)
             {
@@ -48,8 +42,7 @@ public static partial class Scenes
         game.sigilSymbolContainer = row;
         var start = Kit.Obj("SymbolStart", row).transform;
         start.localPosition = new Vector3(960, 0, 0);
-        var art = new Sprite[6];
-        for (int i = 0; i < 6; i++) art[i] = new Sprite { name = sigilColours[i] };
+        var art = Kit.Sprites(sigilColours);
         ui_sigil_symbol Symbol(GameObject go)
         {
             go.AddComponent<Image>();
@@ -71,41 +64,10 @@ public static partial class Scenes
 
         game.objectPoolContainer = Kit.Obj("Pool", c).transform;
         game.SparkSpawnPoint = Kit.Obj("Sparks", c).transform;
-        var spark = Kit.Prefab("TailSpark");
-        spark.SetActive(false);
-        spark.AddComponent<Rigidbody>();
-        var ts = spark.AddComponent<obj_chi_tailspark>();
-        ts.gameCTLObj = game.gameObject; ts.chiBar = game.image_PlayerChiFillIcon.transform; ts.isReady = true;
-        ts.myChild = Kit.Obj("myChild", spark.transform).transform;
-        game.tailSparkPrefab = spark;
+        game.tailSparkPrefab = TailSpark(game.gameObject, game.image_PlayerChiFillIcon.transform);
 
-        var panel = Kit.Add<panel_sigil_button>("SigilButtons", c);
-        game.sigilBtnPanel = panel;
-        string[] classes = { "Fighter", "Shaman", "Wizard" }, prefixes = { "fight", "shaman", "wizard" }, layouts = { "L", "M", "R", "Custom" };
-        int[][] numbers = { new[] { 1, 4 }, new[] { 2, 3, 4 }, new[] { 1, 2, 5, 6 } };
-        var sets = new GameObject[4][];
-        for (int p = 0; p < 4; p++) sets[p] = new GameObject[3];
-        panel.obj_sigilButton_Class = new GameObject[3];
-        for (int k = 0; k < 3; k++)
-        {
-            var cls = Kit.Obj(classes[k], panel.transform, false);
-            panel.obj_sigilButton_Class[k] = cls;
-            for (int p = 0; p < 4; p++)
-            {
-                sets[p][k] = Kit.Obj(layouts[p], cls.transform, false);
-                for (int i = 0; i < numbers[k].Length; i++)
-                {
-                    string colour = sigilColours[numbers[k][i] - 1];
-                    var b = Kit.Button(colour, sets[p][k].transform, null, null);
-                    b.transform.localPosition = new Vector3(p * 150 - 450 + i * 250, -700, 0);
-                    var sb = b.gameObject.AddComponent<ui_sigil_btn>();
-                    sb.myClass = (GS.CHAR_CLASS)k; sb.myNumber = numbers[k][i]; sb.gameCTLObj = game.gameObject;
-                    if (p == 3) Kit.Set(panel, "btn_" + prefixes[k] + "_" + colour, b.transform);
-                }
-            }
-        }
-        panel.obj_sigilButton_L = sets[0]; panel.obj_sigilButton_M = sets[1];
-        panel.obj_sigilButton_R = sets[2]; panel.obj_sigilButton_Custom = sets[3];
+        game.sigilBtnPanel = SigilButtons("SigilButtons", c, game.gameObject, sigilColours, false,
+            (b, p, i) => b.transform.localPosition = new Vector3(p * 150 - 450 + i * 250, -700, 0));
 
         game.tranCombatEnemyContainer = Kit.Obj("Enemy", c).transform;
         var enemies = Kit.Obj("Enemies", c, false).transform;
@@ -116,7 +78,7 @@ public static partial class Scenes
             var e = Kit.Add<obj_combatEnemy>(i == 0 ? "WeakRat" : "BrainLeech", enemies);
             e.myMonPictID = ids[i]; e.combatCTL = game.combatCTL; e.gameCTL = game;
             Kit.Text("Name", e.transform, i == 0 ? "Weak Rat" : "Brain Leech");
-            Punch(e.gameObject, DOTweenAnimationType.PunchPosition, new Vector3(0, -60, 0));
+            Kit.Tween(e.gameObject, DOTweenAnimationType.PunchPosition, new Vector3(0, -60, 0), "", 0.3f, false);
             game.aryCombatEnemy[i] = e;
         }
 

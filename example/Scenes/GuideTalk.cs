@@ -10,9 +10,8 @@ public static partial class Scenes
         var root = ctl.transform;
         var am = Kit.Add<AM_GuideTalk>("AM", root);
         am.gameObject.AddComponent<AudioSource>().clip = new AudioClip { name = "bgm_guide" };
-        AudioClip[] Clips(string n) => new[] { new AudioClip { name = n + "_1" }, new AudioClip { name = n + "_2" } };
-        ctl.npcSndArray01 = Clips("npc01");
-        ctl.npcSndArray02 = Clips("npc02");
+        ctl.npcSndArray01 = Kit.Clips("npc01_", 2);
+        ctl.npcSndArray02 = Kit.Clips("npc02_", 2);
         ctl.myAM = Kit.Fill(am);
         ctl.imgBackground = Kit.Add<Image>("Background", root);
         Image Portrait(string n) { var p = Kit.Add<Image>(n, root); p.enabled = false; p.gameObject.AddComponent<Canvas>(); return p; }
@@ -32,18 +31,15 @@ public static partial class Scenes
         var cs = Kit.Add<ctl_class_select>("ClassSelect", root, false);
         ctl.classSelectWindow = cs.gameObject;
         cs.guideTalkPancel = ctl;
-        string[] names = { "Fighter", "Shaman", "Wizard" };
         cs.classBtns = new Transform[3];
         cs.obj_class_sigil = new GameObject[3];
-        cs.sprite_class_icon = new Sprite[3];
-        cs.sprite_skill_icon = new Sprite[3];
         for (int i = 0; i < 3; i++)
         {
-            cs.classBtns[i] = Kit.Button(names[i], cs.transform, cs, "select" + names[i]).transform;
-            cs.obj_class_sigil[i] = Kit.Obj(names[i] + "Sigil", cs.transform, false);
-            cs.sprite_class_icon[i] = new Sprite { name = "class_icon_" + names[i] };
-            cs.sprite_skill_icon[i] = new Sprite { name = "skill_icon_" + names[i] };
+            cs.classBtns[i] = Kit.Button(classNames[i], cs.transform, cs, "select" + classNames[i]).transform;
+            cs.obj_class_sigil[i] = Kit.Obj(classNames[i] + "Sigil", cs.transform, false);
         }
+        cs.sprite_class_icon = Blanks("class_icon_");
+        cs.sprite_skill_icon = Blanks("skill_icon_");
         cs.selectIndicator = Kit.Obj("SelectIndicator", cs.transform).transform;
         cs.btn_unlockClass = Kit.Button("Unlock", cs.transform, cs, "displayClassSelectConfirm").gameObject;
         cs.btn_classAlreadyUnlock = Kit.Text("AlreadyUnlocked", cs.transform, "Unlocked").gameObject;

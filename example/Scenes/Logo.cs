@@ -13,10 +13,7 @@ public static partial class Scenes
         menu.obj_language = logo.transform.Find("LogoImage").gameObject;
         logo.languageMenu = menu;
         Txt("Title", menu.transform, "Language");
-        Txt("Text", Kit.Button("English", menu.transform, menu, "setEN").transform, "English");
-        Txt("Text", Kit.Button("ChineseTraditional", menu.transform, menu, "setTC").transform, "繁體中文");
-        Txt("Text", Kit.Button("ChineseSimplified", menu.transform, menu, "setSC").transform, "简体中文");
-        Txt("Text", Kit.Button("Russian", menu.transform, menu, "setRU").transform, "Русский");
+        Languages(menu);
     }
 
     static void Loading()

@@ -2,6 +2,7 @@
 using System;
 using System.Linq;
 using DG.Tweening;
+using static DG.Tweening.DOTweenAnimationType;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -33,12 +34,12 @@ public static partial class Scenes
         end.backgroundContainer = Kit.Add<CanvasGroup>("Background", e);
         end.textBackground = Kit.Add<Image>("TextBackground", end.backgroundContainer.transform);
         end.textBackground.fillAmount = 0;
-        end.textbg_fade = Tw(end.textBackground.gameObject, DOTweenAnimationType.Fade, Vector3.zero);
+        end.textbg_fade = Kit.Tween(end.textBackground.gameObject, DOTweenAnimationType.Fade, Vector3.zero);
         DOTweenAnimation Slide(string n, string text, float x)
         {
             var go = Kit.Text(n, end.backgroundContainer.transform, text).gameObject;
-            Tw(go, DOTweenAnimationType.LocalMove, new Vector3(x, 0, 0), "IN").isFrom = true;
-            var exit = Tw(go, DOTweenAnimationType.LocalMove, new Vector3(x, 0, 0), "Exit");
+            Kit.Tween(go, LocalMove, new Vector3(x, 0, 0), "IN").isFrom = true;
+            var exit = Kit.Tween(go, LocalMove, new Vector3(x, 0, 0), "Exit");
             exit.isRelative = true;
             exit.delay = 3;
             return exit;
@@ -50,7 +51,7 @@ public static partial class Scenes
         end.smoke02 = Kit.Obj("smoke02", e, false);
         end.text_bonus_lootbox = Kit.Text("BonusLootbox", end.backgroundContainer.transform, Loc("PVE_BONUS_LOOTBOX")).gameObject;
         end.text_bonus_lootbox.transform.localScale = new Vector3(0, 1, 1);
-        Anim(end.text_bonus_lootbox);
+        Kit.Tween(end.text_bonus_lootbox, PunchScale, default, "", 0.5f, false);
         end.text_coin = gold.gameObject;
         var prefabs = ChestPrefabs(null, result, end, gold);
         end.container_lootbox = prefabs[2].transform;
@@ -76,8 +77,7 @@ public static partial class Scenes
         }
         result.text_charlv = Kit.Text("Class", w);
         result.text_exp_value = Kit.Text("Exp", w);
-        result.image_exp_bar_empty = (RectTransform)Kit.Obj("ExpBar", w).transform;
-        result.image_exp_bar_fill = Kit.Add<Image>("Fill", result.image_exp_bar_empty);
+        result.image_exp_bar_fill = Kit.Add<Image>("Fill", Kit.Obj("ExpBar", w).transform);
         result.expBarSound = Kit.Add<AudioSource>("ExpBarSound", w);
         result.expBarSound.clip = new AudioClip { name = "exp_bar", length = 2 };
         result.btn_skipResultCaculate = Kit.Button("Skip", w, result, "pressSkipCaculateBtn", false).gameObject;
@@ -88,31 +88,20 @@ public static partial class Scenes
         result.container_rankupText = Kit.Add<CanvasGroup>("RankUpText", rank.transform);
         result.textBackground = Kit.Add<Image>("TextBackground", result.container_rankupText.transform);
         result.rankupMessage = Kit.Add<TextMeshProUGUI>("Message", result.container_rankupText.transform);
-        Anim(result.rankupMessage.gameObject);
+        Kit.Tween(result.rankupMessage.gameObject, PunchScale, default, "", 0.5f, false);
         result.container_chest = prefabs[0].transform;
         var item = result.obj_ChestItem = Kit.Obj("ChestItem", r, false);
-        Tw(item, DOTweenAnimationType.Scale, Vector3.zero).isFrom = true;
+        Kit.Tween(item, Scale, Vector3.zero).isFrom = true;
         Skins(null);
-        foreach (var a in new[] { "adj", "title" })
-            Resources.Register("Badget/atlas_badget_" + a, Sprites(Enumerable.Range(1, 99).Select(i => a + "_" + i.ToString("D3"))));
+        RegisterBadgeArt();
         result.lootCTL = Loot(item, item.transform);
         result.container_lootText = LootText(item.transform, result, "text_lootType", "text_lootName", "text_goldValue");
 
         // The ads box the reward video drops: its coins fly to the gold label.
-        var adsRoot = Kit.Prefab("adsbox");
-        var ads = Kit.Add<obj_ads_box>("adsbox", adsRoot.transform);
-        Box(ads);
+        var ads = GoldBox<obj_ads_box>("adsbox", box.lootboxGoldCoinPrefab);
         ads.resultPanelCTL = result;
-        ads.lootboxGoldCoinPrefab = box.lootboxGoldCoinPrefab;
-        ads.gold_appear_snd = Clips("gold_appear");
         ads.btnSkip = Kit.Obj("btnSkip", ads.transform, false);
-        ads.particleObj02 = Kit.Add<ParticleSystem>("particleObj02", ads.transform, false).gameObject;
-        ads.container_loot_gold_number = Kit.Obj("container_loot_gold_number", ads.transform, false);
-        ads.text_loot_gold_number = Kit.Text("text_loot_gold_number", ads.container_loot_gold_number.transform);
-        ads.animate_text_loot_gold_number = Tw(ads.container_loot_gold_number, DOTweenAnimationType.PunchScale, Vector3.one);
-        ads.animate_comic_talk = Tw(Kit.Obj("comic_talk", ads.transform), DOTweenAnimationType.PunchScale, Vector3.one);
-        Kit.Fill(ads);
-        result.container_lootbox = adsRoot.transform;
+        result.container_lootbox = Kit.Fill(ads).transform.parent;
 
         // The outsider watcher: moves between three places; a tap asks to watch an ad.
         var wp = Kit.Add<outsiderWatcherPanel>("Watcher", r, false);
@@ -123,8 +112,8 @@ public static partial class Scenes
         watcher.myCTL = wp;
         wp.oOutsiderWatcher = watcher.transform;
         wp.oOutsiderWatcherImage = Kit.Add<Image>("Image", watcher.transform).transform;
-        wp.watcherTween = Tw(watcher.gameObject, DOTweenAnimationType.Scale, Vector3.one, "ZoomIn");
-        Tw(watcher.gameObject, DOTweenAnimationType.Scale, Vector3.zero, "ZoomOut");
+        wp.watcherTween = Kit.Tween(watcher.gameObject, Scale, Vector3.one, "ZoomIn");
+        Kit.Tween(watcher.gameObject, Scale, Vector3.zero, "ZoomOut");
         wp.textSpeak01 = Kit.Text("Speak1", watcher.transform);
         wp.textSpeak02 = Kit.Text("Speak2", watcher.transform);
         wp.textSpeak01.enabled = wp.textSpeak02.enabled = false;

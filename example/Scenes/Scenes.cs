@@ -12,6 +12,8 @@ public static partial class Scenes
         SceneManager.RegisterScene(model_GV.Scene_Title, Title);
         SceneManager.RegisterScene(model_GV.Scene_PvE, CombatPvE);
         SceneManager.RegisterScene(model_GV.Scene_PvP_Local, CombatPvPLocal);
+        // the game's localizable fonts (Txt)
+        foreach (var f in new[] { "GenJyuuGothicX-Bold", "SourceHanSansTC-Regular" }) Resources.Register("Font/" + f, new Font { name = f });
     }
 
     // The scene being built, for the builders of its parts.

@@ -1,5 +1,4 @@
 // The Title scene: ctl_title with its background, gold label, start animation, moving slimes and game-mode panel.
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,8 +11,8 @@ public static partial class Scenes
         canvas = Kit.Obj("Canvas").transform;
         var am = Kit.Add<AudioSource>("AM", canvas).gameObject.AddComponent<AM_Title>();
         am.GetComponent<AudioSource>().clip = new AudioClip { name = "bgm_title" };
-        am.slimeHit = new[] { new AudioClip { name = "slimeHit" } };
-        am.slimeDisappear = new[] { new AudioClip { name = "slimeDisappear" } };
+        am.slimeHit = Kit.Clips("slimeHit", 1);
+        am.slimeDisappear = Kit.Clips("slimeDisappear", 1);
         title = Kit.Add<ctl_title>("title", canvas);
         title.myAM = Kit.Fill(am);
         // the intro animation's event starts the falling buttons
@@ -35,9 +34,7 @@ public static partial class Scenes
 
         title.btn_option = Kit.Button("btn_option", canvas, null, null, false).transform;
         title.btn_collection = Kit.Button("btn_collection", canvas, null, null, false).transform;
-        var gold = Kit.Add<obj_gold_label>("text_coin", canvas, false);
-        gold.text_value = gold.gameObject.AddComponent<Text>();
-        title.text_coin = gold.transform;
+        title.text_coin = GoldLabel("text_coin", false);
         title.btn_leaderboard = Kit.Button("btn_leaderboard", canvas, null, null, false).transform;
         title.btn_iap = Kit.Button("btn_iap", canvas, null, null, false).transform;
         title.title_image = Kit.Add<Image>("title_image", canvas, false).transform;
@@ -57,8 +54,7 @@ public static partial class Scenes
             s.isReady = true;
             s.myTargetPos = Kit.Obj("slime_target", canvas).transform;
             s.myTargetPos.localPosition = new Vector3(-x, -700, 0);
-            s.myShadow = Kit.Add<DOTweenAnimation>("shadow", root).transform;
-            s.myShadow.GetComponent<DOTweenAnimation>().autoPlay = false;
+            s.myShadow = Kit.Tween(Kit.Obj("shadow", root), DG.Tweening.DOTweenAnimationType.PunchScale, duration: 1).transform;
             s.myAnimator = s.gameObject.AddComponent<Animator>();
             // the idle clip loops and calls setJump each turn; the death clip ends in destroyMySelf
             for (float t = 1; t < 15; t += 1.5f) s.myAnimator.AddEvent("Entry", t, "setJump");
@@ -89,5 +85,12 @@ public static partial class Scenes
 
         title.obj_fadeOut = Kit.Add<Image>("obj_fadeOut", canvas, false).gameObject;
         Kit.Fill(title);
+    }
+
+    static Transform GoldLabel(string name, bool active = true)
+    {
+        var gold = Kit.Add<obj_gold_label>(name, canvas, active);
+        gold.text_value = gold.gameObject.AddComponent<Text>();
+        return gold.transform;
     }
 }

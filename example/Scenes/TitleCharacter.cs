@@ -1,35 +1,58 @@
 // Title part (issue 7): the character panel opened from the collection panel: class sheets, sigil positions and skins, runes, class intro.
-using DG.Tweening;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static partial class Scenes
 {
     static readonly string[] classNames = { "Fighter", "Shaman", "Wizard" };
-    static readonly string[] colorNames = { "", "Red", "Green", "Purple", "White", "Yellow", "Blue" };
+    static readonly string[] sigilColors = { "Red", "Green", "Purple", "White", "Yellow", "Blue" };
+    static readonly string[] sigilSets = { "L", "M", "R", "Custom" };
+    // the sigils (1-6) each class plays
+    static readonly int[][] classSigils = { new[] { 1, 4 }, new[] { 2, 3, 4 }, new[] { 1, 2, 5, 6 } };
 
     // Placeholder art of the rune atlas and the six sigil-skin atlases, under the names the scripts look up.
     public static void RegisterRuneArt()
     {
-        var runes = new System.Collections.Generic.List<Sprite>();
-        foreach (var id in model_rune.availableRunes())
-            foreach (var end in new[] { "_p", "_c" })
-                runes.Add(new Sprite { name = "rune_" + model_rune.getRuneByID(id, GS.CHAR_CLASS.CLASS_MONSTER).Keyname + end });
-        Resources.Register("ArtComponent/UI/Rune/Atlas_Rune", runes.ToArray());
+        Resources.Register("ArtComponent/UI/Rune/Atlas_Rune", Kit.Sprites(model_rune.availableRunes().SelectMany(id =>
+            new[] { "_p", "_c" }.Select(end => "rune_" + model_rune.getRuneByID(id, GS.CHAR_CLASS.CLASS_MONSTER).Keyname + end))));
         for (int color = 1; color <= 6; color++)
-        {
-            var skins = new Sprite[2 * (ui_rune_skin_btn.MAX_SET_NUMBER + 1)];
-            for (int set = 0; set <= ui_rune_skin_btn.MAX_SET_NUMBER; set++)
-                for (int k = 0; k < 2; k++) skins[2 * set + k] = new Sprite { name = model_GV.getRuneSkinPrefix(set, color) + (k + 1) };
-            Resources.Register(model_GV.getRuneSkinAtlasPath(color), skins);
-        }
+            Resources.Register(model_GV.getRuneSkinAtlasPath(color), Kit.Sprites(Enumerable.Range(0, 2 * (ui_rune_skin_btn.MAX_SET_NUMBER + 1))
+                .Select(i => model_GV.getRuneSkinPrefix(i / 2, color) + (i % 2 + 1))));
     }
 
-    static Sprite[] Blanks(string prefix)
+    static Sprite[] Blanks(string prefix) => Kit.Sprites(classNames.Select(c => prefix + c));
+
+    // Each class's sigil buttons in the L, M, R and Custom sets, named by `colors`, for `ctl`; `each` adds a scene's parts to
+    // a button (with its set and place in the set).
+    static panel_sigil_button SigilButtons(string name, Transform parent, GameObject ctl, string[] colors, bool active, System.Action<ui_sigil_btn, int, int> each = null)
     {
-        var s = new Sprite[3];
-        for (int i = 0; i < 3; i++) s[i] = new Sprite { name = prefix + classNames[i] };
-        return s;
+        var panel = Kit.Add<panel_sigil_button>(name, parent);
+        var sets = new[] { new GameObject[3], new GameObject[3], new GameObject[3], new GameObject[3] };
+        panel.obj_sigilButton_Class = new GameObject[3];
+        for (int c = 0; c < 3; c++)
+        {
+            var cls = panel.obj_sigilButton_Class[c] = Kit.Obj(classNames[c], panel.transform, active);
+            for (int p = 0; p < 4; p++)
+            {
+                var g = (sets[p][c] = Kit.Obj(sigilSets[p], cls.transform, active)).transform;
+                for (int k = 0; k < classSigils[c].Length; k++)
+                {
+                    int n = classSigils[c][k];
+                    var b = Kit.Button(colors[n - 1], g, null, null).gameObject.AddComponent<ui_sigil_btn>();
+                    b.myClass = (GS.CHAR_CLASS)c;
+                    b.myNumber = n;
+                    b.gameCTLObj = ctl;
+                    each?.Invoke(b, p, k);
+                    if (p == 3) Kit.Set(panel, new[] { "btn_fight_", "btn_shaman_", "btn_wizard_" }[c] + colors[n - 1].ToLower(), b.transform);
+                }
+            }
+        }
+        panel.obj_sigilButton_L = sets[0];
+        panel.obj_sigilButton_M = sets[1];
+        panel.obj_sigilButton_R = sets[2];
+        panel.obj_sigilButton_Custom = sets[3];
+        return panel;
     }
 
     static Transform Label(string name, Transform parent, string text, bool active = true)
@@ -59,7 +82,7 @@ public static partial class Scenes
         coll.sigilOriginCloseBtn = coll.transform.Find("Close").gameObject;
         coll.sigilCloseBtn = Kit.Button("CloseSigil", coll.transform, coll, "closeSigilSettingPanel", false).gameObject;
         // the back key closes the setting: the character panel's fade registers CloseSigil with the back-key controller
-        (ch.GetComponent<ui_panel_fade>().myCloseBtn = coll.sigilCloseBtn.AddComponent<ui_close_button>()).uiCTL = closeCTL;
+        ch.GetComponent<ui_panel_fade>().myCloseBtn = coll.sigilCloseBtn.AddComponent<ui_close_button>();
 
         ch.charSheetBtns = new Transform[3];
         for (int i = 0; i < 3; i++)
@@ -82,7 +105,7 @@ public static partial class Scenes
         ch.expBar = Kit.Add<Image>("expBar", hundred);
         foreach (var f in new[] { "text_hp", "text_winrate_challenge", "text_winrate_pvp" }) Kit.Set(ch, f, Kit.Text(f, ch.challengeInfoPanel.transform));
         ch.obj_unlock_class_hint = Kit.Text("obj_unlock_class_hint", ch.transform).gameObject;
-        ch.obj_unlock_class_hint.AddComponent<DOTweenAnimation>().autoPlay = false;
+        Kit.Tween(ch.obj_unlock_class_hint, DG.Tweening.DOTweenAnimationType.PunchScale, Vector3.one * 0.2f, duration: 1);
         ch.obj_not_unlock_hint = Label("obj_not_unlock_hint", ch.transform, "This class is not learned yet", false).gameObject;
 
         // the rune equip panel, opened by the challenge sheet's skill button
@@ -122,8 +145,7 @@ public static partial class Scenes
 
         // the sigil setting: position buttons, the sigil buttons of each class and position, the skins
         ch.sigilPositionBtns = new Transform[4];
-        string[] pos = { "L", "M", "R", "Custom" };
-        for (int p = 0; p < 4; p++) ch.sigilPositionBtns[p] = Kit.Button(pos[p], setting, ch, "btn_SigilLocation_" + pos[p]).transform;
+        for (int p = 0; p < 4; p++) ch.sigilPositionBtns[p] = Kit.Button(sigilSets[p], setting, ch, "btn_SigilLocation_" + sigilSets[p]).transform;
         ch.tSigilPositionIndicator = Label("indicator", setting, "selected");
 
         var skins = Kit.Add<panel_rune_skin_ctl>("Skins", setting);
@@ -132,50 +154,27 @@ public static partial class Scenes
             (skins.runeSkinBtnArray[i] = Kit.Button("Skin" + i, skins.transform, null, null).gameObject.AddComponent<ui_rune_skin_btn>()).mySetNumber = i;
         skins.selectIndicator = Label("selectIndicator", skins.transform, "selected");
 
-        var sig = Kit.Add<panel_sigil_button>("Sigils", setting);
-        ch.sigilBtnPanel = skins.optionSigilPanel = sig;
-        int[][] colors = { new[] { 1, 4 }, new[] { 2, 3, 4 }, new[] { 1, 2, 5, 6 } };
-        sig.obj_sigilButton_Class = new GameObject[3];
-        var groups = new GameObject[4][];
-        for (int p = 0; p < 4; p++) groups[p] = new GameObject[3];
-        for (int c = 0; c < 3; c++)
+        Transform lt = null, rb = null;
+        ch.sigilBtnPanel = skins.optionSigilPanel = SigilButtons("Sigils", setting, skins.gameObject, sigilColors, true, (b, p, k) =>
         {
-            var cls = sig.obj_sigilButton_Class[c] = Kit.Obj(classNames[c], sig.transform);
-            for (int p = 0; p < 4; p++)
+            int n = classSigils[(int)b.myClass].Length;
+            b.transform.localPosition = new Vector3((k - (n - 1) / 2f) * 200, 0, 0);
+            if (p < 3) return;
+            // custom sigils are dragged within the set's edges; a drop onto another one (trigger colliders tagged CustomSigil) puts it back
+            if (k == 0)
             {
-                var g = (groups[p][c] = Kit.Obj(pos[p], cls.transform)).transform;
-                Transform lt = null, rb = null;
-                if (p == 3)
-                {
-                    (lt = Kit.Obj("edge_LT", g).transform).localPosition = new Vector3(-400, 300, 0);
-                    (rb = Kit.Obj("edge_RB", g).transform).localPosition = new Vector3(400, -300, 0);
-                }
-                int n = colors[c].Length;
-                for (int k = 0; k < n; k++)
-                {
-                    var b = Kit.Button(colorNames[colors[c][k]], g, null, null).gameObject.AddComponent<ui_sigil_btn>();
-                    b.myClass = (GS.CHAR_CLASS)c;
-                    b.myNumber = colors[c][k];
-                    b.gameCTLObj = skins.gameObject;
-                    b.transform.localPosition = new Vector3((k - (n - 1) / 2f) * 200, 0, 0);
-                    if (p < 3) continue;
-                    // custom sigils are dragged; a drop onto another one (trigger colliders tagged CustomSigil) puts it back
-                    var d = b.gameObject.AddComponent<ui_drag_ui>();
-                    d.charPanelCTL = ch;
-                    d.myClass = b.myClass;
-                    d.bIsOptionUI = true;
-                    d.edge_LT = lt;
-                    d.edge_RB = rb;
-                    b.gameObject.AddComponent<Collider>();
-                    b.tag = "CustomSigil";
-                    Kit.Set(sig, new[] { "btn_fight_", "btn_shaman_", "btn_wizard_" }[c] + colorNames[b.myNumber].ToLower(), b.transform);
-                }
+                (lt = Kit.Obj("edge_LT", b.transform.parent).transform).localPosition = new Vector3(-400, 300, 0);
+                (rb = Kit.Obj("edge_RB", b.transform.parent).transform).localPosition = new Vector3(400, -300, 0);
             }
-        }
-        sig.obj_sigilButton_L = groups[0];
-        sig.obj_sigilButton_M = groups[1];
-        sig.obj_sigilButton_R = groups[2];
-        sig.obj_sigilButton_Custom = groups[3];
+            var d = b.gameObject.AddComponent<ui_drag_ui>();
+            d.charPanelCTL = ch;
+            d.myClass = b.myClass;
+            d.bIsOptionUI = true;
+            d.edge_LT = lt;
+            d.edge_RB = rb;
+            b.gameObject.AddComponent<Collider>();
+            b.tag = "CustomSigil";
+        });
         Kit.Fill(ch);
     }
 }

@@ -1,4 +1,5 @@
 // Title part (issue 6): the collection panel with the monster book, world stories, collection rates, badges, monster skins and backgrounds.
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -6,7 +7,6 @@ public static partial class Scenes
 {
     static panel_Collection_CTL collectionPanel;
     static panel_Option_CTL collectionOption;
-    static ctl_close_button closeCTL;
 
     static partial void TitleCollection()
     {
@@ -23,13 +23,11 @@ public static partial class Scenes
         open.AddPersistentListener(coll.optionPanel, "enabelPanel");
         open.AddPersistentListener(opt, "updateNewLabel");
 
-        var mon = Book<panel_MonBook_CTL, monsterBookScrollController, ReuseScroller.monsterBookCell, panel_MonBookDetail>("MonsterBook",
+        Book<panel_MonBook_CTL, monsterBookScrollController, ReuseScroller.monsterBookCell, panel_MonBookDetail>("MonsterBook",
             "monTypeSheetBtns", "monbookCTL", buttons, "Beast", "Magic", "Undead", "Humanoid", "Demon");
-        opt.monbookCTL = mon;
         opt.newLabel_Monsterbook = NewLabel(buttons.Find("MonsterBook"));
-        var story = Book<panel_WorldStory_CTL, worldStoryScrollController, ReuseScroller.worldStoryCell, panel_WorldStoryDetail>("WorldStory",
+        Book<panel_WorldStory_CTL, worldStoryScrollController, ReuseScroller.worldStoryCell, panel_WorldStoryDetail>("WorldStory",
             "storyTypeSheetBtns", "storyCTL", buttons, "God", "Geography", "Race", "Legend", "Travel");
-        opt.worldstoryCTL = story;
         opt.newLabel_Story = NewLabel(buttons.Find("WorldStory"));
 
         var rate = Kit.Add<panel_collection_rate>("Rates", canvas, false);
@@ -59,13 +57,12 @@ public static partial class Scenes
         Fade(badge, buttons, "Badges", "setupDisplay", "btn_Sheet_FirstClass");
         badge.spriteArray_adj = new Sprite[0];
         badge.spriteArray_title = new Sprite[0];
-        string[] names = { "Fighter", "Shaman", "Wizard" };
         badge.charSheetBtns = new Transform[3];
         for (int i = 0; i < 3; i++)
         {
-            var sheet = Kit.Button(names[i], badge.transform, badge, "btn_Sheet_" + names[i]).gameObject.AddComponent<btn_badget_sheet>();
+            var sheet = Kit.Button(classNames[i], badge.transform, badge, "btn_Sheet_" + classNames[i]).gameObject.AddComponent<btn_badget_sheet>();
             sheet.myClass = (GS.CHAR_CLASS)i;
-            sheet.myText = Kit.Text("Text", sheet.transform, names[i]);
+            sheet.myText = Kit.Text("Text", sheet.transform, classNames[i]);
             badge.charSheetBtns[i] = sheet.transform;
         }
         badge.text_prefix = Kit.Text("text_prefix", badge.transform);
@@ -74,12 +71,13 @@ public static partial class Scenes
         badge.titleScrollCTL = BadgeList<badgetTitleScrollController, ReuseScroller.badgetTitleCell>("Titles", badge);
         badge.adjBadgetListView = badge.adjScrollCTL.gameObject;
         badge.titleBadgetListView = badge.titleScrollCTL.gameObject;
-        foreach (var atlas in new[] { "adj", "title" })
-        {
-            var sprites = new Sprite[99];
-            for (int i = 0; i < 99; i++) sprites[i] = new Sprite { name = atlas + "_" + (i + 1).ToString("D3") };
-            Resources.Register("Badget/atlas_badget_" + atlas, sprites);
-        }
+        RegisterBadgeArt();
+    }
+
+    static void RegisterBadgeArt()
+    {
+        foreach (var a in new[] { "adj", "title" })
+            Resources.Register("Badget/atlas_badget_" + a, Kit.Sprites(Enumerable.Range(1, 99).Select(i => a + "_" + i.ToString("D3"))));
     }
 
     static T BadgeList<T, TCell>(string name, panel_Badget_CTL badge) where T : MonoBehaviour where TCell : MonoBehaviour
@@ -132,10 +130,9 @@ public static partial class Scenes
     static ui_panel_fade Fade(Component panel, Transform buttons, string label = null, params string[] open)
     {
         var fade = panel.gameObject.AddComponent<ui_panel_fade>();
-        if (closeCTL == null) closeCTL = canvas.GetComponentInChildren<ctl_close_button>(true) ?? Kit.Add<ctl_close_button>("BackKey", canvas);
         var close = Kit.Button("Close", panel.transform, fade, "disablePanel");
         fade.myCloseBtn = close.gameObject.AddComponent<ui_close_button>();
-        fade.myCloseBtn.uiCTL = closeCTL;
+        fade.myCloseBtn.uiCTL = BackKey();
         if (buttons == null) return fade;
         var b = Kit.Button(label, buttons, panel, open[0]);
         Kit.Text("Text", b.transform, label);

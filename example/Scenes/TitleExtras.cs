@@ -11,7 +11,7 @@ public static partial class Scenes
         var fade = hint.gameObject.AddComponent<ui_panel_fade>();
         hint.myAM = title.myAM;
         hint.textHintAry = new Text[3];
-        for (int i = 0; i < 3; i++) (hint.textHintAry[i] = Term("hint" + (i + 1), hint.transform, "GUIDE_HINT_0" + (i + 1))).enabled = false;
+        for (int i = 0; i < 3; i++) (hint.textHintAry[i] = Txt("hint" + (i + 1), hint.transform, Loc("GUIDE_HINT_0" + (i + 1)))).enabled = false;
         hint.btnNext = Btn("next", hint.transform, hint, "nextHint").gameObject;
         var yes = Btn("yes", hint.transform, fade, "disablePanel", false);
         var guide = canvas.GetComponentInChildren<ui_game_guide>(true);
@@ -27,7 +27,7 @@ public static partial class Scenes
         var gp = title.googlePlayGamePanel = TermPanel("googlePlayGamePanel", "GOOGLE_PLAY_GAMES");
         Btn("logout", gp.transform, title, "pressLogoutBtn").onClick.AddPersistentListener(gp, "disablePanel");
         title.outsiderTransferPanel = Kit.Add<ui_panel_fade>("outsiderTransferPanel", canvas, false);
-        Term("text", title.outsiderTransferPanel.transform, "OUTSIDER_TRANSFER");
+        Txt("text", title.outsiderTransferPanel.transform, Loc("OUTSIDER_TRANSFER"));
 
         Click(title.btn_leaderboard, title, "btnLeaderboard");
         Click(title.btn_outsiderGate, title, "outsiderTransferBtn");
@@ -36,11 +36,7 @@ public static partial class Scenes
         gameTitle.myAM = title.myAM;
         gameTitle.myRigidbody = gameTitle.gameObject.AddComponent<Rigidbody>();
         gameTitle.myRigidbody.useGravity = false;
-        var shake = gameTitle.clickShake = gameTitle.gameObject.AddComponent<DOTweenAnimation>();
-        shake.animationType = DOTweenAnimationType.PunchScale;
-        shake.endValueV3 = new Vector3(0.1f, 0.1f, 0);
-        shake.duration = 0.3f;
-        shake.autoPlay = shake.autoKill = false;
+        gameTitle.clickShake = Kit.Tween(gameTitle.gameObject, DOTweenAnimationType.PunchScale, new Vector3(0.1f, 0.1f, 0), "", 0.3f, false);
         Click(title.title_image, gameTitle, "kickShake");
 
         var test = Kit.Obj("test", canvas).transform;
@@ -51,12 +47,10 @@ public static partial class Scenes
         BackKey();
     }
 
-    static Text Term(string name, Transform parent, string term) => Txt(name, parent, I2.Loc.LocalizationManager.GetTranslation(term));
-
     static ui_panel_fade TermPanel(string name, string term)
     {
         var p = Kit.Add<ui_panel_fade>(name, canvas, false);
-        Term("text", p.transform, term);
+        Txt("text", p.transform, Loc(term));
         return Panel(p);
     }
 

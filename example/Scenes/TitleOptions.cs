@@ -27,10 +27,7 @@ public static partial class Scenes
         Switch("Sound", p, GS.DB_BOOL_SOUND_ON);
         Switch("Music", p, GS.DB_BOOL_MUSIC_ON);
         var lang = Kit.Add<panel_language_setting>("Languages", p);
-        Btn("English", lang.transform, lang, "setEN");
-        Btn("ChineseTraditional", lang.transform, lang, "setTC", true, "繁體中文");
-        Btn("ChineseSimplified", lang.transform, lang, "setSC", true, "简体中文");
-        Btn("Russian", lang.transform, lang, "setRU", true, "Русский");
+        Languages(lang);
         opt.inputField_player_credit_name = Kit.Add<InputField>("CreditName", p);
         opt.inputField_player_credit_name.onEndEdit.AddPersistentListener(opt, "onPlayerCreditFieldChange");
         Btn("Twitter", p, opt, "twitterLink");
@@ -77,11 +74,18 @@ public static partial class Scenes
         return b;
     }
 
+    // The four language buttons of the Logo menu and the option panel.
+    static void Languages(panel_language_setting lang)
+    {
+        foreach (var (n, m, label) in new[] { ("English", "EN", "English"), ("ChineseTraditional", "TC", "繁體中文"), ("ChineseSimplified", "SC", "简体中文"), ("Russian", "RU", "Русский") })
+            Btn(n, lang.transform, lang, "set" + m, true, label);
+    }
+
     static void Switch(string name, Transform parent, string key)
     {
         var s = Kit.Add<ui_btn_on_off>(name, parent);
         s.db_string = key;
-        s.mySnd = new[] { new AudioClip { name = "switch" } };
+        s.mySnd = Kit.Clips("switch", 1);
         Txt("Text", s.transform, name);
         s.obj_indicator_on = Txt("on", s.transform, "ON").gameObject;
         s.obj_indicator_off = Txt("off", s.transform, "OFF").gameObject;
@@ -90,7 +94,6 @@ public static partial class Scenes
     // A text in the game's localizable font, sized per language.
     static Text Txt(string name, Transform parent, string text)
     {
-        foreach (var f in new[] { "GenJyuuGothicX-Bold", "SourceHanSansTC-Regular" }) Resources.Register("Font/" + f, new Font { name = f });
         var t = Kit.Text(name, parent, text);
         t.font = new Font { name = "GenJyuuGothicX-Bold" };
         var size = t.gameObject.AddComponent<ui_localize_font_size>();

@@ -1,5 +1,6 @@
 // Title part (issue 8): the shop (chests bought with gold), the chest panel with its loot, mimic and lootbox, and the in-app panel.
 using DG.Tweening;
+using static DG.Tweening.DOTweenAnimationType;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -27,7 +28,7 @@ public static partial class Scenes
         chest.container_chest = new[] { prefabs[0].transform, prefabs[1].transform };
         chest.container_lootbox = prefabs[2].transform;
         chest.obj_ChestItem = Kit.Obj("obj_ChestItem", chest.transform, false);
-        Tw(chest.obj_ChestItem, DOTweenAnimationType.Scale, Vector3.zero).isFrom = true;
+        Kit.Tween(chest.obj_ChestItem, Scale, Vector3.zero).isFrom = true;
         chest.lootCTL = Loot(chest.gameObject, chest.obj_ChestItem.transform);
         chest.container_lootText = LootText(chest.obj_ChestItem.transform, chest, "text_lootType", "text_lootName", "text_lootGold");
         chest.multiLootItemAry = new Transform[3];
@@ -39,13 +40,13 @@ public static partial class Scenes
             var sc = item.AddComponent<multiLootItemScript>();
             sc.bAutoDestroy = false;
             sc.container_lootText = LootText(item.transform, sc, "text_lootType", "text_lootName", "text_lootGold");
-            Tw(item, DOTweenAnimationType.Move, new Vector3(0, 1, 0), "MoveUp").isRelative = true;
-            Tw(item, DOTweenAnimationType.Fade, Vector3.zero, "FadeIn").endValueFloat = 1;
+            Kit.Tween(item, Move, new Vector3(0, 1, 0), "MoveUp").isRelative = true;
+            Kit.Tween(item, DOTweenAnimationType.Fade, Vector3.zero, "FadeIn").endValueFloat = 1;
             chest.multiLootItemAry[i] = Kit.Fill(sc).transform;
         }
         var result = Kit.Obj("lootResult", chest.transform, false);
         chest.lootResultPane = result.AddComponent<ui_panel_fade>();
-        chest.lootResultPaneScale = Tw(result, DOTweenAnimationType.Scale, Vector3.zero);
+        chest.lootResultPaneScale = Kit.Tween(result, Scale, Vector3.zero);
         chest.lootResultPaneScale.isFrom = true;
         chest.lootResultItemAry = new obj_chest_lootlist_item[3];
         for (int i = 0; i < 3; i++)
@@ -92,7 +93,7 @@ public static partial class Scenes
         Kit.Button("btn_close", cp, iap.iapConnectingPanel, "disablePanel");
         iap.iapBuyingPanel = Kit.Obj("Buying", shop.transform, false).AddComponent<ui_panel_fade>();
         iap.buy_done_window = Kit.Obj("window", iap.iapBuyingPanel.transform).transform;
-        iap.buy_done_window_scale = Tw(iap.buy_done_window.gameObject, DOTweenAnimationType.Scale, Vector3.zero);
+        iap.buy_done_window_scale = Kit.Tween(iap.buy_done_window.gameObject, Scale, Vector3.zero);
         iap.buy_done_window_scale.isFrom = true;
         var w = iap.buy_done_window;
         iap.iapBuyingMsg = Kit.Text("iapBuyingMsg", w, "Buying...");
@@ -132,21 +133,26 @@ public static partial class Scenes
         GameObject copper = Coin("coin_copper", coinTarget), goldCoin = Coin("coin_gold", coinTarget);
         var one = Chest<obj_chest>("chest", 0, shop, result, end, copper, goldCoin);
         var multi = Chest<obj_chest_multi_item>("chest_multi", 1, shop, result, end, copper, goldCoin);
-        var box = Kit.Prefab("lootbox");
-        var lb = Kit.Add<obj_lootbox>("lootbox", box.transform);
-        Box(lb);
+        var lb = GoldBox<obj_lootbox>("lootbox", goldCoin);
         lb.buyChestCTL = shop;
         lb.endPanelCTL = end;
-        lb.lootboxGoldCoinPrefab = goldCoin;
-        lb.gold_appear_snd = Clips("gold_appear");
         lb.btnSkip = Kit.Button("btnSkip", lb.transform, lb, "pressSkipButton", false).gameObject;
-        lb.particleObj02 = Kit.Add<ParticleSystem>("particleObj02", lb.transform, false).gameObject;
-        lb.container_loot_gold_number = Kit.Obj("container_loot_gold_number", lb.transform, false);
-        lb.text_loot_gold_number = Kit.Text("text_loot_gold_number", lb.container_loot_gold_number.transform);
-        lb.animate_text_loot_gold_number = Tw(lb.container_loot_gold_number, DOTweenAnimationType.PunchScale, Vector3.one);
-        lb.animate_comic_talk = Tw(Kit.Obj("comic_talk", lb.transform), DOTweenAnimationType.PunchScale, Vector3.one);
-        Kit.Fill(lb);
-        return new[] { one, multi, box };
+        return new[] { one, multi, Kit.Fill(lb).transform.parent.gameObject };
+    }
+
+    // The lootbox (shop, end symbol) and the ads box (result panel): a box whose gold coins fly to the gold label.
+    static T GoldBox<T>(string name, GameObject coin) where T : MonoBehaviour
+    {
+        var b = Kit.Add<T>(name, Kit.Prefab(name).transform);
+        Box(b);
+        Kit.Set(b, "lootboxGoldCoinPrefab", coin);
+        Kit.Set(b, "gold_appear_snd", Kit.Clips("gold_appear", 1));
+        Kit.Set(b, "particleObj02", Kit.Add<ParticleSystem>("particleObj02", b.transform, false).gameObject);
+        var n = Kit.Obj("container_loot_gold_number", b.transform, false);
+        Kit.Set(b, "container_loot_gold_number", n);
+        Kit.Set(b, "text_loot_gold_number", Kit.Text("text_loot_gold_number", n.transform));
+        Kit.Set(b, "animate_text_loot_gold_number", Kit.Tween(n, PunchScale, Vector3.one));
+        return Kit.Set(b, "animate_comic_talk", Kit.Tween(Kit.Obj("comic_talk", b.transform), PunchScale, Vector3.one));
     }
 
     static GameObject Chest<T>(string name, int number, chestCTL shop, ui_result_panel result, obj_end_symbol end, GameObject copper, GameObject gold)
@@ -160,7 +166,7 @@ public static partial class Scenes
         Kit.Set(c, "endPanelCTL", end);
         Kit.Set(c, "lootboxCopperCoinPrefab", copper);
         Kit.Set(c, "lootboxGoldCoinPrefab", gold);
-        Kit.Set(c, "gold_appear_snd", Clips("gold_appear"));
+        Kit.Set(c, "gold_appear_snd", Kit.Clips("gold_appear", 1));
         Kit.Set(c, "btnSkip", Kit.Button("btnSkip", c.transform, c, "pressSkipButton", false).gameObject);
         Kit.Set(c, "container_goldCoin", Kit.Obj("coins", root.transform).transform);
         Kit.Set(c, "particleObj01", Kit.Add<ParticleSystem>("particleObj01", c.transform, false).gameObject);
@@ -173,9 +179,9 @@ public static partial class Scenes
         m.chestController2 = result;
         m.myCoinChest = c as obj_chest;
         m.myCoinChest2 = c as obj_chest_multi_item;
-        m.tapSnd = Clips("mimic_tap");
-        m.clickRotation = Tw(m.gameObject, DOTweenAnimationType.PunchRotation, new Vector3(0, 0, 20), "CLICK_ROTATION");
-        Tw(m.gameObject, DOTweenAnimationType.PunchPosition, new Vector3(0, 100, 0), "MIMIC_JUMP");
+        m.tapSnd = Kit.Clips("mimic_tap", 1);
+        m.clickRotation = Kit.Tween(m.gameObject, PunchRotation, new Vector3(0, 0, 20), "CLICK_ROTATION");
+        Kit.Tween(m.gameObject, PunchPosition, new Vector3(0, 100, 0), "MIMIC_JUMP");
         m.textSpeak01 = Kit.Text("textSpeak01", m.transform);
         m.textSpeak02 = Kit.Text("textSpeak02", m.transform);
         m.textSpeak03 = Kit.Text("textSpeak03", m.transform, "Bye!");
@@ -212,9 +218,9 @@ public static partial class Scenes
         coin.AddComponent<CircleCollider2D>();
         var c = coin.AddComponent<obj_lootbox_coin>();
         c.text_coin = target;
-        c.gold_fall_snd = Clips("gold_fall");
-        c.gold_got_snd = Clips("gold_got");
-        c.text_coin_scale = Tw(Kit.Obj("text_coin_scale", coin.transform), DOTweenAnimationType.PunchScale, Vector3.one);
+        c.gold_fall_snd = Kit.Clips("gold_fall", 1);
+        c.gold_got_snd = Kit.Clips("gold_got", 1);
+        c.text_coin_scale = Kit.Tween(Kit.Obj("text_coin_scale", coin.transform), PunchScale, Vector3.one);
         Kit.Fill(c);
         return coin;
     }
@@ -233,21 +239,8 @@ public static partial class Scenes
     static Transform LootText(Transform parent, Component owner, string type, string name, string gold)
     {
         var t = Kit.Obj("container_lootText", parent).transform;
-        Tw(t.gameObject, DOTweenAnimationType.Scale, Vector3.one);
+        Kit.Tween(t.gameObject, Scale, Vector3.one);
         foreach (var f in new[] { type, name, gold }) Kit.Set(owner, f, Kit.Text(f, t));
         return t;
     }
-
-    static DOTweenAnimation Tw(GameObject go, DOTweenAnimationType type, Vector3 end, string id = "")
-    {
-        var a = go.AddComponent<DOTweenAnimation>();
-        a.animationType = type;
-        a.endValueV3 = end;
-        a.duration = 0.4f;
-        a.id = id;
-        a.autoPlay = false;
-        return a;
-    }
-
-    static AudioClip[] Clips(string name) => new[] { new AudioClip { name = name } };
 }
