@@ -35,6 +35,8 @@ public class OptionsTests
         Assert.Contains("btnFallSnd01", AudioSource.playLog);
         Play.Do("tap Canvas/Options/Music", "tap Canvas/Options/Languages/English", "wait 4");
         Assert.Contains("bgm_title", AudioSource.playLog);
+        Play.Do("wait 2", "tap Canvas/btn_option", "wait 1", "tap Canvas/Options/Music");
+        Assert.False(Host.Find("Canvas/AM").GetComponent<AudioSource>().isPlaying);
         Play.NoErrors();
     }
 

@@ -15,6 +15,13 @@ public class AM : MonoBehaviour
             bgmVolume = mySource.volume;
     }
 
+    // the music switch also silences music already playing
+    void Update()
+    {
+        if (mySource != null && mySource.isPlaying && !GS.musicIsOn())
+            mySource.Stop();
+    }
+
     public void playSound(AudioClip clip)
     {
         if (clip == null || mySource == null || !GS.soundIsOn())
