@@ -15,5 +15,6 @@ public static class Program
             string output = Host.Execute(line);
             if (output.Length > 0) Console.WriteLine(output);
         }
+        PlayerPrefs.Save();
     }
 }

@@ -103,7 +103,6 @@ public class GS
 
 	public static void saveInt(int value, string key) {
 		PlayerPrefs.SetInt(key, value);
-		PlayerPrefs.Save();
 	}
 
 	public static void addInt(int delta, string key) {
@@ -124,7 +123,6 @@ public class GS
 
 	public static void saveString(string value, string key) {
 		PlayerPrefs.SetString(key, value);
-		PlayerPrefs.Save();
 	}
 
 	public static List<int> getIntList(string key) {
