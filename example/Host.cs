@@ -68,17 +68,21 @@ public static class Host
         if (!string.IsNullOrEmpty(text) && Visible(go, shown as Graphic)) sb.Append("text ").Append(path).Append(": ").Append(text.Replace("\n", " / ")).Append('\n');
         // The pictures a player reads to play: the sigil row's colours and a click item's function.
         var image = go.GetComponent<Image>();
-        if (image?.sprite != null && Visible(go, image) && (go.GetComponent<ui_sigil_symbol>() != null || go.GetComponent<obj_drop_click_item>() != null))
+        // A sigil that was hit and fades out (no longer in use) is not part of the row.
+        if (image?.sprite != null && Visible(go, image) && (go.GetComponent<ui_sigil_symbol>()?.isInUse ?? go.GetComponent<obj_drop_click_item>() != null))
             sb.Append("image ").Append(path).Append(": ").Append(image.sprite.name).Append('\n');
         if (Tappable(go)) sb.Append("tap  ").Append(path).Append('\n');
-        foreach (Transform child in go.transform) Describe(child.gameObject, path + "/" + Name(child.gameObject), sb);
+        if (shown is InputField field && field.IsInteractable() && !Blocked(go)) sb.Append("type ").Append(path).Append('\n');
+        // The sigil row is read as a player reads it: left to right.
+        foreach (Transform child in go.transform.Cast<Transform>().OrderBy(t => t.GetComponent<ui_sigil_symbol>() != null ? t.position.x : float.MinValue).ToList())
+            Describe(child.gameObject, path + "/" + Name(child.gameObject), sb);
     }
 
     static bool Visible(GameObject go, Graphic g)
     {
         if (g != null && g.color.a <= 0) return false;
         for (var t = go.transform; t != null; t = t.parent)
-            if (t.GetComponent<CanvasGroup>() is CanvasGroup cg && cg.enabled && cg.alpha <= 0) return false;
+            if (t.GetComponent<CanvasGroup>() is CanvasGroup cg && cg.enabled && cg.alpha <= 0 || t.localScale.x == 0 || t.localScale.y == 0) return false;
         return true;
     }
 

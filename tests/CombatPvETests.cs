@@ -1,6 +1,7 @@
 // Issue 4, J4: the PvE combat: start, sigils and slimes, chi and skills, drops, bonus time, first combat.
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -19,10 +20,8 @@ public class CombatPvETests
         foreach (var f in flags) PlayerPrefs.SetInt(f, 1);
     });
 
-    // Taps the button of the row's first symbol.
-    static string Hit() => Play.Do("tap " + Buttons + colors[((string)Kit.Get(game, "symbolString"))[0] - '1']);
-
-    static void HitAndWait() { Hit(); Play.Do("wait 0.05"); }
+    // Taps the button of the colour that `show` lists first in the sigil row, as a player reads it, at a player's pace.
+    static string Hit() => Play.Do("tap " + Buttons + Regex.Match(Host.Show(), @"image Canvas/Sigils/[^:]+: sigil_(\w+)").Groups[1].Value, "wait 0.1");
 
     static void Kill(int n)
     {
@@ -98,7 +97,7 @@ public class CombatPvETests
     public void FullChiStartsRuneSlashWhoseTapsScoreUntilItEnds()
     {
         Start(GS.CHAR_CLASS.CLASS_FIGHTER);
-        Play.Until(() => game.isDuringRuneSlash, HitAndWait);
+        Play.Until(() => game.isDuringRuneSlash, () => Hit());
         var shown = Play.Do();
         Assert.Contains("tap  Canvas/RuneSlash", shown);
         Assert.DoesNotContain("SigilButtons", shown);
@@ -115,7 +114,7 @@ public class CombatPvETests
     public void WizardRuneBlastStrikesTheSlimesWithLightning()
     {
         Start(GS.CHAR_CLASS.CLASS_WIZARD);
-        Play.Until(() => game.isDuringRuneBlast, HitAndWait);
+        Play.Until(() => game.isDuringRuneBlast, () => Hit());
         int kills = model_GV.G_currentGameKill;
         AudioSource.playLog.Clear();
         Play.Do("wait 2.5");
@@ -129,16 +128,15 @@ public class CombatPvETests
     public void KillsDropGoldAndAClickItemThatAppliesWhenTapped()
     {
         Start(GS.CHAR_CLASS.CLASS_FIGHTER, false, GS.DB_BOOL_TEST_FLAG_CLICK_ITEM_SPAWN);
-        for (int i = 0; i < 15; i++) { Kill(1); Play.Do("wait 0.6"); }
-        Assert.Contains("tap  Canvas/ClickItem1/TouchArea", Play.Do("wait 2"));
+        Play.Until(() => GS.getGold() > 0 && Play.Do("wait 0.6").Contains("tap  Canvas/ClickItem1/TouchArea"), () => Kill(1));
         Assert.Contains("text Canvas/Gold: " + GS.getGold(), Play.Do("wait 0.6"));
-        Assert.True(GS.getGold() > 0);
         var item = game.currentClickItemArray[0];
         var before = item.myFunctionID;
         Play.Do("wait 2");
         Assert.NotEqual(before, item.myFunctionID);
         int score = Score;
         var id = item.myFunctionID;
+        Play.Until("image Canvas/ClickItem1: ITEM_ADD_SCORE", 12);
         var shown = Play.Do("tap Canvas/ClickItem1/TouchArea");
         Assert.Equal((int)id, model_GV.G_statistic_item_01);
         Assert.Contains("ClickItem1/Message: " + game.statisticPanel.text_item_01.text, shown);

@@ -1,13 +1,13 @@
 // Issue 10, J20: the local PvP combat against the Brain Leech.
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 public class CombatPvPLocalTests
 {
-    static readonly string[] colours = { "red", "green", "purple", "white", "yellow", "blue" };
     static ctl_pvp_local_game Game => Play.Get<ctl_pvp_local_game>("Canvas/Game");
-    static string Next => colours[((string)Kit.Get(Game, "symbolString"))[0] - '1'];
+    static string Next => Regex.Match(Host.Show(), @"image Canvas/Symbols/[^:]+: (\w+)").Groups[1].Value;
 
     static string Start(GS.CHAR_CLASS c = GS.CHAR_CLASS.CLASS_FIGHTER, int sigilPos = 0)
     {
@@ -21,7 +21,7 @@ public class CombatPvPLocalTests
 
     static void TapRight(int n, string set = "Fighter/L")
     {
-        for (int i = 0; i < n; i++) Play.Do("tap Canvas/SigilButtons/" + set + "/" + Next);
+        for (int i = 0; i < n; i++) Play.Do("tap Canvas/SigilButtons/" + set + "/" + Next, "wait 0.1");
     }
 
     [Fact]

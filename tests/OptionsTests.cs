@@ -43,11 +43,12 @@ public class OptionsTests
     [Fact]
     public void LanguageIsSavedReloadsAndLocalizes()
     {
-        Options();
-        Assert.DoesNotContain("Bahamut", Play.Do());
+        var s = Options();
+        Assert.DoesNotContain("Bahamut", s);
+        Assert.Contains("type Canvas/Options/CreditName\n", s);
         Assert.Contains("scene: Logo", Play.Do("tap Canvas/Options/Languages/ChineseTraditional"));
         Assert.Equal("Chinese (Traditional)", PlayerPrefs.GetString("I2 Language"));
-        var s = Play.Do("wait 3", "tap Canvas/btn_option", "wait 1", "tap Canvas/Options/Guide", "tap Canvas/Guide/ItemGuide");
+        s = Play.Do("wait 3", "tap Canvas/btn_option", "wait 1", "tap Canvas/Options/Guide", "tap Canvas/Guide/ItemGuide");
         Assert.Contains("tap  Canvas/Options/Bahamut", s);
         Assert.Contains("Items/AddTime: +10 秒", s);
         var text = Play.Get<Text>("Canvas/Options/Title");

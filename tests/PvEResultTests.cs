@@ -46,7 +46,7 @@ public class PvEResultTests
             PlayerPrefs.SetInt(GS.getHighComboString(F), 999);
             PlayerPrefs.SetInt(GS.getTotalKillString(F), 50);
         });
-        Play.Until("EndSymbol/Background/Left: TIME");
+        Assert.DoesNotContain("BonusLootbox", Play.Until("EndSymbol/Background/Left: TIME"));
         var fill = Play.Get<UnityEngine.UI.Image>("Canvas/EndSymbol/Background/TextBackground");
         var shown = Result();
         Assert.True(fill.fillAmount >= 0.99f);
@@ -81,7 +81,7 @@ public class PvEResultTests
     public void BonusLootboxCoinsAddToTheGoldThenTheResultFallsIn()
     {
         Combat(null, GS.DB_BOOL_TEST_FLAG_BONUS_LOOTBOX);
-        Play.Until("tap  Canvas/EndSymbol/lootbox(Clone)/lootbox");
+        Assert.Contains("Background/BonusLootbox: Bonus lootbox!", Play.Until("tap  Canvas/EndSymbol/lootbox(Clone)/lootbox"));
         int gold = GS.getGold();
         Assert.DoesNotContain("Canvas/Result/", Play.Do("tap Canvas/EndSymbol/lootbox(Clone)/lootbox", "wait 5"));
         var box = Play.Get<obj_lootbox>("Canvas/EndSymbol/lootbox(Clone)/lootbox");

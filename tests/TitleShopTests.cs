@@ -63,7 +63,7 @@ public class TitleShopTests
         Shop(2000, 2);
         Play.Do("tap Canvas/Shop/btn_chest2", "wait 3", "tap Canvas/ChestPanel/container_rankup/chest_multi(Clone)/chest");
         var shown = new System.Collections.Generic.HashSet<string>();
-        for (int i = 0; i < 14; i++)
+        for (int i = 0; i < 18; i++)
         {
             var items = Play.Do("wait 0.4").Split('\n').Where(l => l.Contains("ChestPanel/multiLootItem")).Select(l => l.Split('/')[2]).Distinct();
             Assert.True(items.Count() <= 1);

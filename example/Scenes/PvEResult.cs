@@ -112,8 +112,8 @@ public static partial class Scenes
         watcher.myCTL = wp;
         wp.oOutsiderWatcher = watcher.transform;
         wp.oOutsiderWatcherImage = Kit.Add<Image>("Image", watcher.transform).transform;
-        wp.watcherTween = Kit.Tween(watcher.gameObject, Scale, Vector3.one, "ZoomIn");
-        Kit.Tween(watcher.gameObject, Scale, Vector3.zero, "ZoomOut");
+        wp.watcherTween = Kit.Tween(watcher.gameObject, Scale, Vector3.one, "ZoomIn", kill: false);   // restarted at each move
+        Kit.Tween(watcher.gameObject, Scale, Vector3.zero, "ZoomOut", kill: false);
         wp.textSpeak01 = Kit.Text("Speak1", watcher.transform);
         wp.textSpeak02 = Kit.Text("Speak2", watcher.transform);
         wp.textSpeak01.enabled = wp.textSpeak02.enabled = false;

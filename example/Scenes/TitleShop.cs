@@ -93,8 +93,7 @@ public static partial class Scenes
         Kit.Button("btn_close", cp, iap.iapConnectingPanel, "disablePanel");
         iap.iapBuyingPanel = Kit.Obj("Buying", shop.transform, false).AddComponent<ui_panel_fade>();
         iap.buy_done_window = Kit.Obj("window", iap.iapBuyingPanel.transform).transform;
-        iap.buy_done_window_scale = Kit.Tween(iap.buy_done_window.gameObject, Scale, Vector3.zero);
-        iap.buy_done_window_scale.isFrom = true;
+        iap.buy_done_window_scale = Kit.Tween(iap.buy_done_window.gameObject, PunchScale, Vector3.one * 0.2f, kill: false);   // the window pops at each purchase done
         var w = iap.buy_done_window;
         iap.iapBuyingMsg = Kit.Text("iapBuyingMsg", w, "Buying...");
         iap.iapBuyingFailMsg = Kit.Text("iapBuyingFailMsg", w);
