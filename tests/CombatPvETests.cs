@@ -60,6 +60,8 @@ public class CombatPvETests
     public void SigilsHitTheFrontSlimeAndKillsScoreWithTheComboBonus()
     {
         Start(GS.CHAR_CLASS.CLASS_SHAMAN);
+        Assert.Equal("-200,0,0", GS.getString(GS.DB_V3_SHAMAN_GREEN_POS)); // a custom layout starts with the buttons apart
+        Assert.Equal("300,0,0", GS.getString(GS.DB_V3_WIZARD_BLUE_POS));
         AudioSource.playLog.Clear();
         Assert.Contains("Combo", Hit() + Hit());
         Assert.Contains("sigil1", AudioSource.playLog);
@@ -134,6 +136,7 @@ public class CombatPvETests
         var before = item.myFunctionID;
         Play.Do("wait 2");
         Assert.NotEqual(before, item.myFunctionID);
+        Play.Until("image Canvas/ClickItem1: ITEM_ADD_SCORE", 12);
         int score = Score;
         var id = item.myFunctionID;
         Play.Until("image Canvas/ClickItem1: ITEM_ADD_SCORE", 12);

@@ -40,12 +40,19 @@ public class CombatPvPLocalTests
     }
 
     [Fact]
-    public void TitleButtonStartsCombatAgainstBrainLeech()
+    public void TitleButtonStartsCombatAgainstBrainLeechAsTheChosenClassAndMainMenuLeaves()
     {
-        Play.Modes();
-        var s = Play.Do("tap Canvas/panel_select_game_class/btn_pvpLocal", "wait 0.1");
+        Play.Modes(() => PlayerPrefs.SetInt(GS.DB_INT_CLASS_01, 2));
+        var s = Play.Do("tap Canvas/panel_select_game_class/btn_pvpWizard", "tap Canvas/panel_select_game_class/btn_pvpLocal", "wait 0.1");
         Assert.Contains("scene: Combat_PvP_Local", s);
         Assert.Contains("Brain Leech", s);
+        Assert.Contains("text_PlayerHP: 500", s);
+        Assert.Contains("tap  Canvas/SigilButtons/Wizard/L/blue", s);
+        s = Play.Do("tap Canvas/Option/OptionButton", "wait 2");
+        Assert.Contains("text_countdown: 89", s);
+        Assert.Contains("tap  Canvas/Options/Resume", s);
+        Play.Do("tap Canvas/Options/MainMenu");
+        Play.Until("scene: Title", 10);
         Play.NoErrors();
     }
 

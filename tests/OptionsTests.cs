@@ -64,6 +64,7 @@ public class OptionsTests
         Assert.Equal("SourceHanSansTC-Regular", Play.Get<Text>("Canvas/Options/Title").font.name);
         Play.Do("tap Canvas/Options/Languages/Russian", "wait 3", "tap Canvas/btn_option", "wait 1");
         Assert.Equal(26, Play.Get<Text>("Canvas/Options/Title").fontSize);
+        Assert.Equal("GenJyuuGothicX-Bold", Play.Get<Text>("Canvas/Options/Title").font.name);
     }
 
     [Fact]

@@ -27,7 +27,7 @@ public class TitleCollectionTests
         {
             Own(GS.DB_INTARY_OWNED_MONSTERBOOK_STORY, 1, 2);
             Own(GS.DB_INTARY_OWNED_MONSTERBOOK_IMAGE, 4);
-            Own(GS.DB_INTARY_OWNED_NEW_MONSTERBOOK, 2);
+            Own(GS.DB_INTARY_OWNED_NEW_MONSTERBOOK, 2, 4);
         });
         const string list = "Canvas/MonsterBook/BeastList/Cell(Clone)", d = "Canvas/MonsterBookDetail/";
         Assert.Contains(list + "/label_name: Rat", s);

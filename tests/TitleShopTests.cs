@@ -53,6 +53,9 @@ public class TitleShopTests
         var s = Play.Do("tap Canvas/Shop/btn_chest1", "wait 1");
         Assert.Contains("text Canvas/Shop/notEnoughGold: Not enough gold", s);
         Assert.DoesNotContain("ChestPanel", s);
+        Play.Do("tap Canvas/Shop/notEnoughGold/btn_ok", "wait 1");
+        Assert.Contains("Shop/notEnoughGold: Not enough gold", Play.Do("tap Canvas/Shop/btn_chest1", "wait 1"));
+        Assert.DoesNotContain("Canvas/Shop", Play.Do("tap Canvas/Shop/notEnoughGold/btn_ok", "key escape", "wait 1"));
         Assert.Equal(299, GS.getGold());
         Play.NoErrors();
     }

@@ -10,7 +10,7 @@ public static partial class Scenes
     {
         RegisterRuneArt();
         string[] sigilColours = { "red", "green", "purple", "white", "yellow", "blue" };
-        var c = Kit.Obj("Canvas").transform;
+        var c = canvas = Kit.Obj("Canvas").transform;
         var game = Kit.Add<ctl_pvp_local_game>("Game", c);
         var g = game.transform;
         game.gameObject.AddComponent<PhotonView>();
@@ -67,7 +67,7 @@ public static partial class Scenes
         game.tailSparkPrefab = TailSpark(game.gameObject, game.image_PlayerChiFillIcon.transform);
 
         game.sigilBtnPanel = SigilButtons("SigilButtons", c, game.gameObject, sigilColours, false,
-            (b, p, i) => b.transform.localPosition = new Vector3(p * 150 - 450 + i * 250, -700, 0));
+            (b, p, i) => { if (p < 3) b.transform.localPosition = new Vector3(p * 150 - 450 + i * 250, -700, 0); });
 
         game.tranCombatEnemyContainer = Kit.Obj("Enemy", c).transform;
         var enemies = Kit.Obj("Enemies", c, false).transform;
@@ -85,5 +85,6 @@ public static partial class Scenes
         game.obj_endSymbol = Kit.Obj("EndSymbol", c, false);
         Kit.Text("Text", game.obj_endSymbol.transform, "END");
         Kit.Fill(game);
+        CombatOptions(game.gameObject, Kit.Button("OptionButton", Kit.Obj("Option", c).transform, null, null).transform);
     }
 }

@@ -65,6 +65,8 @@ public static partial class Scenes
         var mode = title.gameModeCTL = Kit.Add<panel_select_game_class>("panel_select_game_class", canvas, false);
         mode.gameObject.AddComponent<ui_panel_fade>();
         Kit.Button("btn_pvpLocal", mode.transform, title, "startPvPLocal");
+        // the class the PvP combat is played with
+        foreach (var n in new[] { "Fighter", "Shaman", "Wizard" }) Kit.Text("text", Kit.Button("btn_pvp" + n, mode.transform, title, "selectClass_" + n).transform, n);
         mode.gameModeBtns = new btn_game_mode[3];
         for (int i = 0; i < 3; i++)
         {

@@ -43,6 +43,8 @@ public static partial class Scenes
                     b.myClass = (GS.CHAR_CLASS)c;
                     b.myNumber = n;
                     b.gameCTLObj = ctl;
+                    // where the title shows the class's sigils in a row; a custom layout starts from here
+                    b.transform.localPosition = new Vector3((k - (classSigils[c].Length - 1) / 2f) * 200, 0, 0);
                     each?.Invoke(b, p, k);
                     if (p == 3) Kit.Set(panel, new[] { "btn_fight_", "btn_shaman_", "btn_wizard_" }[c] + colors[n - 1].ToLower(), b.transform);
                 }
@@ -157,8 +159,6 @@ public static partial class Scenes
         Transform lt = null, rb = null;
         ch.sigilBtnPanel = skins.optionSigilPanel = SigilButtons("Sigils", setting, skins.gameObject, sigilColors, true, (b, p, k) =>
         {
-            int n = classSigils[(int)b.myClass].Length;
-            b.transform.localPosition = new Vector3((k - (n - 1) / 2f) * 200, 0, 0);
             if (p < 3) return;
             // custom sigils are dragged within the set's edges; a drop onto another one (trigger colliders tagged CustomSigil) puts it back
             if (k == 0)

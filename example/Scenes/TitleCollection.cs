@@ -182,6 +182,7 @@ public static partial class Scenes
         }
         Kit.Set(ctl, tabsField, tabs);
         Kit.Set(ctl, "scrollViewArray", lists);
+        foreach (var list in lists) close.AddPersistentListener(list, "refreshDisplay");
         Kit.Set(ctl, "labelNewArray", news);
         return ctl;
     }

@@ -14,7 +14,7 @@ public static partial class Scenes
         var gold = title.text_coin.GetComponent<obj_gold_label>();
         var shop = Kit.Add<shopCTL>("Shop", canvas, false);
         var shopFade = shop.gameObject.AddComponent<ui_panel_fade>();
-        Kit.Button("btn_close", shop.transform, shopFade, "disablePanel");
+        shopFade.myCloseBtn = Kit.Button("btn_close", shop.transform, shopFade, "disablePanel").gameObject.AddComponent<ui_close_button>();
         shop.label_gold_value = gold;
         shop.obj_notEnoughGold = Kit.Text("notEnoughGold", shop.transform, "Not enough gold").gameObject;
         shop.obj_notEnoughGold.SetActive(false);

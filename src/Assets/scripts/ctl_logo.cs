@@ -27,8 +27,10 @@ public class ctl_logo : MonoBehaviour
         }
     }
 
+    // a language change lands here: the next text takes the new language's font
     void startGame()
     {
+        model_GV.resetLocalizeFont();
         if (GS.getBool(GS.DB_BOOL_GUIDE_FIRST_COMBAT))
             model_GV.enterLoadingScreen(model_GV.Scene_Title);
         else

@@ -67,7 +67,7 @@ public class shopCTL : MonoBehaviour
         int currentGold = GS.getGold();
         if (currentGold < cost)
         {
-            obj_notEnoughGold.SetActive(true);
+            obj_notEnoughGold.GetComponent<ui_panel_fade>().enabelPanel();
             return;
         }
         GS.addGold(-cost);
