@@ -139,7 +139,6 @@ public class CombatPvETests
         Play.Until("image Canvas/ClickItem1: ITEM_ADD_SCORE", 12);
         int score = Score;
         var id = item.myFunctionID;
-        Play.Until("image Canvas/ClickItem1: ITEM_ADD_SCORE", 12);
         var shown = Play.Do("tap Canvas/ClickItem1/TouchArea");
         Assert.Equal((int)id, model_GV.G_statistic_item_01);
         Assert.Contains("ClickItem1/Message: " + game.statisticPanel.text_item_01.text, shown);
