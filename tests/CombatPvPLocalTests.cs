@@ -1,4 +1,5 @@
 // Issue 10, J20: the local PvP combat against the Brain Leech.
+using System.Globalization;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -82,14 +83,22 @@ public class CombatPvPLocalTests
         Play.NoErrors();
     }
 
+    // On a phone whose numbers take a decimal comma the monster's speed (1.2 s a chi) is read the same; after the end a sigil moves nothing.
     [Fact]
     public void EnemyChiHitsPlayerAndTimeUpEnds()
     {
-        Start();
-        Assert.Contains("text_PlayerHP: 950", Play.Do("wait 20"));
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Start();
+            Assert.Contains("text_PlayerHP: 950", Play.Do("wait 20"));
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
         var s = Play.Do("wait 70");
         Assert.Contains("text_countdown: 0", s);
         Assert.Contains("END", s);
+        Assert.Contains("image Canvas/Symbols/Symbol: ", Play.Do("tap Canvas/SigilButtons/Fighter/L/" + Next, "wait 1"));
         Play.NoErrors();
     }
 

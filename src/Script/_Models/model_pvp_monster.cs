@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using TMPro;
@@ -61,16 +62,16 @@ public class model_pvp_monster
 		mID = monID;
 		KeyName = aryData[idx];
 		idx++;
-		MaxHp = float.Parse(aryData[idx]);
+		MaxHp = float.Parse(aryData[idx], CultureInfo.InvariantCulture);
 		Hp = MaxHp;
 		idx++;
-		Speed = float.Parse(aryData[idx]);
+		Speed = float.Parse(aryData[idx], CultureInfo.InvariantCulture);
 		idx++;
-		Exp = float.Parse(aryData[idx]);
+		Exp = float.Parse(aryData[idx], CultureInfo.InvariantCulture);
 		idx++;
-		Gold = float.Parse(aryData[idx]);
+		Gold = float.Parse(aryData[idx], CultureInfo.InvariantCulture);
 		idx++;
-		Shard = float.Parse(aryData[idx]);
+		Shard = float.Parse(aryData[idx], CultureInfo.InvariantCulture);
 		idx++;
 	}
 

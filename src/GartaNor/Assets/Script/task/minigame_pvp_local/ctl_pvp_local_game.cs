@@ -141,6 +141,7 @@ public class ctl_pvp_local_game : PunBehaviour, obj_chi_tailspark.ITailSparkHand
             if(combatCTL.oCombatPlayer.Hp <= 0 || combatCTL.oCombatEnemy.Hp <= 0)
             {
                 gGameStart = false;
+                gGameOver = true;
 
                 if( combatCTL.oCombatPlayer.Hp <= 0 )
                     StartCoroutine(endGame(false));
@@ -152,6 +153,7 @@ public class ctl_pvp_local_game : PunBehaviour, obj_chi_tailspark.ITailSparkHand
                 if( countDownTimeer <= 0 )
                 {
                     gGameStart = false;
+                    gGameOver = true;
                     updateCountdownText( 0 );
                     obj_endSymbol.SetActive( true );
                 }
