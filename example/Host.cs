@@ -30,7 +30,9 @@ public static class Host
         switch (parts[0])
         {
             case "show": return Show();
-            case "wait": PlayerLoop.Run(float.Parse(parts[1], CultureInfo.InvariantCulture)); return "";
+            case "wait":
+                if (parts.Length < 2 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) return "bad seconds: " + line;
+                PlayerLoop.Run(seconds); return "";
             case "key" when parts.Length > 1 && parts[1] == "escape": Input.PressKey(KeyCode.Escape); break;
             case "key" when parts.Length > 1 && parts[1] == "home":
                 PlayerLoop.SendToAll("OnApplicationPause", true);
@@ -39,9 +41,10 @@ public static class Host
             case "tap" when target != null && target.activeInHierarchy && !Blocked(target): EventSystem.Tap(target); break;
             case "drag" when target != null && target.activeInHierarchy && parts.Length > 2:
                 var xy = parts[2].Split(' ');
-                EventSystem.Drag(target, new Vector3(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture), 0));
+                if (xy.Length < 2 || !float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x) || !float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y)) return "bad position: " + line;
+                EventSystem.Drag(target, new Vector3(x, y, 0));
                 break;
-            case "type" when target != null && target.GetComponent<InputField>() != null:
+            case "type" when target != null && target.activeInHierarchy && !Blocked(target) && target.GetComponent<InputField>()?.IsInteractable() == true:
                 var field = target.GetComponent<InputField>();
                 field.text = parts.Length > 2 ? parts[2] : "";
                 field.onEndEdit.Invoke(field.text);

@@ -8,6 +8,9 @@ public class StartTests
     {
         Play.Start();
         Assert.Contains("tap  Canvas/LanguageMenu/Russian", Play.Do());
+        // a command short of its numbers is answered, and the game goes on
+        Assert.StartsWith("bad seconds", Host.Execute("wait"));
+        Assert.StartsWith("bad position", Host.Execute("drag Canvas/LanguageMenu/Russian 5"));
         Assert.Contains("scene: Loading", Play.Do("tap Canvas/LanguageMenu/Russian", "wait 0.1"));
         Assert.Equal("Russian", I2.Loc.LocalizationManager.CurrentLanguage);
         Play.Until("scene: GuideTalk", 5);
