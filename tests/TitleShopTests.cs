@@ -31,12 +31,14 @@ public class TitleShopTests
     public void OneItemChestPaysOpensGivesOneLootAndCloses()
     {
         Shop(2000, 5);
+        Play.Do("drag Canvas/Shop/btn_chest1 900 900", "wait 1");
+        Assert.Equal(2000, GS.getGold());
         Assert.Contains("tap  " + Chest + "\n", Play.Do("tap Canvas/Shop/btn_chest1", "wait 3") + "\n");
         Assert.Equal(1700, GS.getGold());
         Assert.Contains("text Canvas/text_coin: 1700", Host.Show());
         Assert.Contains("chestFall", AudioSource.playLog);
         var s = Play.Do("tap " + Chest, "wait 3");
-        Assert.Contains(Loot + "text_lootType: Monster story", s);
+        Assert.Contains(Loot + "text_lootType: World story", s);
         Assert.Contains(Loot + "text_lootName: ", s);
         Assert.Single(Host.Find("Canvas/ChestPanel/obj_ChestItem").GetComponentsInChildren<Image>(), i => i.enabled);
         Assert.Equal(1, Owned());

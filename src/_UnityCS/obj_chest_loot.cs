@@ -247,6 +247,7 @@ public class obj_chest_loot : MonoBehaviour
         prob_BADGET_NAME = 0;
         prob_BADGET_ADJ = 0;
         prob_GOLD = 0;
+        returnList.Clear();
 
         //檢查物品是否還有剩？
         itemID_MONSTERBOOK_STORY = getFreeID_MONSTERBOOK_STORY();
@@ -329,6 +330,7 @@ public class obj_chest_loot : MonoBehaviour
         finalCount = count_MONSTERBOOK_STORY + count_MONSTERBOOK_IMAGE + count_WORLDSTORY + count_MONSTER_SKIN + count_SIGIL_BUTTON + count_BADGET_NAME + count_BADGET_ADJ;
         tempCount = finalCount / 10;//＝理論上0次
         finalCount += tempCount;
+        if (finalCount == 0) finalCount = 1;    // nothing left to find: every item probability is 0 and gold takes it all
 
         prob_MONSTERBOOK_STORY = count_MONSTERBOOK_STORY / finalCount;
         prob_MONSTERBOOK_IMAGE = count_MONSTERBOOK_IMAGE / finalCount;
@@ -696,7 +698,7 @@ public class obj_chest_loot : MonoBehaviour
         {
             intList.Add((int)Monster.monbookImgArray[i]);
         }
-        model_GV.reshuffleList(lootID);
+        model_GV.reshuffleList(intList);
 
         for (int i = 0; i < lootID.Count; i++)
         {

@@ -269,6 +269,7 @@ namespace UnityEngine
             else if (!go.activeInHierarchy && wasActive) PlayerLoop.Deactivate(go);
         }
 
+        public bool IsChildOf(Transform p) => this == p || parent_ != null && parent_.IsChildOf(p);
         public Vector3 lossyScale => parent_ == null ? localScale : Vector3.Scale(parent_.lossyScale, localScale);
         public Vector3 position
         {

@@ -70,7 +70,7 @@ namespace UnityEngine.EventSystems
     public class PointerEventData : BaseEventData
     {
         public Vector2 position;
-        public GameObject pointerPress, pointerDrag;
+        public GameObject pointerPress, pointerDrag, pointerEnter;
     }
 
     public class UIBehaviour : MonoBehaviour
@@ -89,21 +89,26 @@ namespace UnityEngine.EventSystems
         public static void Tap(GameObject go)
         {
             if (!Reachable(go)) return;
-            var data = new PointerEventData { position = go.transform.position, pointerPress = go };
+            var data = new PointerEventData { position = go.transform.position, pointerPress = go, pointerEnter = go };
             Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
             Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
             Send<IPointerClickHandler>(go, h => h.OnPointerClick(data));
         }
 
+        // A drag presses the object, moves the pointer to worldPos and lets go there: pointer down, begin drag, drag, pointer up, end drag.
         public static void Drag(GameObject go, Vector3 worldPos)
         {
-            var data = new PointerEventData { position = go.transform.position, pointerDrag = go };
+            var data = new PointerEventData { position = go.transform.position, pointerPress = go, pointerDrag = go, pointerEnter = go };
             var touching = Collider.Touching(go);
+            Send<IPointerDownHandler>(go, h => h.OnPointerDown(data));
             Send<IBeginDragHandler>(go, h => h.OnBeginDrag(data));
             Input.mousePosition = worldPos;
             data.position = worldPos;
+            // no hit-testing here: the pointer stays over the pressed object only if that object follows the drag
+            if (Handler<IDragHandler>(go) == null) data.pointerEnter = null;
             Send<IDragHandler>(go, h => h.OnDrag(data));
             touching = Triggers(go, touching);
+            Send<IPointerUpHandler>(go, h => h.OnPointerUp(data));
             Send<IEndDragHandler>(go, h => h.OnEndDrag(data));
             Triggers(go, touching);
         }

@@ -35,7 +35,8 @@ public class btn_shop_chest : MonoBehaviour, IPointerDownHandler, IPointerUpHand
 	{
 		backgroundLight.enabled = false;
 		chestIcon.localScale = Vector3.one;
-		myCTL.pressChestBtn( myCost, textChestName.text, ctype );
+		if ( eventData.pointerEnter != null && eventData.pointerEnter.transform.IsChildOf( transform ) )	// let go over the chest, not dragged away
+			myCTL.pressChestBtn( myCost, textChestName.text, ctype );
 	}
 
 
