@@ -11,7 +11,7 @@ namespace DG.Tweening
     public delegate void TweenCallback();
     public enum Ease { Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InCirc, OutCirc, InBack, INTERNAL_Custom }
     public enum LoopType { Restart, Yoyo }
-    public enum RotateMode { Fast }
+    public enum RotateMode { Fast, FastBeyond360 }
 
     internal static class TweenRunner
     {
@@ -343,7 +343,7 @@ namespace DG.Tweening
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
             Tweener t = Tweens.To(target, () => target.eulerAngles, v => target.rotation = Quaternion.Euler(v.V3), endValue, duration);
-            t.shortAngles = true;
+            t.shortAngles = mode == RotateMode.Fast;
             return t;
         }
 

@@ -34,6 +34,9 @@ public class ui_btn_on_off : MonoBehaviour, IPointerClickHandler {
 
 
 	public void OnPointerClick(PointerEventData eventData) {
+		if( GetComponent<UnityEngine.UI.Button>() != null && ! GetComponent<UnityEngine.UI.Button>().interactable ) {
+			return;
+		}
 		bState = ! bState;
 		setState( bState );
 

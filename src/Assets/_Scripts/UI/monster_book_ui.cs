@@ -22,7 +22,7 @@ public class mon_slot_btn : MonoBehaviour, IPointerClickHandler {
 		skinCTL.setSelectedMonster(
 			myID
 			, GetComponent<UnityEngine.UI.Image>().sprite
-			, this.transform.GetComponent<UnityEngine.UI.Button>().spriteState		// 要傳遞按鈕狀態換圖(Disable/Normal/Highlight)用
+			, GetComponent<UnityEngine.UI.Button>() != null ? this.transform.GetComponent<UnityEngine.UI.Button>().spriteState : new UnityEngine.UI.SpriteState()		// 要傳遞按鈕狀態換圖(Disable/Normal/Highlight)用
 			, this.transform
 			, isSlotItem
 			, myEquipSlotNumber

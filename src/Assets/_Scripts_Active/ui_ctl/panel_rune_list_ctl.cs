@@ -48,6 +48,9 @@ public class panel_rune_list_ctl : MonoBehaviour {
 		List<int> RuneSelectList = GS.getIntList( GS.DB_INTARY_OWNED_RUNES );
 		model_rune.RuneID[] selectableRunes = model_rune.availableRunes();
 		disableAllRuneSlotBtns();
+		text_equipmark01.gameObject.SetActive(false);	// a mark shows again only on a slot of a rune this class equips
+		text_equipmark02.gameObject.SetActive(false);
+		text_equipmark03.gameObject.SetActive(false);
 		for ( int i=0; i<runeSlotBtns.Length; i++){
 			if ( page+i >= selectableRunes.Length ) {break;}
 			runeSlotBtns[i].gameObject.SetActive(true);

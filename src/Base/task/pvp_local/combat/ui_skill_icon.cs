@@ -33,9 +33,9 @@ public class ui_skill_icon : MonoBehaviour
         bIamReady = true;
 
         if(dtMoveTween != null)
-            dtMoveTween.Pause();
+            dtMoveTween.Kill();
         if(dtFadeTween != null)
-            dtFadeTween.Pause();
+            dtFadeTween.Kill();
         
 
         model_GV.setImageAlpha( image_FillIcon, 1f );
@@ -46,9 +46,9 @@ public class ui_skill_icon : MonoBehaviour
         bIamReady = false;
         
         if(dtMoveTween != null)
-            dtMoveTween.Pause();
+            dtMoveTween.Kill();
         if(dtFadeTween != null)
-            dtFadeTween.Pause();
+            dtFadeTween.Kill();
 
         model_GV.setImageAlpha( image_FillIcon, 0f );
 
