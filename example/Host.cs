@@ -31,7 +31,7 @@ public static class Host
         {
             case "show": return Show();
             case "wait":
-                if (parts.Length < 2 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) return "bad seconds: " + line;
+                if (parts.Length < 2 || !Number(parts[1], out float seconds)) return "bad seconds: " + line;
                 PlayerLoop.Run(seconds); return "";
             case "key" when parts.Length > 1 && parts[1] == "escape": Input.PressKey(KeyCode.Escape); break;
             case "key" when parts.Length > 1 && parts[1] == "home":
@@ -41,10 +41,10 @@ public static class Host
             case "tap" when target != null && target.activeInHierarchy && !Blocked(target): EventSystem.Tap(target); break;
             case "drag" when target != null && target.activeInHierarchy && parts.Length > 2:
                 var xy = parts[2].Split(' ');
-                if (xy.Length < 2 || !float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x) || !float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y)) return "bad position: " + line;
+                if (xy.Length < 2 || !Number(xy[0], out float x) || !Number(xy[1], out float y)) return "bad position: " + line;
                 EventSystem.Drag(target, new Vector3(x, y, 0));
                 break;
-            case "type" when target != null && target.activeInHierarchy && !Blocked(target) && target.GetComponent<InputField>()?.IsInteractable() == true:
+            case "type" when target != null && target.activeInHierarchy && Typeable(target):
                 var field = target.GetComponent<InputField>();
                 field.text = parts.Length > 2 ? parts[2] : "";
                 field.onEndEdit.Invoke(field.text);
@@ -75,7 +75,7 @@ public static class Host
         if (image?.sprite != null && Visible(go, image) && (go.GetComponent<ui_sigil_symbol>()?.isInUse ?? go.GetComponent<obj_drop_click_item>() != null))
             sb.Append("image ").Append(path).Append(": ").Append(image.sprite.name).Append('\n');
         if (Tappable(go)) sb.Append("tap  ").Append(path).Append('\n');
-        if (shown is InputField field && field.IsInteractable() && !Blocked(go)) sb.Append("type ").Append(path).Append('\n');
+        if (shown is InputField && Typeable(go)) sb.Append("type ").Append(path).Append('\n');
         // The sigil row is read as a player reads it: left to right.
         foreach (Transform child in go.transform.Cast<Transform>().OrderBy(t => t.GetComponent<ui_sigil_symbol>() != null ? t.position.x : float.MinValue).ToList())
             Describe(child.gameObject, path + "/" + Name(child.gameObject), sb);
@@ -91,6 +91,10 @@ public static class Host
 
     // A player does not tap what is hidden (alpha 0) or what no raycast reaches.
     static bool Blocked(GameObject go) => !Visible(go, null) || !EventSystem.Reachable(go);
+
+    static bool Typeable(GameObject go) => go.GetComponent<InputField>()?.IsInteractable() == true && !Blocked(go);
+
+    static bool Number(string s, out float f) => float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out f);
 
     static bool Tappable(GameObject go)
     {
