@@ -77,7 +77,7 @@ public class obj_lootbox : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 			float forceX = model_GV.rndFloat(-20, 20);
 			float forceY = model_GV.rndFloat(20, 30);
 
-			GameObject addedCoin = (GameObject) Instantiate(lootboxGoldCoinPrefab, transform);
+			GameObject addedCoin = Instantiate(lootboxGoldCoinPrefab, transform);
 			addedCoin.transform.position = particleObj02.transform.position;
 			addedCoin.transform.GetComponent<obj_lootbox_coin>().myLootbox = this;
 			addedCoin.transform.GetComponent<obj_lootbox_coin>().myValue = COIN_VALUE;

@@ -19,7 +19,7 @@ public class ui_hit_text : MonoBehaviour {
     {
         isReady = false;
 
-        ((TextMeshProUGUI)transform.GetComponent<TextMeshProUGUI>()).alpha = 1.0f;
+        transform.GetComponent<TextMeshProUGUI>().alpha = 1.0f;
 
         Sequence seq = DOTween.Sequence();
 
