@@ -412,45 +412,45 @@ public class model_GV
 	}
 
 	public static model_rune.RuneID getSkillSlot(int slot, GS.CHAR_CLASS gClass) {
-		int str = 0;
+		int runeID = 0;
 		if (gClass == GS.CHAR_CLASS.CLASS_FIGHTER) {
 			switch(slot) {
 			case 1:
-				str = GS.getInt(GS.DB_INT_FIGHTER_SKILL01);
+				runeID = GS.getInt(GS.DB_INT_FIGHTER_SKILL01);
 				break;
 			case 2:
-				str = GS.getInt(GS.DB_INT_FIGHTER_SKILL02);
+				runeID = GS.getInt(GS.DB_INT_FIGHTER_SKILL02);
 				break;
 			case 3:
-				str = GS.getInt(GS.DB_INT_FIGHTER_SKILL03);
+				runeID = GS.getInt(GS.DB_INT_FIGHTER_SKILL03);
 				break;
 			}
 		} else if (gClass == GS.CHAR_CLASS.CLASS_SHAMAN) {
 			switch(slot) {
 			case 1:
-				str = GS.getInt(GS.DB_INT_SHAMAN_SKILL01);
+				runeID = GS.getInt(GS.DB_INT_SHAMAN_SKILL01);
 				break;
 			case 2:
-				str = GS.getInt(GS.DB_INT_SHAMAN_SKILL02);
+				runeID = GS.getInt(GS.DB_INT_SHAMAN_SKILL02);
 				break;
 			case 3:
-				str = GS.getInt(GS.DB_INT_SHAMAN_SKILL03);
+				runeID = GS.getInt(GS.DB_INT_SHAMAN_SKILL03);
 				break;
 			}
 		} else if (gClass == GS.CHAR_CLASS.CLASS_WIZARD) {
 			switch(slot) {
 			case 1:
-				str = GS.getInt(GS.DB_INT_WIZARD_SKILL01);
+				runeID = GS.getInt(GS.DB_INT_WIZARD_SKILL01);
 				break;
 			case 2:
-				str = GS.getInt(GS.DB_INT_WIZARD_SKILL02);
+				runeID = GS.getInt(GS.DB_INT_WIZARD_SKILL02);
 				break;
 			case 3:
-				str = GS.getInt(GS.DB_INT_WIZARD_SKILL03);
+				runeID = GS.getInt(GS.DB_INT_WIZARD_SKILL03);
 				break;
 			}
 		}
-		return (model_rune.RuneID) str;
+		return (model_rune.RuneID) runeID;
 	}
 
 	private static string[] sigilBtnPrefix_Red = new string[] {"基礎印1-0", "樣式01-1-", "樣式02-1-", "樣式03-1-", "樣式04-1-",
