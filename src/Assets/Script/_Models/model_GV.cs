@@ -104,16 +104,16 @@ public class model_GV
 	}
 	
 	public static int getLevelUpExp(GS.GAME_MODE mode, int lv, GS.CHAR_CLASS c){
-		int streak = 0;
+		int levelUpExp = 0;
 		if (lv < 10) {
-			streak = 4000 + 2000*lv;
+			levelUpExp = 4000 + 2000*lv;
 		} else {
-			streak = 4000 + 3000*lv;
+			levelUpExp = 4000 + 3000*lv;
 		}
-		if (streak > 100000) {
-			streak = 100000;
+		if (levelUpExp > 100000) {
+			levelUpExp = 100000;
 		}
-		return streak;
+		return levelUpExp;
 	}
 	
 	public static int getPlayerExp(GS.GAME_MODE mode, GS.CHAR_CLASS c) {
