@@ -287,35 +287,35 @@ public class model_GV
 		return UnityEngine.Random.Range(0,aryLen);
 	}
 	
-	public static void reshuffleList<T>(List<T> texts) 
+	public static void reshuffleList<T>(List<T> items) 
 	{
-		for(int i=0; i < texts.Count; i++) {
+		for(int i=0; i < items.Count; i++) {
 			
 			// Grab current item
-			T temp = texts[i];
+			T temp = items[i];
 			
 			// Generate random index
-			int randomIndex = UnityEngine.Random.Range(i, texts.Count);
+			int randomIndex = UnityEngine.Random.Range(i, items.Count);
 			
 			// Swap
-			texts[i] = texts[randomIndex];
-			texts[randomIndex] = temp;
+			items[i] = items[randomIndex];
+			items[randomIndex] = temp;
 		}
 	}
 	
-	public static void reshuffleArray<T>(T[] texts) 
+	public static void reshuffleArray<T>(T[] items) 
 	{
-		for(int i=0; i < texts.Length; i++) {
+		for(int i=0; i < items.Length; i++) {
 			
 			// Grab current item
-			T temp = texts[i];
+			T temp = items[i];
 			
 			// Generate random index
-			int randomIndex = UnityEngine.Random.Range(i, texts.Length);
+			int randomIndex = UnityEngine.Random.Range(i, items.Length);
 			
 			// Swap
-			texts[i] = texts[randomIndex];
-			texts[randomIndex] = temp;
+			items[i] = items[randomIndex];
+			items[randomIndex] = temp;
 		}
 	}
 	
