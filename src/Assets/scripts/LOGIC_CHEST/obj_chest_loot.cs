@@ -22,8 +22,8 @@ public class obj_chest_loot : MonoBehaviour
     public monsterSkinCTL monSkinCTL;
     public Sprite[] spriteArray_adj;
     public Sprite[] spriteArray_title;
-    List<lootType> returnList = new List<lootType>();
-    List<int> intList = new List<int>();
+    List<lootType> candidateTypes = new List<lootType>();
+    List<int> freeIDs = new List<int>();
 
     int itemID_MONSTERBOOK_STORY;
     int itemID_MONSTERBOOK_IMAGE;
@@ -60,11 +60,11 @@ public class obj_chest_loot : MonoBehaviour
     public float prob_BADGET_NAME;
     public float prob_BADGET_ADJ;
     public float prob_GOLD;
-    string tempName;
+    string lootName;
 
     public lootType getLootType(int chestType)
     {
-        returnList.Clear();
+        candidateTypes.Clear();
 
         itemID_MONSTERBOOK_STORY = getFreeID_MONSTERBOOK_STORY();
         itemID_MONSTERBOOK_IMAGE = getFreeID_MONSTERBOOK_IMAGE();
@@ -112,7 +112,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_MONSTER_SKIN != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_MONSTER_SKIN);
+            candidateTypes.Add(lootType.LT_MONSTER_SKIN);
         }
         else
         {
@@ -121,7 +121,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_SIGIL_BUTTON != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_SIGIL_BUTTON);
+            candidateTypes.Add(lootType.LT_SIGIL_BUTTON);
         }
         else
         {
@@ -130,7 +130,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_BADGET_NAME != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_BADGET_NAME);
+            candidateTypes.Add(lootType.LT_BADGET_NAME);
         }
         else
         {
@@ -139,7 +139,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_BADGET_ADJ != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_BADGET_ADJ);
+            candidateTypes.Add(lootType.LT_BADGET_ADJ);
         }
         else
         {
@@ -148,7 +148,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_MONSTERBOOK_IMAGE != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_MONSTERBOOK_IMAGE);
+            candidateTypes.Add(lootType.LT_MONSTERBOOK_IMAGE);
         }
         else
         {
@@ -162,7 +162,7 @@ public class obj_chest_loot : MonoBehaviour
         {
             if (itemID_MONSTERBOOK_STORY != NO_FOUND_ERROR_CODE)
             {
-                returnList.Add(lootType.LT_MONSTERBOOK_STORY);
+                candidateTypes.Add(lootType.LT_MONSTERBOOK_STORY);
             }
             else
             {
@@ -170,13 +170,13 @@ public class obj_chest_loot : MonoBehaviour
             }
             if (itemID_WORLDSTORY != NO_FOUND_ERROR_CODE)
             {
-                returnList.Add(lootType.LT_WORLDSTORY);
+                candidateTypes.Add(lootType.LT_WORLDSTORY);
             }
             else
             {
                 count_WORLDSTORY = 0;
             }
-            returnList.Add(lootType.LT_GOLD);
+            candidateTypes.Add(lootType.LT_GOLD);
         }
         else
         {
@@ -184,7 +184,7 @@ public class obj_chest_loot : MonoBehaviour
             count_WORLDSTORY = 0;
         }
 
-        if (returnList.Count == 0)
+        if (candidateTypes.Count == 0)
         {
             return lootType.LT_BADGET_NAME;
         }
@@ -247,7 +247,7 @@ public class obj_chest_loot : MonoBehaviour
         prob_BADGET_NAME = 0;
         prob_BADGET_ADJ = 0;
         prob_GOLD = 0;
-        returnList.Clear();
+        candidateTypes.Clear();
 
         //檢查物品是否還有剩？
         itemID_MONSTERBOOK_STORY = getFreeID_MONSTERBOOK_STORY();
@@ -260,7 +260,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_MONSTER_SKIN != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_MONSTER_SKIN);
+            candidateTypes.Add(lootType.LT_MONSTER_SKIN);
         }
         else
         {
@@ -269,7 +269,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_SIGIL_BUTTON != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_SIGIL_BUTTON);
+            candidateTypes.Add(lootType.LT_SIGIL_BUTTON);
         }
         else
         {
@@ -278,7 +278,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_BADGET_NAME != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_BADGET_NAME);
+            candidateTypes.Add(lootType.LT_BADGET_NAME);
         }
         else
         {
@@ -287,7 +287,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_BADGET_ADJ != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_BADGET_ADJ);
+            candidateTypes.Add(lootType.LT_BADGET_ADJ);
         }
         else
         {
@@ -296,7 +296,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_MONSTERBOOK_IMAGE != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_MONSTERBOOK_IMAGE);
+            candidateTypes.Add(lootType.LT_MONSTERBOOK_IMAGE);
         }
         else
         {
@@ -305,7 +305,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_MONSTERBOOK_STORY != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_MONSTERBOOK_STORY);
+            candidateTypes.Add(lootType.LT_MONSTERBOOK_STORY);
         }
         else
         {
@@ -314,7 +314,7 @@ public class obj_chest_loot : MonoBehaviour
 
         if (itemID_WORLDSTORY != NO_FOUND_ERROR_CODE)
         {
-            returnList.Add(lootType.LT_WORLDSTORY);
+            candidateTypes.Add(lootType.LT_WORLDSTORY);
         }
         else
         {
@@ -322,7 +322,7 @@ public class obj_chest_loot : MonoBehaviour
         }
 
         //三寶箱必出一個遊戲幣
-        returnList.Add(lootType.LT_GOLD);
+        candidateTypes.Add(lootType.LT_GOLD);
 
         //計算機率
         float finalCount;
@@ -458,25 +458,25 @@ public class obj_chest_loot : MonoBehaviour
             case lootType.LT_MONSTERBOOK_IMAGE:
                 return ScriptLocalization.Get("LOOT_TYPE_MONSTERBOOK_IMAGE");
             case lootType.LT_WORLDSTORY:
-                string monStoryType = ScriptLocalization.Get("worldStoryType_God");
+                string storyType = ScriptLocalization.Get("worldStoryType_God");
                 if (lootID > 4000)
                 {
-                    monStoryType = ScriptLocalization.Get("worldStoryType_Travel");
+                    storyType = ScriptLocalization.Get("worldStoryType_Travel");
                 }
                 else if (lootID > 3000)
                 {
-                    monStoryType = ScriptLocalization.Get("worldStoryType_Legend");
+                    storyType = ScriptLocalization.Get("worldStoryType_Legend");
                 }
                 else if (lootID > 2000)
                 {
-                    monStoryType = ScriptLocalization.Get("worldStoryType_Race");
+                    storyType = ScriptLocalization.Get("worldStoryType_Race");
                 }
                 else if (lootID > 1000)
                 {
-                    monStoryType = ScriptLocalization.Get("worldStoryType_Geography");
+                    storyType = ScriptLocalization.Get("worldStoryType_Geography");
                 }
 
-                return ScriptLocalization.Get("LOOT_TYPE_WORLDSTORY") + "-" + monStoryType;
+                return ScriptLocalization.Get("LOOT_TYPE_WORLDSTORY") + "-" + storyType;
             case lootType.LT_MONSTER_SKIN:
                 return ScriptLocalization.Get("LOOT_TYPE_MONSTER_SKIN");
             case lootType.LT_SIGIL_BUTTON:
@@ -492,7 +492,7 @@ public class obj_chest_loot : MonoBehaviour
 
     public string getLootNameByID(int lootID, lootType typeID)
     {
-        return tempName;
+        return lootName;
     }
 
     public void giveLoot(int lootID, lootType typeID)
@@ -533,24 +533,24 @@ public class obj_chest_loot : MonoBehaviour
 
     int getFreeID_BADGET_ADJ()
     {
-        List<int> lootID = GS.getIntList(GS.DB_INTARY_OWNED_BADGET_ADJ);
-        intList.Clear();
+        List<int> ownedIDs = GS.getIntList(GS.DB_INTARY_OWNED_BADGET_ADJ);
+        freeIDs.Clear();
         for (int i = 1; i <= panel_Badget_CTL.MAX_BADGET_ADJ_NUMBER; i++)
         {
-            intList.Add(i);
+            freeIDs.Add(i);
         }
-        model_GV.reshuffleList(intList);
+        model_GV.reshuffleList(freeIDs);
 
 
-        for (int i = 0; i < lootID.Count; i++)
+        for (int i = 0; i < ownedIDs.Count; i++)
         {
-            intList.Remove(lootID[i]);
+            freeIDs.Remove(ownedIDs[i]);
         }
 
-        if (intList.Count > 0)
+        if (freeIDs.Count > 0)
         {
-            count_BADGET_ADJ = intList.Count;
-            return intList[model_GV.rndAry(intList.Count)];
+            count_BADGET_ADJ = freeIDs.Count;
+            return freeIDs[model_GV.rndAry(freeIDs.Count)];
         }
 
         return NO_FOUND_ERROR_CODE;
@@ -558,24 +558,24 @@ public class obj_chest_loot : MonoBehaviour
 
     int getFreeID_BADGET_NAME()
     {
-        List<int> lootID = GS.getIntList(GS.DB_INTARY_OWNED_BADGET_TITLE);
-        intList.Clear();
+        List<int> ownedIDs = GS.getIntList(GS.DB_INTARY_OWNED_BADGET_TITLE);
+        freeIDs.Clear();
         for (int i = 1; i < panel_Badget_CTL.MAX_BADGET_TITLE_NUMBER; i++)
         {
-            intList.Add(i);
+            freeIDs.Add(i);
         }
-        model_GV.reshuffleList(intList);
+        model_GV.reshuffleList(freeIDs);
 
 
-        for (int i = 0; i < lootID.Count; i++)
+        for (int i = 0; i < ownedIDs.Count; i++)
         {
-            intList.Remove(lootID[i]);
+            freeIDs.Remove(ownedIDs[i]);
         }
 
-        if (intList.Count > 0)
+        if (freeIDs.Count > 0)
         {
-            count_BADGET_NAME = intList.Count;
-            return intList[model_GV.rndAry(intList.Count)];
+            count_BADGET_NAME = freeIDs.Count;
+            return freeIDs[model_GV.rndAry(freeIDs.Count)];
         }
 
         return NO_FOUND_ERROR_CODE;
@@ -583,27 +583,27 @@ public class obj_chest_loot : MonoBehaviour
 
     int getFreeID_SIGIL_BUTTON()
     {
-        List<int> lootID = GS.getIntList(GS.DB_INTARY_OWNED_SIGIL_BUTTON);
-        intList.Clear();
+        List<int> ownedIDs = GS.getIntList(GS.DB_INTARY_OWNED_SIGIL_BUTTON);
+        freeIDs.Clear();
         for (int k = 0; k <= ui_rune_skin_btn.MAX_SET_NUMBER; k++)
         {
             for (int i = 1; i <= 6; i++)
             {
-                intList.Add(i * 100 + k);
+                freeIDs.Add(i * 100 + k);
             }
         }
-        model_GV.reshuffleList(intList);
+        model_GV.reshuffleList(freeIDs);
 
 
-        for (int i = 0; i < lootID.Count; i++)
+        for (int i = 0; i < ownedIDs.Count; i++)
         {
-            intList.Remove(lootID[i]);
+            freeIDs.Remove(ownedIDs[i]);
         }
 
-        if (intList.Count > 0)
+        if (freeIDs.Count > 0)
         {
-            count_SIGIL_BUTTON = intList.Count;
-            return intList[model_GV.rndAry(intList.Count)];
+            count_SIGIL_BUTTON = freeIDs.Count;
+            return freeIDs[model_GV.rndAry(freeIDs.Count)];
         }
 
         return NO_FOUND_ERROR_CODE;
@@ -611,35 +611,35 @@ public class obj_chest_loot : MonoBehaviour
 
     int getFreeID_MONSTER_SKIN()
     {
-        List<int> lootID = GS.getIntList(GS.DB_INTARY_OWNED_MONSTER_SKIN);
-        intList.Clear();
+        List<int> ownedIDs = GS.getIntList(GS.DB_INTARY_OWNED_MONSTER_SKIN);
+        freeIDs.Clear();
         foreach (mon_slot_btn item in monSkinCTL.tier_low_slots)
         {
-            intList.Add((int)item.myID);
+            freeIDs.Add((int)item.myID);
         }
 
         foreach (mon_slot_btn item in monSkinCTL.tier_med_slots)
         {
-            intList.Add((int)item.myID);
+            freeIDs.Add((int)item.myID);
         }
 
         foreach (mon_slot_btn item in monSkinCTL.tier_high_slots)
         {
-            intList.Add((int)item.myID);
+            freeIDs.Add((int)item.myID);
         }
 
-        model_GV.reshuffleList(intList);
+        model_GV.reshuffleList(freeIDs);
 
 
-        for (int i = 0; i < lootID.Count; i++)
+        for (int i = 0; i < ownedIDs.Count; i++)
         {
-            intList.Remove(lootID[i]);
+            freeIDs.Remove(ownedIDs[i]);
         }
 
-        if (intList.Count > 0)
+        if (freeIDs.Count > 0)
         {
-            count_MONSTER_SKIN = intList.Count;
-            return intList[model_GV.rndAry(intList.Count)];
+            count_MONSTER_SKIN = freeIDs.Count;
+            return freeIDs[model_GV.rndAry(freeIDs.Count)];
         }
 
         return NO_FOUND_ERROR_CODE;
@@ -666,23 +666,23 @@ public class obj_chest_loot : MonoBehaviour
 
     int getFreeID_MONSTERBOOK_STORY()
     {
-        List<int> lootID = GS.getIntList(GS.DB_INTARY_OWNED_MONSTERBOOK_STORY);
-        intList.Clear();
+        List<int> ownedIDs = GS.getIntList(GS.DB_INTARY_OWNED_MONSTERBOOK_STORY);
+        freeIDs.Clear();
         for (int i = 1; i < 276; i++)
         {
-            intList.Add(i);
+            freeIDs.Add(i);
         }
-        model_GV.reshuffleList(intList);
+        model_GV.reshuffleList(freeIDs);
 
-        for (int i = 0; i < lootID.Count; i++)
+        for (int i = 0; i < ownedIDs.Count; i++)
         {
-            intList.Remove(lootID[i]);
+            freeIDs.Remove(ownedIDs[i]);
         }
 
-        if (intList.Count > 0)
+        if (freeIDs.Count > 0)
         {
-            count_MONSTERBOOK_STORY = intList.Count;
-            return intList[model_GV.rndAry(intList.Count)];
+            count_MONSTERBOOK_STORY = freeIDs.Count;
+            return freeIDs[model_GV.rndAry(freeIDs.Count)];
         }
 
         return NO_FOUND_ERROR_CODE;
@@ -690,25 +690,25 @@ public class obj_chest_loot : MonoBehaviour
 
     int getFreeID_MONSTERBOOK_IMAGE()
     {
-        List<int> lootID = GS.getIntList(GS.DB_INTARY_OWNED_MONSTERBOOK_IMAGE);
-        intList.Clear();
+        List<int> ownedIDs = GS.getIntList(GS.DB_INTARY_OWNED_MONSTERBOOK_IMAGE);
+        freeIDs.Clear();
 
         int N = Monster.monbookImgArray.Length;
         for (int i = 0; i < N; i++)
         {
-            intList.Add((int)Monster.monbookImgArray[i]);
+            freeIDs.Add((int)Monster.monbookImgArray[i]);
         }
-        model_GV.reshuffleList(intList);
+        model_GV.reshuffleList(freeIDs);
 
-        for (int i = 0; i < lootID.Count; i++)
+        for (int i = 0; i < ownedIDs.Count; i++)
         {
-            intList.Remove(lootID[i]);
+            freeIDs.Remove(ownedIDs[i]);
         }
 
-        if (intList.Count > 0) 
+        if (freeIDs.Count > 0) 
         {
-            count_MONSTERBOOK_IMAGE = intList.Count;
-            return intList[model_GV.rndAry(intList.Count)];
+            count_MONSTERBOOK_IMAGE = freeIDs.Count;
+            return freeIDs[model_GV.rndAry(freeIDs.Count)];
         }
 
         return NO_FOUND_ERROR_CODE;
@@ -721,7 +721,7 @@ public class obj_chest_loot : MonoBehaviour
             spriteArray_adj = Resources.LoadAll<Sprite>("Badget/atlas_badget_adj");
         }
 
-        tempName = ScriptLocalization.Get("ADJ_" + badgetID.ToString("D3"));
+        lootName = ScriptLocalization.Get("ADJ_" + badgetID.ToString("D3"));
 
         if (badgetID <= spriteArray_adj.Length)
         {
@@ -739,7 +739,7 @@ public class obj_chest_loot : MonoBehaviour
             spriteArray_title = Resources.LoadAll<Sprite>("Badget/atlas_badget_title");
         }
 
-        tempName = ScriptLocalization.Get("TITLE_" + badgetID.ToString("D3"));
+        lootName = ScriptLocalization.Get("TITLE_" + badgetID.ToString("D3"));
 
         if (badgetID <= spriteArray_title.Length)
         {
@@ -757,40 +757,40 @@ public class obj_chest_loot : MonoBehaviour
         string prefix = model_GV.getRuneSkinPrefix(runeSkinValue, myColorNumber);
         string spirteName = prefix + "1";
         string atlasPath = model_GV.getRuneSkinAtlasPath(myColorNumber);
-        string name01 = ScriptLocalization.Get("SIGIL_SET_NAME_" + runeSkinValue.ToString("D02"));
-        string name02 = string.Empty;
+        string setName = ScriptLocalization.Get("SIGIL_SET_NAME_" + runeSkinValue.ToString("D02"));
+        string godName = string.Empty;
         switch (myColorNumber)
         {
             case 1:
-                name02 = ScriptLocalization.Get("GOD_NAME_RED");
+                godName = ScriptLocalization.Get("GOD_NAME_RED");
                 break;
             case 2:
-                name02 = ScriptLocalization.Get("GOD_NAME_GREEN");
+                godName = ScriptLocalization.Get("GOD_NAME_GREEN");
                 break;
             case 3:
-                name02 = ScriptLocalization.Get("GOD_NAME_PURPLE");
+                godName = ScriptLocalization.Get("GOD_NAME_PURPLE");
                 break;
             case 4:
-                name02 = ScriptLocalization.Get("GOD_NAME_WHITE");
+                godName = ScriptLocalization.Get("GOD_NAME_WHITE");
                 break;
             case 5:
-                name02 = ScriptLocalization.Get("GOD_NAME_YELLOW");
+                godName = ScriptLocalization.Get("GOD_NAME_YELLOW");
                 break;
             case 6:
-                name02 = ScriptLocalization.Get("GOD_NAME_BLUE");
+                godName = ScriptLocalization.Get("GOD_NAME_BLUE");
                 break;
             default:
                 Debug.LogError("getImage_SIGIL myColorNumber = " + myColorNumber);
                 break;
         }
-        tempName = name01 + " - " + name02;
+        lootName = setName + " - " + godName;
         return PPTextureManage.getInstance().LoadAtlasSprite(atlasPath, spirteName);
     }
 
     Sprite getImage_MONSTER_SKIN(int monID)
     {
         model_monster mon = model_monster.getMonsterByID((model_monster.mID)monID);
-        tempName = mon.monName;
+        lootName = mon.monName;
 
         foreach (mon_slot_btn item in monSkinCTL.tier_low_slots)
         {
@@ -823,22 +823,22 @@ public class obj_chest_loot : MonoBehaviour
     void set_WORLDSTORY_name(int storyID)
     {
         WorldStory story = WorldStory.getWorldStoryByID((WorldStory.WorldStoryID)storyID);
-        tempName = story.title;
+        lootName = story.title;
     }
 
     void set_MONSTERBOOK_name(int monID)
     {
-        Monster phoe = Monster.getMonsterByID((Monster.MonsterList)monID);
-        tempName = phoe.name;
+        Monster monster = Monster.getMonsterByID((Monster.MonsterList)monID);
+        lootName = monster.name;
     }
 
     //隨機抽圖生成圖片檔案名稱
     Sprite getImage_MONSTERBOOK_IMAGE(int monID)
     {
-        Monster phoe = Monster.getMonsterByID((Monster.MonsterList)monID);
-        tempName = phoe.name;
+        Monster monster = Monster.getMonsterByID((Monster.MonsterList)monID);
+        lootName = monster.name;
 
-        string imgName = GS.getMonsterImage(phoe);
+        string imgName = GS.getMonsterImage(monster);
 
         Sprite photo = (Sprite)Resources.Load(imgName, typeof(Sprite));
 
