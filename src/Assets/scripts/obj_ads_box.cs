@@ -40,7 +40,7 @@ public class obj_ads_box: MonoBehaviour, IPointerUpHandler, IPointerDownHandler 
 	public void openFinish(){
 		particleObj02.SetActive (true);
 		resultPanelCTL.myAM.playSound (resultPanelCTL.myAM.lootbox_open);
-		(transform.GetComponent<BoxCollider2D> () as BoxCollider2D).enabled = false;
+		transform.GetComponent<BoxCollider2D> ().enabled = false;
 		StartCoroutine (openChestFinish ());
 	}
 
@@ -49,10 +49,10 @@ public class obj_ads_box: MonoBehaviour, IPointerUpHandler, IPointerDownHandler 
 		for ( int loop = 0; loop < nTotalCoin; loop++ ) {
 			float forceX = model_GV.rndFloat (-20f, 20f);
 			float forceY = model_GV.rndFloat(20f, 30f);
-			GameObject addedCoin = (GameObject)Instantiate (lootboxGoldCoinPrefab, transform);
+			GameObject addedCoin = Instantiate (lootboxGoldCoinPrefab, transform);
 			addedCoin.transform.position = lootboxGoldCoinPrefab.transform.position;
-			(addedCoin.transform.GetComponent<obj_lootbox_coin>() as obj_lootbox_coin).myAdbox = this;
-			(addedCoin.transform.GetComponent<obj_lootbox_coin>() as obj_lootbox_coin).myValue = COIN_VALUE;
+			addedCoin.transform.GetComponent<obj_lootbox_coin>().myAdbox = this;
+			addedCoin.transform.GetComponent<obj_lootbox_coin>().myValue = COIN_VALUE;
 			addedCoin.gameObject.SetActive (true);
 			addedCoin.GetComponent<Rigidbody2D>().AddForce (new Vector2 (forceX, forceY));
 			resultPanelCTL.myAM.playSound (gold_appear_snd [model_GV.rndAry (gold_appear_snd.Length)]);
@@ -60,7 +60,7 @@ public class obj_ads_box: MonoBehaviour, IPointerUpHandler, IPointerDownHandler 
 		}
 		particleObj02.GetComponent<ParticleSystem> ().Stop ();
 		yield return new WaitForSeconds (1f);
-		Tweener fadeTW = ShortcutExtensions43.DOFade ((transform.GetComponent<SpriteRenderer> () as SpriteRenderer), 0f, 1f);
+		Tweener fadeTW = ShortcutExtensions43.DOFade (transform.GetComponent<SpriteRenderer> (), 0f, 1f);
 		particleObj02.SetActive (false);
 	}
 

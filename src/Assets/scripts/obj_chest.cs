@@ -87,7 +87,7 @@ public class obj_chest: MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 	}
 
 	public void hideChestImage(){
-		Tweener fadeTW = ShortcutExtensions43.DOFade ((transform.GetComponent<SpriteRenderer> () as SpriteRenderer), 0f, 1f);
+		Tweener fadeTW = ShortcutExtensions43.DOFade (transform.GetComponent<SpriteRenderer> (), 0f, 1f);
 		fadeTW.SetDelay (2.0f);
 		particleBGLight01.Stop ();
 		particleBGLight02.Stop ();
@@ -100,7 +100,7 @@ public class obj_chest: MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 
 		myAnimator.SetBool ("bOpen", true);
 		bEnableClick = false;
-		(transform.GetComponent<BoxCollider2D> () as BoxCollider2D).enabled = false;
+		transform.GetComponent<BoxCollider2D> ().enabled = false;
 		if ( bIsMimic ) {
 			particleBGLight01.Stop ();
 			particleBGLight02.Stop ();
@@ -112,7 +112,7 @@ public class obj_chest: MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 			}
 			resultPanelCTL.openChest ( this.transform.position.y );
 
-			Tweener fadeTW = ShortcutExtensions43.DOFade ((transform.GetComponent<SpriteRenderer> () as SpriteRenderer), 0f, 1f);
+			Tweener fadeTW = ShortcutExtensions43.DOFade (transform.GetComponent<SpriteRenderer> (), 0f, 1f);
 			fadeTW.SetDelay (2.0f);
 			particleBGLight01.Stop ();
 			particleBGLight02.Stop ();
@@ -142,9 +142,9 @@ public class obj_chest: MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 		for ( int loop = 0; loop < number; loop++ ) {
 			float forceX = model_GV.rndFloat (-20f, 20f);
 			float forceY = model_GV.rndFloat(10f, 15f);
-			GameObject addedCoin = (GameObject)Instantiate (lootboxCopperCoinPrefab, container_goldCoin);
+			GameObject addedCoin = Instantiate (lootboxCopperCoinPrefab, container_goldCoin);
 			addedCoin.transform.position = particleObj02.transform.position;
-			(addedCoin.transform.GetComponent<obj_lootbox_coin>() as obj_lootbox_coin).myValue = 1;
+			addedCoin.transform.GetComponent<obj_lootbox_coin>().myValue = 1;
 			addedCoin.gameObject.SetActive (true);
 			addedCoin.GetComponent<Rigidbody2D>().AddForce (new Vector2 (forceX, forceY));
 			if ( endPanelCTL != null ) {
@@ -164,9 +164,9 @@ public class obj_chest: MonoBehaviour, IPointerUpHandler, IPointerDownHandler {
 		for ( int loop = 0; loop < number; loop++ ) {
 			float forceX = model_GV.rndFloat (-20f, 20f);
 			float forceY = model_GV.rndFloat(10f, 15f);
-			GameObject addedCoin = (GameObject)Instantiate (lootboxGoldCoinPrefab, container_goldCoin);
+			GameObject addedCoin = Instantiate (lootboxGoldCoinPrefab, container_goldCoin);
 			addedCoin.transform.position = particleObj02.transform.position;
-			(addedCoin.transform.GetComponent<obj_lootbox_coin>() as obj_lootbox_coin).myValue = obj_chest_loot.GOLD_COIN_VALUE;
+			addedCoin.transform.GetComponent<obj_lootbox_coin>().myValue = obj_chest_loot.GOLD_COIN_VALUE;
 			addedCoin.gameObject.SetActive (true);
 			addedCoin.GetComponent<Rigidbody2D>().AddForce (new Vector2 (forceX, forceY));
 			if ( endPanelCTL != null ) {
