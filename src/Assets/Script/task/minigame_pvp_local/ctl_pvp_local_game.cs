@@ -271,8 +271,8 @@ public class ctl_pvp_local_game : PunBehaviour, obj_chi_tailspark.ITailSparkHand
         if( gGameOver )
             return;
         
-        int num = int.Parse( symbolString.Substring( 0, 1 ) );
-        if( num == btnNum )
+        int firstSymbol = int.Parse( symbolString.Substring( 0, 1 ) );
+        if( firstSymbol == btnNum )
         {
             symbolString = symbolString.Substring( 1, symbolString.Length-1 );
             moveSymbolCount++;
