@@ -38,29 +38,29 @@ public class obj_chi_tailspark : MonoBehaviour
 
     void moveToChiBar()
     {
-        float speed = 0.3f;
+        float moveTime = 0.3f;
 
         myChildSequence = DOTween.Sequence();
         mySequence = DOTween.Sequence();
 
-        float rr = model_GV.rndFloat(0.1f, 0.3f);
-        Tweener add_tw = transform.DOMoveX(rr, speed);
+        float offset = model_GV.rndFloat(0.1f, 0.3f);
+        Tweener add_tw = transform.DOMoveX(offset, moveTime);
         add_tw.SetRelative();
         add_tw.SetEase(Ease.OutCirc);
         mySequence.Append(add_tw);
 
-        rr = model_GV.rndFloat(0.1f, 0.3f);
-        Tweener add_tw2 = myChild.DOMoveY(rr, speed);
+        offset = model_GV.rndFloat(0.1f, 0.3f);
+        Tweener add_tw2 = myChild.DOMoveY(offset, moveTime);
         add_tw2.SetRelative();
         add_tw2.SetEase(Ease.OutSine);
         myChildSequence.Append(add_tw2);
 
-        Tweener tw = transform.DOMoveX(chiBar.position.x, speed);
+        Tweener tw = transform.DOMoveX(chiBar.position.x, moveTime);
         tw.SetEase(Ease.InCirc);
         tw.SetRelative(false);
         mySequence.Append(tw);
 
-        Tweener tw2 = myChild.DOMoveY(chiBar.position.y, speed);
+        Tweener tw2 = myChild.DOMoveY(chiBar.position.y, moveTime);
         tw2.SetEase(Ease.InSine);
         tw2.SetRelative(false);
         myChildSequence.Append(tw2);
