@@ -102,15 +102,15 @@ public class ctl_class_select : MonoBehaviour
 		if( GS.getInt( GS.DB_INT_CLASS_TOTAL_NUMBER ) == 0 )
 		{
 			string s = ScriptLocalization.Get( "STORY_CLASS1_CONFIRM" );
-			string ss = ScriptLocalization.Get( class_name[ currentSelectedClass ] );
-			s = s.Replace( "<class>", ss );
+			string className = ScriptLocalization.Get( class_name[ currentSelectedClass ] );
+			s = s.Replace( "<class>", className );
 			text_class_select_confirm.text = s;
 		}
 		else //class2 裡不會有class3
 		{
 			string s = ScriptLocalization.Get( "STORY_CLASS23_CONFIRM" );
-			string ss = ScriptLocalization.Get( class_name[ currentSelectedClass ] );
-			s = s.Replace( "<class>", ss );
+			string className = ScriptLocalization.Get( class_name[ currentSelectedClass ] );
+			s = s.Replace( "<class>", className );
 			text_class_select_confirm2.text = s;
 
 			text_class_select_confirm2.enabled = true;
@@ -125,8 +125,8 @@ public class ctl_class_select : MonoBehaviour
 	{
 		classSelectConfirmPanel.disablePanel();
 		string s = ScriptLocalization.Get( "STORY_CLASS_SELECT_DONE" );
-		string ss = ScriptLocalization.Get( class_name[ currentSelectedClass ] );
-		s = s.Replace( "<class>", ss );
+		string className = ScriptLocalization.Get( class_name[ currentSelectedClass ] );
+		s = s.Replace( "<class>", className );
 		text_class_select_done.text = s;
 		classSelectDontPanel.enabelPanel();
 		guideTalkPancel.myAM.playSound( guideTalkPancel.myAM.classSelectDone );
