@@ -16,7 +16,7 @@ public class ui_drag_ui : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 	private float edgeY_min;
 	private float edgeY_max;
 
-	private int isOverlapWithOtherSigil;
+	private int overlapSigilCount;
 
 	private Vector3 gOriginalPosition;
 	private bool bDragStart;
@@ -36,10 +36,10 @@ public class ui_drag_ui : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 	void OnTriggerEnter(Collider other) {
 		if ( bIsOptionUI == false ){return;}
 		if ( other.gameObject.tag == "CustomSigil" && bDragStart) {
-			isOverlapWithOtherSigil++;
+			overlapSigilCount++;
 		}
 
-		if ( isOverlapWithOtherSigil > 0 ){
+		if ( overlapSigilCount > 0 ){
 			transform.GetComponent<Image>().color = Color.gray;
 		}
 	}
@@ -47,14 +47,14 @@ public class ui_drag_ui : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 	void OnTriggerExit(Collider other){
 		if ( bIsOptionUI == false ){return;}
 		if ( other.gameObject.tag == "CustomSigil"  && bDragStart) {
-			isOverlapWithOtherSigil--;
+			overlapSigilCount--;
 		}
 
-		if ( isOverlapWithOtherSigil < 0 ){
-			isOverlapWithOtherSigil = 0;
+		if ( overlapSigilCount < 0 ){
+			overlapSigilCount = 0;
 		}
 
-		if ( isOverlapWithOtherSigil == 0 ){
+		if ( overlapSigilCount == 0 ){
 			transform.GetComponent<Image>().color = Color.white;
 		}
 	}
@@ -91,13 +91,13 @@ public class ui_drag_ui : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 	
 	public void OnEndDrag(PointerEventData eventData) {
 		if ( bIsOptionUI == false ){return;}
-		if ( isOverlapWithOtherSigil > 0 ){
+		if ( overlapSigilCount > 0 ){
 			rect.localPosition = gOriginalPosition;
 		}
 		bDragStart = false;
 		transform.GetComponent<Image>().color = Color.white;
 
-		isOverlapWithOtherSigil = 0;
+		overlapSigilCount = 0;
 
 		savePosition();
 	}
