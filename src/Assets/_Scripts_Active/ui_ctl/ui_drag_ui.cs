@@ -69,8 +69,7 @@ public class ui_drag_ui : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
 	public void OnDrag(PointerEventData eventData) {
 		if ( bIsOptionUI == false ){return;}
-		PointerEventData data = eventData;
-		if(data == null)
+		if(eventData == null)
 			return;
 
 		Vector3 newPosition = rect.position;
