@@ -73,7 +73,7 @@ public class monsterBookScrollController : ReuseScroller.BaseController<ReuseScr
 	public void setupCellData() {
 		List<ReuseScroller.monsterBookItem> data = new List<ReuseScroller.monsterBookItem>();
 
-		List<int> gList = GS.getIntList( GS.DB_INTARY_OWNED_MONSTERBOOK_STORY );
+		List<int> storyList = GS.getIntList( GS.DB_INTARY_OWNED_MONSTERBOOK_STORY );
 		List<int> imageList = GS.getIntList( GS.DB_INTARY_OWNED_MONSTERBOOK_IMAGE );
 		newStoryList = GS.getIntList( GS.DB_INTARY_OWNED_NEW_MONSTERBOOK );
 
@@ -82,7 +82,7 @@ public class monsterBookScrollController : ReuseScroller.BaseController<ReuseScr
 			bool hasNew = false;
 
 			// 如果剛好有持有任一一種資料，就開啟欄位
-			if( gList.Contains( (int)myList[i].ID )
+			if( storyList.Contains( (int)myList[i].ID )
 				|| imageList.Contains( (int)myList[i].ID )
 				|| GS.getBool( GS.DB_BOOL_TEST_FLAG_HAS_ALL_MONSTERBOOK ) 
 				) {
