@@ -36,15 +36,15 @@ public class mon_slot_btn : MonoBehaviour, IPointerClickHandler {
 		}
 
 		List<int> owned_monster_list = GS.getIntList( GS.DB_INTARY_OWNED_MONSTER_SKIN );
-		bool bingo = false;
+		bool isOwned = false;
 
 		if( owned_monster_list.Contains( (int)myID )
 			|| GS.getBool( GS.DB_BOOL_TEST_FLAG_HAS_ALL_MONSTERSKIN ) ) {
 
-			bingo = true;
+			isOwned = true;
 		}
 
-		if( bingo ) {
+		if( isOwned ) {
 			GetComponent<UnityEngine.UI.Button>().interactable = true;
 			GetComponent<UnityEngine.UI.Image>().color = Color.white;
 		} else {
