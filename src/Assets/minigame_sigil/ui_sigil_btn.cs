@@ -20,8 +20,8 @@ public class ui_sigil_btn : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
         Button thisButton = transform.GetComponent<Button>();
         thisButton.onClick.AddListener(OnClick);
 
-        string first_lv_DB_NAME = model_GV.getRuneSkinDBString(myNumber);
-        changeSkin(GS.getClassInt(myClass, first_lv_DB_NAME));
+        string dbName = model_GV.getRuneSkinDBString(myNumber);
+        changeSkin(GS.getClassInt(myClass, dbName));
 
         if (gameCTLObj !=null)
         {
@@ -31,8 +31,8 @@ public class ui_sigil_btn : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
 
     public void updateSigilSkin()
     {
-        string first_lv_DB_NAME = model_GV.getRuneSkinDBString(myNumber);
-        changeSkin(GS.getClassInt(myClass, first_lv_DB_NAME));
+        string dbName = model_GV.getRuneSkinDBString(myNumber);
+        changeSkin(GS.getClassInt(myClass, dbName));
     }
 
     public void OnClick()
@@ -47,13 +47,13 @@ public class ui_sigil_btn : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
         string sprite_prefix = model_GV.getRuneSkinPrefix(idx, myNumber);
         string normal_name = sprite_prefix + "1";
         string press_name = sprite_prefix + "2";
-        string s = model_GV.getRuneSkinAtlasPath(myNumber);
+        string atlasPath = model_GV.getRuneSkinAtlasPath(myNumber);
 
         SpriteState ss;
         ss = new SpriteState();
 
-        transform.GetComponent<Image>().sprite = PPTextureManage.getInstance().LoadAtlasSprite(s, normal_name);
-        ss.pressedSprite = PPTextureManage.getInstance().LoadAtlasSprite(s, press_name);
+        transform.GetComponent<Image>().sprite = PPTextureManage.getInstance().LoadAtlasSprite(atlasPath, normal_name);
+        ss.pressedSprite = PPTextureManage.getInstance().LoadAtlasSprite(atlasPath, press_name);
         ss.highlightedSprite = transform.GetComponent<Image>().sprite;
         ss.disabledSprite = transform.GetComponent<Image>().sprite;
         transform.GetComponent<Button>().spriteState = ss;
