@@ -889,7 +889,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
             float forceX = model_GV.rndFloat(5, 20);
             float forceY = model_GV.rndFloat(0, 15);
 
-            GameObject addedCoin = (GameObject)Instantiate(lootboxGoldCoinPrefab, transform);
+            GameObject addedCoin = Instantiate(lootboxGoldCoinPrefab, transform);
             addedCoin.transform.position = t.position;
             addedCoin.transform.GetComponent<obj_lootbox_coin>().myLootbox = null;
             addedCoin.transform.GetComponent<obj_lootbox_coin>().myValue = 3;
@@ -1064,7 +1064,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
         //smoke
         foreach(GameObject p in smokePrefabs)
         {
-            GameObject smoke = (GameObject)Object.Instantiate(p, objectPoolContainer);
+            GameObject smoke = Object.Instantiate(p, objectPoolContainer);
             smokeArray.Add(smoke);
         }
 
@@ -1080,21 +1080,21 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
         //normal slime
         foreach (GameObject p in slimeNormalPrefabs)
         {
-            GameObject slime = (GameObject)Object.Instantiate(p, objectPoolContainer);
+            GameObject slime = Object.Instantiate(p, objectPoolContainer);
             slimeNormalPool.Add(slime);
         }
 
         //acid slime
         foreach (GameObject p in slimeAcidPrefabs)
         {
-            GameObject slime = (GameObject)Object.Instantiate(p, objectPoolContainer);
+            GameObject slime = Object.Instantiate(p, objectPoolContainer);
             slimeAcidPool.Add(slime);
         }
 
         //skeleton slime
         foreach (GameObject p in slimeSkeletonPrefabs)
         {
-            GameObject slime = (GameObject)Object.Instantiate(p, objectPoolContainer);
+            GameObject slime = Object.Instantiate(p, objectPoolContainer);
             slimeSkeletonPool.Add(slime);
         }
 
@@ -1108,19 +1108,19 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
         //tailspark
         for (int i = 0; i < 9; i++)
         {
-            GameObject tailSpark = (GameObject)Object.Instantiate(tailSparkPrefab, objectPoolContainer);
+            GameObject tailSpark = Object.Instantiate(tailSparkPrefab, objectPoolContainer);
             tailSparkPool.Add(tailSpark);
         }
         //magic missile
         for (int i = 0; i < 9; i++)
         {
-            GameObject magicMissile = (GameObject)Object.Instantiate(magicMissilePrefab, objectPoolContainer);
+            GameObject magicMissile = Object.Instantiate(magicMissilePrefab, objectPoolContainer);
             magicMissilePool.Add(magicMissile);
         }
         //hit text
         for (int i = 0; i < 9; i++)
         {
-            GameObject hit = (GameObject)Object.Instantiate(hitTextPrefab, objectPoolContainer);
+            GameObject hit = Object.Instantiate(hitTextPrefab, objectPoolContainer);
             hitTextArray.Add(hit);
         }
     }
@@ -1135,146 +1135,146 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
             case model_monster.mID.SLIME_SHELL:
                 SLIME_SHELLPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_SHELL_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_SHELLPool.Add(newPrefabsObject); 
                 break;
             case model_monster.mID.SLIME_SWAMP:
                 SLIME_SWAMPPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_SWAMP_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_SWAMPPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_SCRAP:
                 SLIME_SCRAPPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_SCRAP_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_SCRAPPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_METAL:
                 SLIME_METALPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_METAL_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_METALPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_FILTH:
                 SLIME_FILTHPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_FILTH_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_FILTHPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_BLOOD:
                 SLIME_BLOODPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_BLOOD_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_BLOODPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_TENTACLE:
                 SLIME_TENTACLEPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_TENTACLE_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_TENTACLEPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_THORNS:
                 SLIME_THORNSPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_THORNS_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_THORNSPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_GAZER:
                 SLIME_GAZERPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_GAZER_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_GAZERPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_CHLORELLA:
                 SLIME_CHLORELLAPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_CHLORELLA_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_CHLORELLAPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_MUDDY:
                 SLIME_MUDDYPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_MUDDY_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_MUDDYPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_ASH:
                 SLIME_ASHPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_ASH_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_ASHPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_INVISIBLE:
                 SLIME_INVISIBLEPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_INVISIBLE_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_INVISIBLEPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.OTHMON_FAMILIARS:
                 OTHMON_FAMILIARSPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/OTHMON_FAMILIARS_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 OTHMON_FAMILIARSPool.Add(newPrefabsObject);
                 break;
 
             case model_monster.mID.SLIME_POISON:
                 SLIME_POISONPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_POISON_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_POISONPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_FLOATING:
                 SLIME_FLOATINGPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_FLOATING_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_FLOATINGPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_CHAOS:
                 SLIME_CHAOSPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_CHAOS_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_CHAOSPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_LAVA:
                 SLIME_LAVAPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_LAVA_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_LAVAPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.OTHMON_EVIL_FAMILIARS:
                 OTHMON_EVIL_FAMILIARSPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/OTHMON_EVIL_FAMILIARS_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 OTHMON_EVIL_FAMILIARSPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_MIASMA:
                 SLIME_MIASMAPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_MIASMA_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_MIASMAPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_HALLUCINATION:
                 SLIME_HALLUCINATIONPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_HALLUCINATION_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_HALLUCINATIONPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.SLIME_GLUTTONY:
                 SLIME_GLUTTONYPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/SLIME_GLUTTONY_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 SLIME_GLUTTONYPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.OTHMON_EXPLOSION_FAMILIARS:
                 OTHMON_EXPLOSION_FAMILIARSPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/OTHMON_EXPLOSION_FAMILIARS_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 OTHMON_EXPLOSION_FAMILIARSPool.Add(newPrefabsObject);
                 break;
             case model_monster.mID.OTHMON_SIN_FETUS:
                 OTHMON_SIN_FETUSPool = new List<GameObject>();
                 newPrefabs = (GameObject)Resources.Load(monsterPrefabPath + "/OTHMON_SIN_FETUS_Prefabs");
-                newPrefabsObject = (GameObject)Object.Instantiate(newPrefabs, objectPoolContainer);
+                newPrefabsObject = Object.Instantiate(newPrefabs, objectPoolContainer);
                 OTHMON_SIN_FETUSPool.Add(newPrefabsObject);
                 break;
         }
@@ -1293,7 +1293,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
             }
 
         }
-        GameObject hit = (GameObject)Object.Instantiate(hitTextPrefab, objectPoolContainer);
+        GameObject hit = Object.Instantiate(hitTextPrefab, objectPoolContainer);
         hitTextArray.Add(hit);
         hit.GetComponent<ui_hit_text>().resetUse();
         return hit;
@@ -1312,7 +1312,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
                 return o;
             }
         }
-        GameObject smoke = (GameObject)Object.Instantiate(smokePrefabs[model_GV.rndAry(smokePrefabs.Length)], objectPoolContainer);
+        GameObject smoke = Object.Instantiate(smokePrefabs[model_GV.rndAry(smokePrefabs.Length)], objectPoolContainer);
         smokeArray.Add(smoke);
         smoke.GetComponent<obj_smoke>().resetUse();
         return smoke;
@@ -1328,7 +1328,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
                 return o;
             }
         }
-        GameObject sigilSymbol = (GameObject)Object.Instantiate(sigilSymbolPrefab, sigilSymbolContainer);
+        GameObject sigilSymbol = Object.Instantiate(sigilSymbolPrefab, sigilSymbolContainer);
         sigilSymbolPool.Add(sigilSymbol);
         sigilSymbol.GetComponent<ui_sigil_symbol>().resetUse();
         return sigilSymbol;
@@ -1374,7 +1374,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
                 return o;
             }
         }
-        GameObject slime = (GameObject)Object.Instantiate(targetPrefabs[model_GV.rndInt(0, targetPrefabs.Length-1)], objectPoolContainer);
+        GameObject slime = Object.Instantiate(targetPrefabs[model_GV.rndInt(0, targetPrefabs.Length-1)], objectPoolContainer);
         targetPool.Add(slime);
         slime.GetComponent<obj_slime>().resetUse();
         return slime;
@@ -1469,7 +1469,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
                 return o;
             }
         }
-        GameObject newMon = (GameObject)Object.Instantiate(targetPool[0], objectPoolContainer);
+        GameObject newMon = Object.Instantiate(targetPool[0], objectPoolContainer);
         targetPool.Add(newMon);
         newMon.GetComponent<obj_slime>().resetUse();
         return newMon;
@@ -1485,7 +1485,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
                 return o;
             }
         }
-        GameObject newSpark = (GameObject)Object.Instantiate(tailSparkPrefab, objectPoolContainer);
+        GameObject newSpark = Object.Instantiate(tailSparkPrefab, objectPoolContainer);
         tailSparkPool.Add(newSpark);
         newSpark.GetComponent<obj_chi_tailspark>().resetUse();
         return newSpark;
@@ -1501,7 +1501,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
                 return o;
             }
         }
-        GameObject newMW = (GameObject)Object.Instantiate(magicMissilePrefab, objectPoolContainer);
+        GameObject newMW = Object.Instantiate(magicMissilePrefab, objectPoolContainer);
         magicMissilePool.Add(newMW);
         newMW.GetComponent<obj_particle_lighting>().resetUse();
         return newMW;
