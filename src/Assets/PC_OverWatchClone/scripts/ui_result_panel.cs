@@ -595,7 +595,7 @@ public class ui_result_panel : MonoBehaviour {
             text_lootType.gameObject.SetActive(false);
             text_lootName.enabled = false;
             text_goldValue.text = "x" + tempL.ToString();
-            addedCollectionChest.GetComponentInChildren<obj_chest>().shotGoldCoin(tempL / (int)obj_chest_loot.GOLD_COIN_VALUE);
+            addedCollectionChest.GetComponentInChildren<obj_chest>().shotGoldCoin(tempL / obj_chest_loot.GOLD_COIN_VALUE);
         }
 
         else
@@ -608,7 +608,7 @@ public class ui_result_panel : MonoBehaviour {
 
             if (tempLp == obj_chest_loot.lootType.LT_MONSTERBOOK_STORY || tempLp == obj_chest_loot.lootType.LT_WORLDSTORY)
             {
-                addedCollectionChest.GetComponentInChildren<obj_chest>().shotGoldCoin((model_GV.rndInt(80, 140)) / (int)obj_chest_loot.GOLD_COIN_VALUE);
+                addedCollectionChest.GetComponentInChildren<obj_chest>().shotGoldCoin((model_GV.rndInt(80, 140)) / obj_chest_loot.GOLD_COIN_VALUE);
             }
         }
         obj_ChestItem.transform.position = new Vector3(0, yPos, 0);
