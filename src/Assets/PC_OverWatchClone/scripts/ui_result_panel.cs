@@ -584,18 +584,18 @@ public class ui_result_panel : MonoBehaviour {
 
     public void openChest(float yPos)
     {
-        obj_chest_loot.lootType tempLp = lootCTL.getLootType(0);
-        int tempL = lootCTL.getLootIDByType(tempLp);
-        lootCTL.setLootImageByID(tempL, tempLp);
-        lootCTL.giveLoot(tempL, tempLp);
+        obj_chest_loot.lootType lootTypeID = lootCTL.getLootType(0);
+        int lootID = lootCTL.getLootIDByType(lootTypeID);
+        lootCTL.setLootImageByID(lootID, lootTypeID);
+        lootCTL.giveLoot(lootID, lootTypeID);
         GameCenter.gc_ReportScore(GS.getTotalCollectionNumber(), GameCenter.LeaderboardID.LID_COLLECTIONS);
-        if (tempLp == obj_chest_loot.lootType.LT_GOLD)
+        if (lootTypeID == obj_chest_loot.lootType.LT_GOLD)
         {
             text_goldValue.enabled = true;
             text_lootType.gameObject.SetActive(false);
             text_lootName.enabled = false;
-            text_goldValue.text = "x" + tempL.ToString();
-            addedCollectionChest.GetComponentInChildren<obj_chest>().shotGoldCoin(tempL / obj_chest_loot.GOLD_COIN_VALUE);
+            text_goldValue.text = "x" + lootID.ToString();
+            addedCollectionChest.GetComponentInChildren<obj_chest>().shotGoldCoin(lootID / obj_chest_loot.GOLD_COIN_VALUE);
         }
 
         else
@@ -603,10 +603,10 @@ public class ui_result_panel : MonoBehaviour {
             text_goldValue.enabled = false;
             text_lootType.gameObject.SetActive(true);
             text_lootName.enabled = true;
-            text_lootType.text = lootCTL.getLootTypeName(tempL, tempLp);
-            text_lootName.text = lootCTL.getLootNameByID(tempL, tempLp);
+            text_lootType.text = lootCTL.getLootTypeName(lootID, lootTypeID);
+            text_lootName.text = lootCTL.getLootNameByID(lootID, lootTypeID);
 
-            if (tempLp == obj_chest_loot.lootType.LT_MONSTERBOOK_STORY || tempLp == obj_chest_loot.lootType.LT_WORLDSTORY)
+            if (lootTypeID == obj_chest_loot.lootType.LT_MONSTERBOOK_STORY || lootTypeID == obj_chest_loot.lootType.LT_WORLDSTORY)
             {
                 addedCollectionChest.GetComponentInChildren<obj_chest>().shotGoldCoin((model_GV.rndInt(80, 140)) / obj_chest_loot.GOLD_COIN_VALUE);
             }
