@@ -773,13 +773,13 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
 
     public void updateScore()
     {
-        string str = model_GV.G_currentGameScore.ToString();
-        string str2 = string.Empty;
+        string scoreText = model_GV.G_currentGameScore.ToString();
+        string targetScoreText = string.Empty;
 
         if(!bGuideFirstCombat)
         {
             switchScoreDisplay(false);
-            text_ScoreCenter.text = str;
+            text_ScoreCenter.text = scoreText;
 
             return;
         }
@@ -832,15 +832,15 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
             {
                 switchScoreDisplay(true);
 
-                str += "/";
-                str2 = BONUS_TIME_01_SCORE.ToString();
-                text_ScoreCurrent.text = str;
-                 text_ScoreTarget.text = str2;
+                scoreText += "/";
+                targetScoreText = BONUS_TIME_01_SCORE.ToString();
+                text_ScoreCurrent.text = scoreText;
+                 text_ScoreTarget.text = targetScoreText;
             }
             else
             {
                 switchScoreDisplay(false);
-                text_ScoreCenter.text = str;
+                text_ScoreCenter.text = scoreText;
             }
         }
         else if (gGamePhase == 1)
@@ -849,15 +849,15 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
             {
                 switchScoreDisplay(true);
 
-                str += "/";
-                str2 =gBonusTimeBaseScore.ToString();
-                text_ScoreCurrent.text = str;
-                text_ScoreTarget.text = str2;
+                scoreText += "/";
+                targetScoreText =gBonusTimeBaseScore.ToString();
+                text_ScoreCurrent.text = scoreText;
+                text_ScoreTarget.text = targetScoreText;
             }
             else
             {
                 switchScoreDisplay(false);
-                text_ScoreCenter.text = str;
+                text_ScoreCenter.text = scoreText;
             }
         }
         else if (gGamePhase == 2)
@@ -866,15 +866,15 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
             {
                 switchScoreDisplay(true);
 
-                str += "/";
-                str2 = gBonusTimeBaseScore.ToString();
-                text_ScoreCurrent.text = str;
-                text_ScoreTarget.text = str2;
+                scoreText += "/";
+                targetScoreText = gBonusTimeBaseScore.ToString();
+                text_ScoreCurrent.text = scoreText;
+                text_ScoreTarget.text = targetScoreText;
             }
             else
             {
                 switchScoreDisplay(false);
-                text_ScoreCenter.text = str;
+                text_ScoreCenter.text = scoreText;
             }
         }
 
