@@ -630,18 +630,18 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
 
     void setBonusScoreLabelAnimate(Text labelBonus,TweenCallback cb)
     {
-        string str = I2.Loc.ScriptLocalization.Get("MESSAGE_BONUS_SCORE");
+        string bonusMessage = I2.Loc.ScriptLocalization.Get("MESSAGE_BONUS_SCORE");
         float scoreValue = bonusScoreTable(gHitNumber);
         if(gHitNumber%50 == 0 || gHitNumber > 250)
         {
-            str = str.Replace("<value>", scoreValue.ToString("F0"));
+            bonusMessage = bonusMessage.Replace("<value>", scoreValue.ToString("F0"));
         }
         else
         {
-            str = str.Replace("<value>", scoreValue.ToString("F1"));
+            bonusMessage = bonusMessage.Replace("<value>", scoreValue.ToString("F1"));
         }
         
-        labelBonus.text = str;
+        labelBonus.text = bonusMessage;
         setBonusScoreValue(scoreValue);
         labelBonus.transform.position = bonusScoreReferenceCurve02.transform.position;
         var t01 = labelBonus.transform.DOMoveX(bonusScoreReferenceCurve01.transform.position.x, 0.5f);
