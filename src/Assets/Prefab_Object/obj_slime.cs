@@ -151,18 +151,18 @@ public class obj_slime : MonoBehaviour
             return;
         }
 
-        bool tempItemflag = false;
+        bool clickItemSpawned = false;
         //Item Spawn Logic
         if (
             (myMaxHp == 5 && !myGameCTL.bSpawnClickItem && model_GV.G_monHighKill > 1) ||
             (GS.getBool(GS.DB_BOOL_TEST_FLAG_CLICK_ITEM_SPAWN) && !myGameCTL.bSpawnClickItem) //Testing flag
            )
         {
-            tempItemflag = myGameCTL.spwanClickObject(this.transform);
+            clickItemSpawned = myGameCTL.spwanClickObject(this.transform);
         }
 
         //if item not spawn, spawn others
-        if (!tempItemflag)
+        if (!clickItemSpawned)
         {
             //spawn Gold Coin
             if (model_GV.G_currentGameKill % 5 == 0)
