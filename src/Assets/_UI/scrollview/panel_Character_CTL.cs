@@ -269,13 +269,13 @@ public class panel_Character_CTL : MonoBehaviour
     /// <summary> mode </summary>
     public void sheet_Challenge()
     {
-        GS.saveInt(1, GS.DB_INT_CHAR_DISPLAY_MODE); // 1 is challenge;
+        GS.saveInt((int)GS.GAME_MODE.MODE_CHALLENGE, GS.DB_INT_CHAR_DISPLAY_MODE); // 1 is challenge;
         setupDisplay_Challenge(gCurrentClass);
     }
 
     public void sheet_Hundred()
     {
-        GS.saveInt(0, GS.DB_INT_CHAR_DISPLAY_MODE); //0 is hundred;
+        GS.saveInt((int)GS.GAME_MODE.MODE_HUNDRED, GS.DB_INT_CHAR_DISPLAY_MODE); //0 is hundred;
         setupDisplay_Hundred(gCurrentClass);
     }
 
