@@ -81,11 +81,11 @@ public class panel_Character_CTL : MonoBehaviour
         gCurrentClass = (GS.CHAR_CLASS)GS.getInt(GS.DB_INT_CHAR_DISPLAY_CLASS);
         if (gCurrentClass == (GS.CHAR_CLASS)999)
         {
-            if (iC1 == 0)
+            if (iC1 == (int)GS.CHAR_CLASS.CLASS_FIGHTER)
                 btn_Sheet_Fighter();
-            if (iC1 == 1)
+            if (iC1 == (int)GS.CHAR_CLASS.CLASS_SHAMAN)
                 btn_Sheet_Shaman();
-            if (iC1 == 2)
+            if (iC1 == (int)GS.CHAR_CLASS.CLASS_WIZARD)
                 btn_Sheet_Wizard();
         }
         else if (gCurrentClass == GS.CHAR_CLASS.CLASS_FIGHTER)
