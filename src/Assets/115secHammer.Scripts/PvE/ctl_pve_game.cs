@@ -124,7 +124,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
 
     public bool isDuringHundredFist;
     public bool isDuringRuneSlash;
-    float chiCurrentHundredFistTime;
+    float chiCurrentSkillTime;
     float chiTotalHundredFistTime = 5;
     float chiTotalRuneSlashTime = 6;
     public ParticleSystem ps_circle;
@@ -399,8 +399,8 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
 
             if (isDuringHundredFist)
             {
-                chiCurrentHundredFistTime += Time.deltaTime;
-                float t = Mathf.Lerp(1, chiFillIconStartValue, chiCurrentHundredFistTime / chiTotalHundredFistTime);
+                chiCurrentSkillTime += Time.deltaTime;
+                float t = Mathf.Lerp(1, chiFillIconStartValue, chiCurrentSkillTime / chiTotalHundredFistTime);
                 chiFillIcon.fillAmount = t;
 
                 float alphaT= (chiFillIcon.fillAmount - chiFillIconStartValue) / (1 - chiFillIconStartValue);
@@ -414,8 +414,8 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
             }
             else if(isDuringRuneSlash)
             {
-                chiCurrentHundredFistTime += Time.deltaTime;
-                float t = Mathf.Lerp(1, chiFillIconStartValue, chiCurrentHundredFistTime / chiTotalRuneSlashTime);
+                chiCurrentSkillTime += Time.deltaTime;
+                float t = Mathf.Lerp(1, chiFillIconStartValue, chiCurrentSkillTime / chiTotalRuneSlashTime);
                 chiFillIcon.fillAmount = t;
 
                 float alphaT = (chiFillIcon.fillAmount - chiFillIconStartValue) / (1 - chiFillIconStartValue);
@@ -576,7 +576,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
         chiCurrentUpdateTime = 0;
         if (isDuringHundredFist || isDuringRuneSlash)
         {
-            chiCurrentHundredFistTime = 0;
+            chiCurrentSkillTime = 0;
         }
         chiAddParticle.Emit(2);
     }
@@ -590,11 +590,11 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
         chiCurrentUpdateTime = 0;
         if (isDuringHundredFist)
         {
-            chiCurrentHundredFistTime = chiTotalHundredFistTime;
+            chiCurrentSkillTime = chiTotalHundredFistTime;
         }
         if (isDuringRuneSlash)
         {
-            chiCurrentHundredFistTime = chiTotalRuneSlashTime;
+            chiCurrentSkillTime = chiTotalRuneSlashTime;
         }
         chiAddParticle.Emit(2);
     }
@@ -1614,7 +1614,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
         chiTargetValue = 0;
         isDuringRuneSlash = false;
         sprite_hundredFistBtn2.SetActive(false);
-        chiCurrentHundredFistTime = 0;
+        chiCurrentSkillTime = 0;
         Invoke("displaySigil", 1);
         backgroundImage.DOColor(Color.white, 1f);
         obj_slashHand.SetActive(false);
@@ -1633,7 +1633,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
         ps_start.Emit(1);
         myAM.playSound(myAM.triggerSkill);
         yield return new WaitForSeconds(0.5f);
-        chiCurrentHundredFistTime = 0;
+        chiCurrentSkillTime = 0;
     }
 
     public void OnClickHundredFistBtn()
@@ -1679,7 +1679,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
         chiTargetValue = 0;
         isDuringHundredFist = false;
         sprite_hundredFistBtn1.SetActive(false);
-        chiCurrentHundredFistTime = 0;
+        chiCurrentSkillTime = 0;
 
         if (gEffectHundredFist != null)
         {
@@ -1699,7 +1699,7 @@ public class ctl_pve_game : MonoBehaviour, obj_chi_tailspark.ITailSparkHandle, u
         ps_start.Emit(1);
         myAM.playSound(myAM.triggerSkill);
         yield return new WaitForSeconds(0.5f);
-        chiCurrentHundredFistTime = 0;
+        chiCurrentSkillTime = 0;
 
     }
 
