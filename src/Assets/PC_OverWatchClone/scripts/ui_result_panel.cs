@@ -456,8 +456,8 @@ public class ui_result_panel : MonoBehaviour {
 
         GS.addInt(model_GV.G_currentGameKill, GS.getTotalKillString(model_GV.G_TrainGroundClass));
 
-        int tempV = GS.getInt(GS.getTotalKillString(model_GV.G_TrainGroundClass));
-        GameCenter.gc_ReportScore(tempV, GS.getTotalKillLeaderboardID(model_GV.G_TrainGroundClass));
+        int totalKill = GS.getInt(GS.getTotalKillString(model_GV.G_TrainGroundClass));
+        GameCenter.gc_ReportScore(totalKill, GS.getTotalKillLeaderboardID(model_GV.G_TrainGroundClass));
 
         if (rewardBasedVideo != null && !bIsDisplayInterstitialAD && rewardBasedVideo.IsLoaded())
         {
